@@ -1,0 +1,1140 @@
+using System;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Threading;
+
+internal partial class Module1
+{
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static bool ShouldSkipNativeShutdown()
+   {
+      // uint.MaxValue is the "not set" value. This returns false only when the vcclrit reason is
+      // unset and the DllMain reason is 0 or 1.
+      if (__native_dllmain_reason == uint.MaxValue)
+         return true;
+      if (__native_vcclrit_reason != uint.MaxValue)
+         return true;
+      return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
+   }
+   internal static unsafe int KeepAliveCookie(void* cookie)
+   {
+      GC.KeepAlive((object)int.MaxValue);
+      return 0;
+   }
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static bool ShouldRunNativeExit()
+   {
+      int shouldRun;
+      // True when dbf holds and ml is false, or when dbg holds, mn is false and the startup state
+      // is 0.
+      if ((dbf() && !ml) || (dbg() && !mn && (int)__native_startup_state == 0))
+         shouldRun = 1;
+      else
+         shouldRun = 0;
+      return Convert.ToBoolean(shouldRun);
+   }
+   internal static void ResetMdCounter()
+   {
+      md = 0;
+   }
+   internal static void ResetLtFlag()
+   {
+      lt = 0;
+   }
+   internal static void ClearLyFlag()
+   {
+      ly = false;
+   }
+   internal static void ResetMgProgressState()
+   {
+      mg = (b.Progress.State)0;
+   }
+   internal static void ResetMbProgressState()
+   {
+      mb = (b.Progress.State)0;
+   }
+   internal static void ResetMjProgressState()
+   {
+      mj = (b.Progress.State)0;
+   }
+   internal static void ResetLwProgressState()
+   {
+      lw = (b.Progress.State)0;
+   }
+   internal static unsafe void ReportDefaultAppDomainInitFailure(b.LanguageSupport* self)
+   {
+      SetGcHandleTarget((f*)self, "The C++ module failed to load while attempting to initialize the "
+            + "default appdomain.\n");
+      dbi();
+   }
+   [DebuggerStepThrough]
+   internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* self)
+   {
+      SetGcHandleTarget((f*)self, "The C++ module failed to load during registration for the unload "
+            + "events.\n");
+      fkv(new EventHandler(OnAppDomainUnload));
+   }
+   internal static void CallAppExitCallback()
+   {
+      _app_exit_callback();
+   }
+   internal static unsafe int OnProcessExit(void* cookie)
+   {
+      // Order matters: the exit callback runs before _cexit. The startup state is reset and mr
+      // cleared so that native teardown runs at most once.
+      _exit_callback();
+      ml = false;
+      if (mr) {
+         _cexit();
+         __native_startup_state = (__enative_startup_state)0;
+         mr = false;
+      }
+      mn = false;
+      return 0;
+   }
+   [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+   [System.Runtime.ConstrainedExecution.PrePrepareMethod]
+   internal static void OnAppDomainUnload(object source, EventArgs arguments)
+   {
+      // Runs at most once per module: md must be nonzero, and only the first caller to swap lt
+      // from 0 to 1 gets past, so repeated unload events do not decrement mo again.
+      if (md != 0 && Interlocked.Exchange(ref lt, 1) == 0) {
+         // mo counts loaded modules; only the caller that brings it to 0 runs dbz, and it does so
+         // after the exit callback.
+         bool isLastModule = Interlocked.Decrement(ref mo) == 0;
+         _app_exit_callback();
+         if (isLastModule)
+            dbz();
+      }
+   }
+   /// <summary>
+   /// Undoes the mo increment from RunGuardedModuleLoad. When this was the last module, it also
+   /// runs dbz after the app exit callback.
+   /// </summary>
+   [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+   [DebuggerStepThrough]
+   internal static unsafe void ReleaseGuardAndUnload(b.LanguageSupport* self, Exception innerException)
+   {
+      try {
+         bool isLastModule = Interlocked.Decrement(ref mo) == 0;
+         CallAppExitCallback();
+         if (isLastModule)
+            dbz();
+      } catch (Exception nestedException) {
+         // A failure during rollback is reported together with the load error that caused the
+         // rollback. Non-exception throws pass null in its place.
+         fku(innerException, nestedException);
+      } catch {
+         fku(innerException, null);
+      }
+   }
+   [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+   [DebuggerStepThrough]
+   internal static unsafe void RunGuardedModuleLoad(b.LanguageSupport* self)
+   {
+      bool guardTaken = false;
+      RuntimeHelpers.PrepareConstrainedRegions();
+      try {
+         // The handle's message is replaced before each phase, so the text passed to fks names the
+         // step that failed.
+         SetGcHandleTarget((f*)self, "The C++ module failed to load.\n");
+         RuntimeHelpers.PrepareConstrainedRegions();
+         // The increment sits in the finally of an empty try so that an asynchronous abort cannot
+         // fall between the increment and setting guardTaken. The catch blocks rely on that to
+         // undo the count only when it was taken.
+         try { }
+         finally {
+            Interlocked.Increment(ref mo);
+            guardTaken = true;
+         }
+         dbw(self);
+      } catch (Exception loadException) {
+         // Rolls back the mo increment before reporting. Without guardTaken, a failure before the
+         // increment would decrement a count it never raised.
+         if (guardTaken)
+            ReleaseGuardAndUnload(self, loadException);
+         fks(GetGcHandleTarget((f*)self), loadException);
+      } catch {
+         if (guardTaken)
+            ReleaseGuardAndUnload(self, null);
+         fks(GetGcHandleTarget((f*)self), (Exception)null);
+      }
+   }
+   internal static unsafe b.LanguageSupport* AllocateGcHandleHolder(b.LanguageSupport* self)
+   {
+      AllocGcHandle((f*)self);
+      return self;
+   }
+   internal static unsafe void FreeGcHandleHolder(b.LanguageSupport* self)
+   {
+      FreeGcHandle((f*)self);
+   }
+   [DebuggerStepThrough]
+   internal static unsafe f* AllocGcHandle(f* self)
+   {
+      // The handle starts with a null target and lives in the first int of the holder.
+      // SetGcHandleTarget and GetGcHandleTarget read it from there.
+      IntPtr handlePtr = (IntPtr)GCHandle.Alloc((object)null);
+      *(int*)self = (int)handlePtr;
+      return self;
+   }
+   [DebuggerStepThrough]
+   internal static unsafe void FreeGcHandle(f* self)
+   {
+      IntPtr handlePtr = new IntPtr(*(int*)self);
+      GCHandle handle = (GCHandle)handlePtr;
+      // Zeroing after Free marks the holder as empty.
+      handle.Free();
+      *(int*)self = 0;
+   }
+   [DebuggerStepThrough]
+   internal static unsafe f* SetGcHandleTarget(f* self, string target)
+   {
+      IntPtr handlePtr = new IntPtr(*(int*)self);
+      GCHandle handle = (GCHandle)handlePtr;
+      handle.Target = (object)target;
+      return self;
+   }
+   internal static unsafe string GetGcHandleTarget(f* self)
+   {
+      IntPtr handlePtr = new IntPtr(*(int*)self);
+      GCHandle handle = (GCHandle)handlePtr;
+      // Only strings are stored through SetGcHandleTarget here, so the cast holds for targets set
+      // that way.
+      return (string)handle.Target;
+   }
+   [DebuggerStepThrough]
+   internal static unsafe ValueType GetOdValue()
+   {
+      // An od of 0 means no handle, and the result is null. Otherwise the result is a boxed
+      // GCHandle.
+      if ((int)od != 0) {
+         IntPtr handlePtr = new IntPtr((void*)od);
+         return (ValueType)GCHandle.FromIntPtr(handlePtr);
+      }
+      return (ValueType)null;
+   }
+   [DebuggerStepThrough]
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static bool HasOdHandle()
+   {
+      int hasHandle;
+      if (dcu() != null)
+         hasHandle = 1;
+      else
+         hasHandle = 0;
+      return Convert.ToBoolean(hasHandle);
+   }
+   [DebuggerStepThrough]
+   internal static void EnsureOdHandle()
+   {
+      // Reference counted: the first call creates the lock object and resets od and oe to 0. Every
+      // call, including the first, adds one to oe. Each call must be matched by
+      // DecrementOeCounter, which calls dcv when the count returns to 0.
+      if (!HasOdHandle()) {
+         object lockObject = new object();
+         od = 0;
+         dct(lockObject);
+         oe = 0;
+      }
+      oe++;
+   }
+   [DebuggerStepThrough]
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static bool TryEnterOdMonitor()
+   {
+      // Returns whether the monitor was actually entered. Callers must exit only when this
+      // returned true, or Monitor.Exit throws.
+      bool entered = false;
+      if (HasOdHandle()) {
+         Monitor.Enter(dcu());
+         entered = true;
+      }
+      return entered;
+   }
+   [DebuggerStepThrough]
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static bool TryExitOdMonitor()
+   {
+      bool exited = false;
+      if (HasOdHandle()) {
+         Monitor.Exit(dcu());
+         exited = true;
+      }
+      return exited;
+   }
+   [DebuggerStepThrough]
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static bool EnsureAndCheckOdHandle()
+   {
+      EnsureOdHandle();
+      return HasOdHandle();
+   }
+   [DebuggerStepThrough]
+   internal static void DecrementOeCounter()
+   {
+      oe--;
+      if (oe == 0)
+         dcv();
+   }
+   [DebuggerStepThrough]
+   internal static unsafe int _initatexit_m()
+   {
+      bool expected = true;
+      // 128 bytes hold 32 entries of 4 bytes, matching the capacity in oa. Begin equal to end
+      // means the list is empty. Returns 0, and leaves the list alone, when the lock handle is not
+      // available.
+      int result = 0;
+      if (EnsureAndCheckOdHandle() == expected) {
+         IntPtr buffer = Marshal.AllocHGlobal(128);
+         ob = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+         oc = ob;
+         oa = 32u;
+         result = 1;
+      }
+      return result;
+   }
+   [DebuggerStepThrough]
+   internal static unsafe int _initatexit_app_domain()
+   {
+      // Returns 1 whether or not the list was set up. The list fields change only when the lock
+      // handle exists.
+      bool expected = true;
+      if (EnsureAndCheckOdHandle() == expected) {
+         IntPtr buffer = Marshal.AllocHGlobal(128);
+         __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+         __onexitend_app_domain = __onexitbegin_app_domain;
+         __exit_list_size_app_domain = 32u;
+      }
+      return 1;
+   }
+   [DebuggerStepThrough]
+   internal static ModuleHandle GetThisModuleHandle()
+   {
+      return typeof(b.ThisModule).Module.ModuleHandle;
+   }
+   [DebuggerStepThrough]
+   internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)
+   {
+      ModuleHandle module = GetThisModuleHandle();
+      // The incoming pointer value is used as a metadata token of this module, not as a callable
+      // address.
+      RuntimeMethodHandle methodHandle = module.ResolveMethodHandle((int)methodToken);
+      IntPtr functionPointer = methodHandle.GetFunctionPointer();
+      return (delegate*<void*>)functionPointer.ToPointer();
+   }
+   internal static unsafe void InitSxSlot()
+   {
+      sx = fra();
+   }
+   internal static unsafe void InitSvSlot()
+   {
+      sv = fqz();
+   }
+   internal static unsafe void InitStSlot()
+   {
+      st = fqz();
+   }
+   internal static unsafe void InitSrSlot()
+   {
+      sr = fqz();
+   }
+   internal static unsafe void InitSpSlot()
+   {
+      sp = fra();
+   }
+   internal static unsafe void ReleasePathBuffer(ArchivePath* self)
+   {
+      fqx((NativeBlockHelper*)self);
+   }
+   internal static unsafe ArchivePath* AppendNormalizedPath(ArchivePath* self, char* source)
+   {
+      // A leading "//:" is dropped first. For example, "//:a\\b" is treated as "a\\b".
+      if (source[0] == '/' && source[1] == '/' && source[2] == ':')
+         source += 3;
+      // When fle reports false, an empty source appends nothing. A source that starts with neither
+      // slash gets def applied before its characters.
+      if (!fle((NativeBlockHelper*)self)) {
+         char first = *source;
+         if (first == '\0')
+            return self;
+         if (first != '/' && first != '\\')
+            def(self);
+      }
+      char current = *source;
+      while (current != '\0') {
+         char normalized;
+         // Backslashes become forward slashes, so "a\\b" appends "a/b". All other characters pass
+         // through unchanged.
+         if (current == '\\')
+            normalized = '/';
+         else
+            normalized = current;
+         flf((NativeBlockHelper*)self, normalized);
+         source++;
+         current = *source;
+      }
+      return self;
+   }
+   internal static unsafe int RunDialogTemplateById(CDialog* self, uint nIDTemplate, CWnd* pParentWnd)
+   {
+      // The ID is cut to 16 bits, so 65537 would open template 1.
+      return deg(self, (ushort)nIDTemplate, pParentWnd);
+   }
+   internal static unsafe void EnableWindowOn(CWnd* self)
+   {
+      // The window handle is read from offset 32 of the CWnd.
+      EnableWindow(*(int*)((nint)self + 32), 1);
+   }
+   internal static unsafe void EnableWindowOff(CWnd* self)
+   {
+      EnableWindow(*(int*)((nint)self + 32), 0);
+   }
+   internal static unsafe void DumpObject(CObject* self, CDumpContext* dc)
+   {
+   }
+   internal static unsafe void AssertObjectValid(CObject* self)
+   {
+   }
+   internal static unsafe void SerializeObject(CObject* self, CArchive* ar)
+   {
+   }
+   internal static unsafe void ExchangeWindowData(CWnd* self, CDataExchange* pDX)
+   {
+   }
+   internal static unsafe char* GetTraceBuffer(CSiTraceModule* self)
+   {
+      // Returns a pointer into the object itself. It stays valid only while the trace module
+      // lives.
+      return (char*)((nint)self + 8);
+   }
+   internal static unsafe void DeleteObject(void* pointer)
+   {
+      delete(pointer);
+   }
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static unsafe bool IsTraceEnabled(CSiTraceModule* self)
+   {
+      // Any nonzero byte at offset 528 counts as enabled.
+      return *(byte*)((nint)self + 528) != 0;
+   }
+   internal static unsafe void InitTxSlot()
+   {
+      tx = fra();
+   }
+   internal static unsafe void InitTvSlot()
+   {
+      tv = fqz();
+   }
+   internal static unsafe void InitTtSlot()
+   {
+      tt = fqz();
+   }
+   internal static unsafe void InitTrSlot()
+   {
+      tr = fqz();
+   }
+   internal static unsafe void InitTpSlot()
+   {
+      tp = fra();
+   }
+   internal static unsafe CRuntimeClass* GetMainRuntimeClass()
+   {
+      return fse();
+   }
+   internal static unsafe int IsDocumentModified(CFalcoTrainDoc* self)
+   {
+      int modified;
+      // Any nonzero result from fsa is normalised to 1.
+      if (fsa((CDocument*)self) != 0)
+         modified = 1;
+      else
+         modified = 0;
+      return modified;
+   }
+   internal static unsafe void SerializeDocument(CFalcoTrainDoc* self, CArchive* ar)
+   {
+   }
+   /// <summary>
+   /// Stores the value as given, so a caller passing 2 reads back 2 from GetDocumentModifiedFlag.
+   /// </summary>
+   internal static unsafe void SetDocumentModified(CDocument* self, int bModified)
+   {
+      *(int*)((nint)self + 72) = bModified;
+   }
+   internal static unsafe int GetDocumentModifiedFlag(CDocument* self)
+   {
+      return *(int*)((nint)self + 72);
+   }
+   internal static unsafe void InitViSlot()
+   {
+      vi = fra();
+   }
+   internal static unsafe void InitVgSlot()
+   {
+      vg = fqz();
+   }
+   internal static unsafe void InitVeSlot()
+   {
+      ve = fqz();
+   }
+   internal static unsafe void InitVcSlot()
+   {
+      vc = fqz();
+   }
+   internal static unsafe void InitVaSlot()
+   {
+      va = fra();
+   }
+   internal static unsafe void ExchangeAboutDlgData(CFaTAboutDlg* self, CDataExchange* pDX)
+   {
+      // Control 1026 is bound to the member at offset 124 and control 1027 to the one at offset
+      // 128.
+      DDX_Text(pDX, 1026, (NativeHandleHelper*)((nint)self + 124));
+      DDX_Text(pDX, 1027, (NativeHandleHelper*)((nint)self + 128));
+   }
+   internal static unsafe void NoOpAboutDlg(CFaTAboutDlg* self)
+   {
+   }
+   internal static unsafe void IgnoreAboutDlgShow(CFaTAboutDlg* self, [MarshalAs(UnmanagedType.U1)] bool bShow)
+   {
+   }
+   internal static unsafe void ShowVersionInfoDialog(CFaTAboutDlg* self)
+   {
+      HWND__* ownerWindow;
+      // The owner is this dialog's own window handle at offset 32, or null when self is null.
+      if (self != null)
+         ownerWindow = (HWND__*)*(int*)((nint)self + 32);
+      else
+         ownerWindow = null;
+      fjl((CFaTVersionInfoDlgProxy*)((nint)self + 132), ownerWindow);
+   }
+   internal static unsafe void InitWoSlot()
+   {
+      wo = fra();
+   }
+   internal static unsafe void InitWmSlot()
+   {
+      wm = fqz();
+   }
+   internal static unsafe void InitWkSlot()
+   {
+      wk = fqz();
+   }
+   internal static unsafe void InitWiSlot()
+   {
+      wi = fqz();
+   }
+   internal static unsafe void InitWgSlot()
+   {
+      wg = fra();
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, CSiTSettingsPlugInProxyDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTSettingMachGeneralDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTSettingResolutionDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTLngUpdateController* rCtrl)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTVersionInfoDlgProxy* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTSettingContainerDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTSettingLanguageDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTSettingHintsDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTPreparePageDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTMachListCtrl* rIView)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTLicenceInfoDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, CSiTMachListCtrl* rView)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTActivationDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, CSiTStartPwdDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, CSiTEventLogDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTSettingDlg* rDlg)
+   {
+   }
+   internal static unsafe void VisitView(ISiTViewVisitor* self, ISiTAboutDlg* rDlg)
+   {
+   }
+   internal static unsafe SiTVisitorTypeEnum GetAboutDlgVisitorType(CFaTAboutDlgVisitor* self)
+   {
+      // Fixed type tag identifying this visitor as the about-dialog visitor.
+      return (SiTVisitorTypeEnum)14;
+   }
+   internal static unsafe void VisitAboutDlg(CFaTAboutDlgVisitor* self, ISiTAboutDlg* rDlg)
+   {
+      dhc(self, rDlg);
+   }
+   internal static unsafe void InitXjSlot()
+   {
+      xj = fra();
+   }
+   internal static unsafe void InitXhSlot()
+   {
+      xh = fqz();
+   }
+   internal static unsafe void InitXfSlot()
+   {
+      xf = fqz();
+   }
+   internal static unsafe void InitXdSlot()
+   {
+      xd = fqz();
+   }
+   internal static unsafe void InitXbSlot()
+   {
+      xb = fra();
+   }
+   internal static unsafe void DispatchHint(CFaTHintDispatcher* self, uint ulHintID)
+   {
+      // self and the workspace choice play no part. Hints always go to area 0.
+      fsp(ulHintID, (WorkspaceAreaEnum)0);
+   }
+   internal static unsafe void InitZjSlot()
+   {
+      zj = fra();
+   }
+   internal static unsafe void InitZhSlot()
+   {
+      zh = fqz();
+   }
+   internal static unsafe void InitZfSlot()
+   {
+      zf = fqz();
+   }
+   internal static unsafe void InitZdSlot()
+   {
+      zd = fqz();
+   }
+   internal static unsafe void InitZbSlot()
+   {
+      zb = fra();
+   }
+   internal static unsafe CObject* CreateMainFrame()
+   {
+      // If the constructor throws, constructed stays false and the finally frees the 632-byte
+      // block. A null allocation yields a null frame, with no constructor call.
+      CFaTMainFrame* memory = (CFaTMainFrame*)@new(632u);
+      bool constructed = false;
+      CFaTMainFrame* frame;
+      try {
+         if (memory != null)
+            frame = dia(memory);
+         else
+            frame = null;
+         constructed = true;
+      } finally {
+         if (!constructed)
+            ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteObject), (void*)memory);
+      }
+      return (CObject*)frame;
+   }
+   internal static unsafe CRuntimeClass* GetMainFrameRuntimeClass()
+   {
+      return fvc();
+   }
+   internal static unsafe AFX_MSGMAP* GetMainFrameMessageMap(CFaTMainFrame* self)
+   {
+      return dhz();
+   }
+   internal static unsafe int OnMainFrameCreate(CFaTMainFrame* self, tagCREATESTRUCTW* lpCreateStruct)
+   {
+      // A -1 from the base create is passed through before die and dif run, so they only act on a
+      // created window.
+      if (fus((CFrameWnd*)self, lpCreateStruct) == -1)
+         return -1;
+      die(self);
+      dif(self);
+      return 0;
+   }
+   internal static unsafe int PreCreateMainFrame(CFaTMainFrame* self, tagCREATESTRUCTW* cs)
+   {
+      // If the base rejects the create struct, it is returned unchanged with 0. Otherwise one bit
+      // is cleared in the field at offset 32 and one in the field at offset 44.
+      if (fue((CFrameWnd*)self, cs) == 0)
+         return 0;
+      *(int*)((nint)cs + 32) = *(int*)((nint)cs + 32) & -32769;
+      *(int*)((nint)cs + 44) = *(int*)((nint)cs + 44) & -513;
+      return 1;
+   }
+   internal static unsafe void OnMainFrameClose(CFaTMainFrame* self)
+   {
+      // Closing goes ahead only when the view-model at offset 232 agrees. Otherwise the close
+      // request is dropped.
+      if (fdf((CFaTMainFrameVM*)((nint)self + 232)))
+         fub((CFrameWnd*)self);
+   }
+   internal static unsafe void OnMainFrameEndSession(CFaTMainFrame* self, int bEnding)
+   {
+      // Only a bEnding of exactly 1 triggers the close. The base end-session handler runs in every
+      // case.
+      if (bEnding == 1 && fdf((CFaTMainFrameVM*)((nint)self + 232)))
+         fub((CFrameWnd*)self);
+      ftz((CFrameWnd*)self, bEnding);
+   }
+   internal static unsafe void RemoveDuplicateSeparators(CFaTMainFrame* self, CMenu* pMenu)
+   {
+      if (pMenu == null)
+         return;
+      bool previousWasSeparator = false;
+      // An item ID of 0 counts as a separator. After a removal, index stays put because the next
+      // item shifts into this position, and count shrinks. For example, sep, sep, sep, item
+      // becomes sep, item. A leading or trailing single separator is kept.
+      uint count = (uint)GetMenuItemCount(*(int*)((nint)pMenu + 4)), index = 0u;
+      while (index < count) {
+         if (GetMenuItemID(*(int*)((nint)pMenu + 4), (int)index) != 0u)
+            previousWasSeparator = false;
+         else {
+            if (previousWasSeparator) {
+               RemoveMenu(*(int*)((nint)pMenu + 4), index, 1024u);
+               count--;
+               continue;
+            }
+            previousWasSeparator = true;
+         }
+         index++;
+      }
+   }
+   internal static unsafe CImageList* SetToolBarImageList(CToolBarCtrl* self, CImageList* pImageList)
+   {
+      _IMAGELIST* imageListHandle;
+      // A null image list sends a null handle. Otherwise the native handle is read from offset 4
+      // of the CImageList. The previous list comes back wrapped by fuk.
+      if (pImageList == null)
+         imageListHandle = null;
+      else
+         imageListHandle = (_IMAGELIST*)*(int*)((nint)pImageList + 4);
+      return fuk(SendMessageW(*(int*)((nint)self + 32), 1078u, 0u, imageListHandle));
+   }
+   internal static unsafe CImageList* SetToolBarHotImageList(CToolBarCtrl* self, CImageList* pImageList)
+   {
+      _IMAGELIST* imageListHandle;
+      if (pImageList == null)
+         imageListHandle = null;
+      else
+         imageListHandle = (_IMAGELIST*)*(int*)((nint)pImageList + 4);
+      return fuk(SendMessageW(*(int*)((nint)self + 32), 1072u, 0u, imageListHandle));
+   }
+   internal static unsafe HINSTANCE__* GetIsolatedModuleHandle(CDllIsolationWrapperBase* self)
+   {
+      // The module handle is cached at offset 4, so a zero there means not looked up yet. An
+      // already loaded DLL is reused without LoadLibraryW. The byte at offset 8 is set to 1 only
+      // when this call loaded the library. If both calls fail, 0 is stored and the next call tries
+      // again.
+      if (*(int*)((nint)self + 4) == 0) {
+         WideStringData* dllName = (WideStringData*)((nint)self + 12);
+         HINSTANCE__* module = GetModuleHandleW(ful(dllName));
+         *(int*)((nint)self + 4) = (int)module;
+         if (module == null) {
+            module = LoadLibraryW(ful(dllName));
+            *(int*)((nint)self + 4) = (int)module;
+            int loaded;
+            if (module == null)
+               loaded = 0;
+            else
+               loaded = 1;
+            *(sbyte*)((nint)self + 8) = (sbyte)loaded;
+         }
+      }
+      return (HINSTANCE__*)*(int*)((nint)self + 4);
+   }
+   internal static unsafe void InitAoiSlot()
+   {
+      aoi = fra();
+   }
+   internal static unsafe void InitAogSlot()
+   {
+      aog = fqz();
+   }
+   internal static unsafe void InitAoeSlot()
+   {
+      aoe = fqz();
+   }
+   internal static unsafe void InitAocSlot()
+   {
+      aoc = fqz();
+   }
+   internal static unsafe void InitAoaSlot()
+   {
+      aoa = fra();
+   }
+   internal static unsafe uint GetControllerUtilitiesValueA(CFaTController* self)
+   {
+      return fyo((CSiTControllerUtilities*)((nint)self + 112));
+   }
+   internal static unsafe uint GetControllerUtilitiesValueB(CFaTController* self)
+   {
+      return fyn((CSiTControllerUtilities*)((nint)self + 112));
+   }
+   internal static unsafe void ResetControllerUtilities(CFaTController* self)
+   {
+      fyi((CSiTControllerUtilities*)((nint)self + 112));
+   }
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static unsafe bool IsControllerUtilitiesReady(CFaTController* self)
+   {
+      return fyh((CSiTControllerUtilities*)((nint)self + 112));
+   }
+   internal static unsafe ISiTMachHandler* GetMachHandler(CFaTController* self)
+   {
+      return (ISiTMachHandler*)*(int*)((nint)self + 60);
+   }
+   internal static unsafe ISiTPLCActionProvider* GetPlcActionProvider(CFaTController* self)
+   {
+      return (ISiTPLCActionProvider*)*(int*)((nint)self + 52);
+   }
+   internal static unsafe IHMIController* GetHmiController(CFaTController* self)
+   {
+      return (IHMIController*)*(int*)((nint)self + 532);
+   }
+   internal static unsafe INCKController* GetNckController(CFaTController* self)
+   {
+      return (INCKController*)*(int*)((nint)self + 528);
+   }
+   internal static unsafe ISiTBootService* GetBootService(CFaTController* self)
+   {
+      return (ISiTBootService*)*(int*)((nint)self + 56);
+   }
+   internal static unsafe ISiTResourceProvider* GetResourceProvider(CFaTController* self)
+   {
+      return (ISiTResourceProvider*)*(int*)((nint)self + 36);
+   }
+   internal static unsafe ISiTWorkdatService* GetWorkdatService(CFaTController* self)
+   {
+      return (ISiTWorkdatService*)*(int*)((nint)self + 48);
+   }
+   internal static unsafe ISiTMachHandlerService* GetMachHandlerService(CFaTController* self)
+   {
+      return (ISiTMachHandlerService*)*(int*)((nint)self + 28);
+   }
+   internal static unsafe ISiTVersionService* GetVersionService(CFaTController* self)
+   {
+      return fyf();
+   }
+   internal static unsafe ISiTHelpService* GetHelpService(CFaTController* self)
+   {
+      return (ISiTHelpService*)*(int*)((nint)self + 68);
+   }
+   internal static unsafe ISiTBTSSService* GetBtssService(CFaTController* self)
+   {
+      return (ISiTBTSSService*)*(int*)((nint)self + 64);
+   }
+   internal static unsafe ISiTLSimMessageBoxProvider* GetLSimMessageBoxProvider(CFaTController* self)
+   {
+      // Always null, as are the licence, techno watcher, MD watch, archive, feature, plug-in and
+      // upgrade getters. Callers must handle null.
+      return null;
+   }
+   internal static unsafe ISiTGUICommandServer* GetGuiCommandServer(CFaTController* self)
+   {
+      return (ISiTGUICommandServer*)*(int*)((nint)self + 40);
+   }
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static unsafe bool IsControllerUtilitiesFlagSet(CFaTController* self)
+   {
+      return fye((CSiTControllerUtilities*)((nint)self + 112));
+   }
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static unsafe bool IsControllerUtilitiesFlagSetB(CFaTController* self)
+   {
+      return fyd((CSiTControllerUtilities*)((nint)self + 112));
+   }
+   internal static unsafe GUIListenerResultEnum HandleGuiEvent(CFaTController* self, GUIEventEnum theEvent, uint lParam)
+   {
+      // self points 4 bytes into the controller, hence the -4 adjustments. self + 108 is therefore
+      // the same utilities object as offset 112 in the getters above. Unlisted events and lParam
+      // values return 0.
+      GUIListenerResultEnum result = (GUIListenerResultEnum)0;
+      switch ((int)theEvent) {
+         case 4:
+            if (lParam == 2u)
+               dly((CFaTController*)((nint)self - 4));
+            else if (lParam == 1u)
+               dlz((CFaTController*)((nint)self - 4));
+            else if (lParam == 9u)
+               dmb((CFaTController*)((nint)self - 4));
+            else if (lParam == 10u)
+               fxs((CSiTControllerUtilities*)((nint)self + 108));
+            else if (lParam == 11u)
+               dmc((CFaTController*)((nint)self - 4));
+            break;
+         case 5:
+            if (lParam == 1u) {
+               int notReady;
+               // Returns 1 when fxr reports the utilities not ready, and 0 otherwise.
+               if (!fxr((CSiTControllerUtilities*)((nint)self + 108)))
+                  notReady = 1;
+               else
+                  notReady = 0;
+               result = (GUIListenerResultEnum)notReady;
+            } else if (lParam == 2u)
+               dmf((CFaTController*)((nint)self - 4));
+            break;
+         case 9:
+            if (lParam == 2u)
+               dme((CFaTController*)((nint)self - 4));
+            else if (lParam == 1u)
+               dmd((CFaTController*)((nint)self - 4));
+            break;
+      }
+      return result;
+   }
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static unsafe bool TryGetSelectedId(CFaTController* self, uint* rSelectedID)
+   {
+      // self is not used. The selection goes through fxq and fxp with workspace area 0.
+      return fxq(rSelectedID);
+   }
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static unsafe bool TrySelectId(CFaTController* self, uint nSelectedID)
+   {
+      return fxp(nSelectedID, (WorkspaceAreaEnum)0);
+   }
+   internal static unsafe MachTechnoEnum GetMachTechno(CFaTController* self)
+   {
+      // This path is entered through a pointer 12 bytes into the controller.
+      return dmq((CFaTController*)((nint)self - 12));
+   }
+   internal static unsafe ISiTMachineGateway* GetMachineGateway(CFaTController* self)
+   {
+      return (ISiTMachineGateway*)*(int*)((nint)self + 44);
+   }
+   internal static unsafe IFaTActivationService* GetActivationService(CFaTController* self)
+   {
+      return (IFaTActivationService*)*(int*)((nint)self + 32);
+   }
+   internal static unsafe ISiTLicenceService* GetLicenceService(CFaTController* self)
+   {
+      return null;
+   }
+   internal static unsafe ISiTTechnoWatcher* GetTechnoWatcher(CFaTController* self)
+   {
+      return null;
+   }
+   internal static unsafe ISiTMDWatchService* GetMDWatchService(CFaTController* self)
+   {
+      return null;
+   }
+   internal static unsafe ISiTArchiveService* GetArchiveService(CFaTController* self)
+   {
+      return null;
+   }
+   internal static unsafe ISiTFeatureService* GetFeatureService(CFaTController* self)
+   {
+      return null;
+   }
+   internal static unsafe ISiTPlugInService* GetPlugInService(CFaTController* self)
+   {
+      return null;
+   }
+   internal static unsafe ISiTMachUpgradeService* GetMachUpgradeService(CFaTController* self)
+   {
+      return null;
+   }
+   internal static unsafe ISiTLngUpdateController* GetLngUpdateController(CFaTController* self)
+   {
+      // Returns the address of an object embedded at offset 80, not a pointer loaded from there as
+      // the other getters do. It is never null for a valid controller.
+      return (ISiTLngUpdateController*)((nint)self + 80);
+   }
+   internal static unsafe void OnPlugInLoaded(CFaTController* self, uint nPlugInNum)
+   {
+   }
+   [return: MarshalAs(UnmanagedType.U1)]
+   internal static unsafe bool ReturnFalse(CFaTController* self)
+   {
+      return false;
+   }
+   internal static unsafe void NoOpController(CFaTController* self)
+   {
+   }
+   internal static unsafe void NoOpGc(boost.gc*** self)
+   {
+   }
+   internal static unsafe void NoOpGg(boost.gg*** self)
+   {
+   }
+   internal static unsafe void NoOpGh(boost.gh*** self)
+   {
+   }
+   internal static unsafe void NoOpGi(boost.gi*** self)
+   {
+   }
+   internal static unsafe void NoOpGj(boost.gj*** self)
+   {
+   }
+   internal static unsafe void NoOpGa(boost.ga*** self)
+   {
+   }
+   internal static unsafe void* ResolveHaType(boost.detail.ha* self, type_info* typeInfo)
+   {
+      return null;
+   }
+   internal static unsafe void* ResolveHbType(boost.detail.hb* self, type_info* typeInfo)
+   {
+      return null;
+   }
+   internal static unsafe void* ResolveHcType(boost.detail.hc* self, type_info* typeInfo)
+   {
+      return null;
+   }
+   internal static unsafe void* ResolveHdType(boost.detail.hd* self, type_info* typeInfo)
+   {
+      return null;
+   }
+   internal static unsafe void* ResolveHeType(boost.detail.he* self, type_info* typeInfo)
+   {
+      return null;
+   }
+   internal static unsafe void delete(void* memory, void* place)
+   {
+   }
+   internal static unsafe void InitApsSlot()
+   {
+      aps = fra();
+   }
+   internal static unsafe void InitApqSlot()
+   {
+      apq = fqz();
+   }
+   internal static unsafe void InitApoSlot()
+   {
+      apo = fqz();
+   }
+   internal static unsafe void InitApmSlot()
+   {
+      apm = fqz();
+   }
+   internal static unsafe void InitApkSlot()
+   {
+      apk = fra();
+   }
+   [DebuggerStepThrough]
+   internal static unsafe void FreeHyHandle(hy* self)
+   {
+      IntPtr handlePtr = new IntPtr(*(int*)self);
+      GCHandle handle = (GCHandle)handlePtr;
+      handle.Free();
+      *(int*)self = 0;
+   }
+   [DebuggerStepThrough]
+   internal static unsafe void FreeHzHandle(hz* self)
+   {
+      IntPtr handlePtr = new IntPtr(*(int*)self);
+      GCHandle handle = (GCHandle)handlePtr;
+      handle.Free();
+      *(int*)self = 0;
+   }
+   internal static unsafe void InitArbSlot()
+   {
+      arb = fra();
+   }
+   internal static unsafe void InitAqzSlot()
+   {
+      aqz = fqz();
+   }
+   internal static unsafe void InitAqxSlot()
+   {
+      aqx = fqz();
+   }
+   internal static unsafe void InitAqvSlot()
+   {
+      aqv = fqz();
+   }
+   internal static unsafe void InitAqtSlot()
+   {
+      aqt = fra();
+   }
+   internal static unsafe void InitAsdSlot()
+   {
+      asd = fra();
+   }
+   internal static unsafe void InitAsbSlot()
+   {
+      asb = fqz();
+   }
+   internal static unsafe void InitArzSlot()
+   {
+      arz = fqz();
+   }
+   internal static unsafe void InitArxSlot()
+   {
+      arx = fqz();
+   }
+   internal static unsafe void InitArvSlot()
+   {
+      arv = fra();
+   }
+   internal static unsafe void RegisterAtExitCallback()
+   {
+      _atexit_m((delegate*<void>)(&dsu));
+   }
+   internal static unsafe void NoOpIc(boost.ic*** self)
+   {
+   }
+   internal static unsafe void* ResolveIdType(boost.detail.id* self, type_info* typeInfo)
+   {
+      return null;
+   }
+   internal static unsafe void InitAtdSlot()
+   {
+      atd = fra();
+   }
+   internal static unsafe void InitAtbSlot()
+   {
+      atb = fqz();
+   }
+   internal static unsafe void InitAszSlot()
+   {
+      asz = fqz();
+   }
+   internal static unsafe void InitAsxSlot()
+   {
+      asx = fqz();
+   }
+   internal static unsafe void InitAsvSlot()
+   {
+      asv = fra();
+   }
+   internal static unsafe void InitBagSlot()
+   {
+      bag = fra();
+   }
+   internal static unsafe void InitBaeSlot()
+   {
+      bae = fqz();
+   }
+   internal static unsafe void InitBacSlot()
+   {
+      bac = fqz();
+   }
+   internal static unsafe void InitBaaSlot()
+   {
+      baa = fqz();
+   }
+}

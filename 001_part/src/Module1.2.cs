@@ -1,0 +1,885 @@
+using System.Runtime.InteropServices;
+
+internal partial class Module1 {
+    /// <summary>
+    /// Compares two packed date values. The result is -1, 0 or 1, or 2 when the pair cannot be
+    /// ordered, so callers must handle 2 as well. The reserved int values below get their own
+    /// ordering only when elx reports true for either side. Otherwise the raw ints are compared.
+    /// </summary>
+    internal static unsafe int CompareDateValues(boost.date_time.DateValue* e, boost.date_time.DateValue* rhs) {
+        if (Module1.elx(e) || Module1.elx(rhs)) {
+            int num = *(int*)e;
+            int num2 = *(int*)rhs;
+            // 2147483646 cannot be ordered against anything but itself. Two of them compare equal
+            // (0). One against any other value, including the other reserved values, gives 2.
+            if (num == 2147483646 || num2 == 2147483646) {
+                if (num == 2147483646 && num2 == 2147483646) {
+                    return 0;
+                }
+                return 2;
+            }
+            // int.MinValue sorts below every other value and int.MaxValue above every other value.
+            // For example, (-2147483648, 5) gives -1 and (5, 2147483647) also gives -1. A pair of
+            // equal reserved values falls through to the plain comparison and returns 0.
+            if ((num == -2147483648 && num2 != -2147483648) || (num2 == 2147483647 && num != 2147483647)) {
+                return -1;
+            }
+            if ((num == 2147483647 && num2 != 2147483647) || (num2 == -2147483648 && num != -2147483648)) {
+                return 1;
+            }
+        }
+        // Plain signed comparison of the first int of each value. This is also reached when elx is
+        // true but neither side holds a reserved value.
+        int num3 = *(int*)e;
+        int num4 = *(int*)rhs;
+        if (num3 < num4) {
+            return -1;
+        }
+        return (num3 > num4) ? 1 : 0;
+    }
+    /// <summary>
+    /// Turns a year/month/day held as three ushorts (year at offset 0, month at 2, day at 4) into a
+    /// Gregorian day number. Example: 2000-01-01 gives a = 1, y = 6799, m = 10, and 1 + 306 +
+    /// 2481635 + 1699 - 67 + 16 - 32045 = 2451545.
+    /// </summary>
+    internal static unsafe uint ComputeJulianDay(boost.date_time.YearMonthDay* ymd) {
+        ushort* ptr = (ushort*)((byte*)ymd + 2);
+        // a is 1 for January and February and 0 otherwise. Those two months then count as the last
+        // months of the previous shifted year, so the leap day falls at its end. The month must be
+        // 1 to 12, because a larger month makes 14 - month negative and the ushort cast wraps.
+        ushort num = (ushort)((14 - *ptr) / 12);
+        // Adding 4800 keeps the shifted year positive, so the divisions by 4, 100 and 400 never
+        // see a negative value. year + 4800 must stay within 65535.
+        ushort num2 = (ushort)(*(ushort*)ymd - num + 4800);
+        // (153 * m + 2) / 5 is the number of days before the shifted month; for example, m = 10
+        // gives 306.
+        return (uint)*(ushort*)((byte*)ymd + 4) + (uint)(((ushort)(*ptr + num * 12 - 3) * 153 + 2) / 5 + num2 / 400 - num2 / 100) + num2 * 365u + ((uint)num2 >> 2) - 32045u;
+    }
+    internal static unsafe void AssignBqtFromFra() {
+        Module1.bqt = Module1.fra();
+    }
+    internal static unsafe void AssignBqrFromFqz() {
+        Module1.bqr = Module1.fqz();
+    }
+    internal static unsafe void AssignBqpFromFqz() {
+        Module1.bqp = Module1.fqz();
+    }
+    internal static unsafe void AssignBqnFromFqz() {
+        Module1.bqn = Module1.fqz();
+    }
+    internal static unsafe void AssignBqlFromFra() {
+        Module1.bql = Module1.fra();
+    }
+    internal static unsafe void HandleHelpPlugInNum(CFaTHelpService* e, uint nPlugInNum) {
+    }
+    internal static unsafe void AssignBrtFromFra() {
+        Module1.brt = Module1.fra();
+    }
+    internal static unsafe void AssignBrrFromFqz() {
+        Module1.brr = Module1.fqz();
+    }
+    internal static unsafe void AssignBrpFromFqz() {
+        Module1.brp = Module1.fqz();
+    }
+    internal static unsafe void AssignBrnFromFqz() {
+        Module1.brn = Module1.fqz();
+    }
+    internal static unsafe void AssignBrlFromFra() {
+        Module1.brl = Module1.fra();
+    }
+    /// <summary>
+    /// Both branches act only when the flag at offset 24 is set, so dialog activation never
+    /// switches on a disabled handler. The result is always GUIResultContinue, so other listeners
+    /// still get the event.
+    /// </summary>
+    internal static unsafe GUIListenerResultEnum HandleKeyboardEvent(CFaTKeyboardService* e, GUIEventEnum theEvent, uint lParam) {
+        if (theEvent != GUIEventEnum.GUIEventDialogSetActive) {
+            if (theEvent == GUIEventEnum.GUIEventDialogSetInActive && *(byte*)((byte*)e + 24) != 0) {
+                Module1.fjx((CFaTKbHandler*)((byte*)e + 8));
+            }
+        } else if (*(byte*)((byte*)e + 24) != 0) {
+            Module1.fjw((CFaTKbHandler*)((byte*)e + 8));
+        }
+        return GUIListenerResultEnum.GUIResultContinue;
+    }
+    internal static unsafe void DisableKeyboardHandler(CFaTKeyboardService* e) {
+        // e points 4 bytes into the service, so the flag and the handler are addressed from the
+        // start of the object. The flag is cleared before fjv and fjx run, and after that the
+        // set-active branch no longer calls fjw.
+        CFaTKeyboardService* service = (CFaTKeyboardService*)((byte*)e - 4);
+        *(sbyte*)((byte*)service + 24) = 0;
+        CFaTKbHandler* handler = (CFaTKbHandler*)((byte*)service + 8);
+        Module1.fjv(handler);
+        Module1.fjx(handler);
+    }
+    /// <summary>
+    /// This mirrors DisableKeyboardHandler. The flag is set first, then fju runs, then fjw, the
+    /// same call the set-active branch makes.
+    /// </summary>
+    internal static unsafe void EnableKeyboardHandler(CFaTKeyboardService* e) {
+        CFaTKeyboardService* service = (CFaTKeyboardService*)((byte*)e - 4);
+        *(sbyte*)((byte*)service + 24) = 1;
+        CFaTKbHandler* handler = (CFaTKbHandler*)((byte*)service + 8);
+        Module1.fju(handler);
+        Module1.fjw(handler);
+    }
+    internal static unsafe void AssignBsuFromFra() {
+        Module1.bsu = Module1.fra();
+    }
+    internal static unsafe void AssignBssFromFqz() {
+        Module1.bss = Module1.fqz();
+    }
+    internal static unsafe void AssignBsqFromFqz() {
+        Module1.bsq = Module1.fqz();
+    }
+    internal static unsafe void AssignBsoFromFqz() {
+        Module1.bso = Module1.fqz();
+    }
+    internal static unsafe void AssignBsmFromFra() {
+        Module1.bsm = Module1.fra();
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ExportMachArchive(CFaTMachHandlerService* e, uint nRefMachCookie, boost.filesystem.ArchivePath* pathExport, std.ArchiveKeyList* rArchiveKeyList, ISiTProgressClient* pIProgress, ActionStateEnum* rStateResult) {
+        return false;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool ImportMachArchive(CFaTMachHandlerService* e, boost.filesystem.ArchivePath* pathImport, ISiTMachSettings* pINewMachSettings, std.ArchiveKeyList* rArchiveKeyList, ISiTProgressClient* pIProgress, ActionStateEnum* rStateResult) {
+        return false;
+    }
+    internal static unsafe void AssignBufFromFra() {
+        Module1.buf = Module1.fra();
+    }
+    internal static unsafe void AssignBudFromFqz() {
+        Module1.bud = Module1.fqz();
+    }
+    internal static unsafe void AssignBubFromFqz() {
+        Module1.bub = Module1.fqz();
+    }
+    internal static unsafe void AssignBtzFromFqz() {
+        Module1.btz = Module1.fqz();
+    }
+    internal static unsafe void AssignBtxFromFra() {
+        Module1.btx = Module1.fra();
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsUserDataReadAllowed(CFaTUserDataStrategy* e) {
+        return true;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsUserDataWriteAllowed(CFaTUserDataStrategy* e) {
+        return true;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsUserDataDeleteAllowed(CFaTUserDataStrategy* e) {
+        return true;
+    }
+    internal static unsafe void AssignBviFromFra() {
+        Module1.bvi = Module1.fra();
+    }
+    internal static unsafe void AssignBvgFromFqz() {
+        Module1.bvg = Module1.fqz();
+    }
+    internal static unsafe void AssignBveFromFqz() {
+        Module1.bve = Module1.fqz();
+    }
+    internal static unsafe void AssignBvcFromFqz() {
+        Module1.bvc = Module1.fqz();
+    }
+    internal static unsafe void AssignBvaFromFra() {
+        Module1.bva = Module1.fra();
+    }
+    internal static unsafe void AssignBxsFromFra() {
+        Module1.bxs = Module1.fra();
+    }
+    internal static unsafe void AssignBxqFromFqz() {
+        Module1.bxq = Module1.fqz();
+    }
+    internal static unsafe void AssignBxoFromFqz() {
+        Module1.bxo = Module1.fqz();
+    }
+    internal static unsafe void AssignBxmFromFqz() {
+        Module1.bxm = Module1.fqz();
+    }
+    internal static unsafe void AssignBxkFromFra() {
+        Module1.bxk = Module1.fra();
+    }
+    internal static unsafe void* ResolveTypeInfo(boost.detail.TypeInfoHolder* e, type_info* p) {
+        return null;
+    }
+    internal static unsafe void AssignBzfFromFra() {
+        Module1.bzf = Module1.fra();
+    }
+    internal static unsafe void AssignBzdFromFqz() {
+        Module1.bzd = Module1.fqz();
+    }
+    internal static unsafe void AssignBzbFromFqz() {
+        Module1.bzb = Module1.fqz();
+    }
+    internal static unsafe void AssignByzFromFqz() {
+        Module1.byz = Module1.fqz();
+    }
+    internal static unsafe void AssignByxFromFra() {
+        Module1.byx = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetLngUpdateDlgRuntimeClass() {
+        return Module1.glz();
+    }
+    internal static unsafe void DoLngUpdateDlgDataExchange(CFaTLngUpdateDlg* e, CDataExchange* pDX) {
+        Module1.DDX_Text(pDX, 1033, (ATL.NativeHandleHelper*)((byte*)e + 120));
+    }
+    internal static unsafe AFX_MSGMAP* GetLngUpdateDlgMessageMap(CFaTLngUpdateDlg* e) {
+        return Module1.erq();
+    }
+    internal static unsafe ISiTProgressClient* GetLngUpdateDlgProgress(CFaTLngUpdateDlg* e) {
+        return (ISiTProgressClient*)(*(int*)((byte*)e + 388));
+    }
+    /// <summary>
+    /// Shows the flag bitmap for nLangID in control 1036. fup runs on the bitmap member before fum
+    /// gives it the newly loaded handle.
+    /// </summary>
+    internal static unsafe void UpdateLanguageFlagImage(CFaTLngUpdateDlg* e, LanguageEnum nLangID) {
+        CGdiObject* bitmap = (CGdiObject*)((byte*)e + 124);
+        Module1.fup(bitmap);
+        ushort resourceHandle = (ushort)Module1.MapLanguageToFlagResource(e, nLangID);
+        // Resource type 2 is RT_BITMAP, so the module holding a bitmap with this ID is the one
+        // searched.
+        Module1.fum(bitmap, (void*)Module1.LoadBitmapW(Module1.AfxFindResourceHandle(resourceHandle, 2), resourceHandle));
+        int bitmapHandle;
+        if ((CBitmap*)bitmap == null) {
+            bitmapHandle = 0;
+        } else {
+            bitmapHandle = *(int*)((byte*)bitmap + 4);
+        }
+        // 370 is STM_SETIMAGE with wParam 0 (IMAGE_BITMAP). The control returns the image it held
+        // before, and that handle is passed to glj.
+        Module1.glj(Module1.SendMessageW((HWND__*)(*(int*)((byte*)Module1.glw((CWnd*)e, 1036) + 32)), 370u, 0u, bitmapHandle));
+    }
+    /// <summary>
+    /// Flag resource IDs follow the cases from 127 to 148. Any language without a case gets 149.
+    /// </summary>
+    internal static unsafe uint MapLanguageToFlagResource(CFaTLngUpdateDlg* e, LanguageEnum nLangID) {
+        switch (nLangID) {
+        case LanguageEnum.LANGUAGE_CHINESE_SIMPLIFIED:
+            return 127u;
+        case LanguageEnum.LANGUAGE_CHINESE_TRADITIONAL:
+            return 128u;
+        case LanguageEnum.LANGUAGE_CZECH:
+            return 129u;
+        case LanguageEnum.LANGUAGE_DANISH:
+            return 130u;
+        case LanguageEnum.LANGUAGE_GERMAN:
+            return 131u;
+        case LanguageEnum.LANGUAGE_ENGLISH:
+            return 132u;
+        case LanguageEnum.LANGUAGE_SPANISH:
+            return 133u;
+        case LanguageEnum.LANGUAGE_FINNISH:
+            return 134u;
+        case LanguageEnum.LANGUAGE_FRENCH:
+            return 135u;
+        case LanguageEnum.LANGUAGE_HUNGARIAN:
+            return 136u;
+        case LanguageEnum.LANGUAGE_ITALIAN:
+            return 137u;
+        case LanguageEnum.LANGUAGE_JAPANESE:
+            return 138u;
+        case LanguageEnum.LANGUAGE_KOREAN:
+            return 139u;
+        case LanguageEnum.LANGUAGE_DUTCH:
+            return 140u;
+        case LanguageEnum.LANGUAGE_POLISH:
+            return 141u;
+        case LanguageEnum.LANGUAGE_PORTUGUESE:
+            return 142u;
+        case LanguageEnum.LANGUAGE_ROMANIAN:
+            return 143u;
+        case LanguageEnum.LANGUAGE_RUSSIAN:
+            return 144u;
+        case LanguageEnum.LANGUAGE_SLOVAK:
+            return 145u;
+        case LanguageEnum.LANGUAGE_SLOVENIAN:
+            return 146u;
+        case LanguageEnum.LANGUAGE_SWEDISH:
+            return 147u;
+        case LanguageEnum.LANGUAGE_TURKISH:
+            return 148u;
+        default:
+            return 149u;
+        }
+    }
+    internal static unsafe void OnSiTDialogInit(CSiTDialog* e) {
+    }
+    internal static unsafe void OnSiTDialogDestroy(CSiTDialog* e) {
+    }
+    internal static unsafe void AssignCbwFromFra() {
+        Module1.cbw = Module1.fra();
+    }
+    internal static unsafe void AssignCbuFromFqz() {
+        Module1.cbu = Module1.fqz();
+    }
+    internal static unsafe void AssignCbsFromFqz() {
+        Module1.cbs = Module1.fqz();
+    }
+    internal static unsafe void AssignCbqFromFqz() {
+        Module1.cbq = Module1.fqz();
+    }
+    internal static unsafe void AssignCboFromFra() {
+        Module1.cbo = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetProgressDlgRuntimeClass() {
+        return Module1.glz();
+    }
+    internal static unsafe void DoProgressDlgDataExchange(CFaTProgressDlg* e, CDataExchange* pDX) {
+        Module1.DDX_Control(pDX, 1030, (CWnd*)((byte*)e + 148));
+        Module1.DDX_Control(pDX, 1032, (CWnd*)((byte*)e + 232));
+        Module1.DDX_Text(pDX, 1031, (ATL.NativeHandleHelper*)((byte*)e + 316));
+    }
+    internal static unsafe AFX_MSGMAP* GetProgressDlgMessageMap(CFaTProgressDlg* e) {
+        return Module1.esy();
+    }
+    /// <summary>
+    /// Returning 1 lets Windows give focus to the first control.
+    /// </summary>
+    internal static unsafe int OnProgressDlgInitDialog(CFaTProgressDlg* e) {
+        Module1.fll((CDialog*)e);
+        Module1.gmm((CSiTProgressDlgVM*)((byte*)e + 128));
+        return 1;
+    }
+    internal static unsafe void OnProgressDlgDestroy(CFaTProgressDlg* e) {
+        Module1.gml((CSiTProgressDlgVM*)((byte*)e + 128));
+    }
+    /// <summary>
+    /// gmk runs on the view model before fnm decides the return value.
+    /// </summary>
+    internal static unsafe int OnProgressDlgQueryClose(CFaTProgressDlg* e) {
+        Module1.gmk((CSiTProgressDlgVM*)((byte*)e + 128));
+        return Module1.fnm((CWnd*)e);
+    }
+    internal static unsafe void OnProgressDlgTimer(CFaTProgressDlg* e, uint nIDEvent) {
+        // 1029 is PBM_STEPIT, which advances the control at offset 180 by its step on every tick.
+        // fty then runs on the dialog.
+        Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 180)), 1029u, 0u, 0);
+        Module1.fty((CWnd*)e);
+    }
+    internal static unsafe void ResetProgressDlgControls(CFaTProgressDlg* e) {
+        // e points 124 bytes into the dialog. glw may return null for control 2 (IDCANCEL), so it
+        // is checked before fqc is called.
+        CFaTProgressDlg* dialog = (CFaTProgressDlg*)((byte*)e - 124);
+        if (Module1.glw((CWnd*)dialog, 2) != null) {
+            Module1.fqc(Module1.glw((CWnd*)dialog, 2), 0);
+        }
+        Module1.gmi((CWnd*)dialog, 524288u, 0u, 0u);
+    }
+    internal static unsafe void ResetProgressBarState(CFaTProgressDlg* e) {
+        Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 140)), 1126u, 0u, 0);
+        Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 140)), 1127u, 0u, 0);
+    }
+    /// <summary>
+    /// Adds style bits 0x18 (index -16 is GWL_STYLE) to the control at offset 56 and sets its
+    /// range. It then starts timer 1 at 100 ms on the dialog window and keeps the returned ID at
+    /// offset 196 for StopProgressDlgTimer.
+    /// </summary>
+    internal static unsafe void InitProgressDlgStyle(CFaTProgressDlg* e) {
+        Module1.SetWindowLongW((HWND__*)(*(int*)((byte*)e + 56)), -16, Module1.GetWindowLongW((HWND__*)(*(int*)((byte*)e + 56)), -16) | 24);
+        // 1025 is PBM_SETRANGE, whose lParam carries the minimum in the low word and the maximum
+        // in the high word. Here 6553600 = 100 << 16, so the range is 0 to 100.
+        Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 56)), 1025u, 0u, 6553600);
+        *(int*)((byte*)e + 196) = (int)Module1.SetTimer((HWND__*)(*(int*)((byte*)e - 92)), 1u, 100u, null);
+    }
+    internal static unsafe void StopProgressDlgTimer(CFaTProgressDlg* e) {
+        // Kills the timer whose ID InitProgressDlgStyle stored, then clears the stored ID to 0.
+        Module1.KillTimer((HWND__*)(*(int*)((byte*)e - 92)), (uint)(*(int*)((byte*)e + 196)));
+        *(int*)((byte*)e + 196) = 0;
+    }
+    /// <summary>
+    /// 1026 is PBM_SETPOS, and the control clamps nPos to its range. Nothing is sent while gme
+    /// returns true for the view model at offset 8.
+    /// </summary>
+    internal static unsafe void SetProgressPosition(CFaTProgressDlg* e, int nPos) {
+        if (!Module1.gme((CSiTProgressDlgVM*)((byte*)e + 8))) {
+            Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1026u, (uint)nPos, 0);
+        }
+    }
+    internal static unsafe void RefreshProgressDlgControl(CFaTProgressDlg* e) {
+        CFaTProgressDlg* dialog = (CFaTProgressDlg*)((byte*)e - 124);
+        if (Module1.glw((CWnd*)dialog, 2) != null) {
+            Module1.gmh(Module1.glw((CWnd*)dialog, 2), 0);
+        }
+    }
+    internal static unsafe void StepProgressForward(CFaTProgressDlg* e) {
+        if (!Module1.gme((CSiTProgressDlgVM*)((byte*)e + 8))) {
+            // Reads the position with PBM_GETPOS (1032) and writes it back one higher. At the top
+            // of the range the position stays there, since PBM_SETPOS clamps. The same gme gate as
+            // SetProgressPosition applies.
+            int result = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1032u, 0u, 0) + 1;
+            Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1026u, (uint)result, 0);
+        }
+    }
+    internal static unsafe void StepProgressBack(CFaTProgressDlg* e) {
+        if (!Module1.gme((CSiTProgressDlgVM*)((byte*)e + 8))) {
+            // Same as StepProgressForward but one lower, so at the bottom of the range the
+            // position stays put.
+            int result = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1032u, 0u, 0) - 1;
+            Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1026u, (uint)result, 0);
+        }
+    }
+    internal static unsafe void PostProgressCancel(CFaTProgressDlg* e) {
+        // 1040 is WM_USER + 16. It is posted rather than sent, so this returns at once and the
+        // handler runs later from the message queue.
+        Module1.PostMessageW((HWND__*)(*(int*)((byte*)e - 88)), 1040u, 0u, 0);
+    }
+    internal static unsafe int OnProgressDlgOkClicked(CFaTProgressDlg* e, uint wParam, int lParam) {
+        Module1.flj((CDialog*)e);
+        return 0;
+    }
+    internal static unsafe int OnProgressDlgCancelClicked(CFaTProgressDlg* e, uint wParam, int lParam) {
+        Module1.fsf((CWnd*)e, 0);
+        return 0;
+    }
+    internal static unsafe void AssignCdlFromFra() {
+        Module1.cdl = Module1.fra();
+    }
+    internal static unsafe void AssignCdjFromFqz() {
+        Module1.cdj = Module1.fqz();
+    }
+    internal static unsafe void AssignCdhFromFqz() {
+        Module1.cdh = Module1.fqz();
+    }
+    internal static unsafe void AssignCdfFromFqz() {
+        Module1.cdf = Module1.fqz();
+    }
+    internal static unsafe void AssignCddFromFra() {
+        Module1.cdd = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetSettingContainerDlgRuntimeClass() {
+        return Module1.glz();
+    }
+    internal static unsafe void DoSettingContainerDlgDataExchange(CFaTSettingContainerDlg* e, CDataExchange* pDX) {
+    }
+    internal static unsafe void CloseSettingContainerIfDone(CFaTSettingContainerDlg* e) {
+        // flj runs only when gnf reports true for the view model at offset 128.
+        if (Module1.gnf((CSiTSettingContainerDlgVM*)((byte*)e + 128))) {
+            Module1.flj((CDialog*)e);
+        }
+    }
+    internal static unsafe void SetSettingContainerTitle(CFaTSettingContainerDlg* e, ATL.NativeHandleHelper* strTitle) {
+        Module1.gem((CWnd*)((byte*)e - 120), Module1.frc((ATL.WideStringData*)strTitle));
+    }
+    internal static unsafe void ClearSettingContainerRefs(boost.SettingContainerHandle*** e) {
+    }
+    internal static unsafe void AssignCfpFromFra() {
+        Module1.cfp = Module1.fra();
+    }
+    internal static unsafe void AssignCfnFromFqz() {
+        Module1.cfn = Module1.fqz();
+    }
+    internal static unsafe void AssignCflFromFqz() {
+        Module1.cfl = Module1.fqz();
+    }
+    internal static unsafe void AssignCfjFromFqz() {
+        Module1.cfj = Module1.fqz();
+    }
+    internal static unsafe void AssignCfhFromFra() {
+        Module1.cfh = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetSettingDlgRuntimeClass() {
+        return Module1.glz();
+    }
+    internal static unsafe void DoSettingDlgDataExchange(CFaTSettingDlg* e, CDataExchange* pDX) {
+        Module1.DDX_Control(pDX, 1013, (CWnd*)((byte*)e + 128));
+    }
+    internal static unsafe void SelectSettingPage(CFaTSettingDlg* e, int nSel) {
+        Module1.gnl((CSiTSettingDlgVM*)((byte*)e + 88), nSel);
+    }
+    /// <summary>
+    /// 384 is LB_ADDSTRING. It adds the name to the list at offset 40 and returns the new index, or
+    /// a negative error value.
+    /// </summary>
+    internal static unsafe int FindSettingPageByName(CFaTSettingDlg* e, std.NativeBlockHelper* strSettingPageName) {
+        char* ptr = Module1.fld(strSettingPageName);
+        return Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 40)), 384u, 0u, (int)ptr);
+    }
+    internal static unsafe CRect* GetSettingDlgTabRect(CFaTSettingDlg* e, CRect* p) {
+        CFaTSettingDlg* dialog = (CFaTSettingDlg*)((byte*)e - 120);
+        // GetWindowRect fills p with control 1015's rectangle in screen coordinates. gnk then runs
+        // with the dialog and that rectangle. glw's result is read without a check, so control
+        // 1015 must exist.
+        Module1.GetWindowRect((HWND__*)(*(int*)((byte*)Module1.glw((CWnd*)dialog, 1015) + 32)), (tagRECT*)p);
+        Module1.gnk((CWnd*)dialog, (tagRECT*)p);
+        return p;
+    }
+    internal static unsafe void SetSettingDlgCurSel(CFaTSettingDlg* e, int nSelected) {
+        // 390 is LB_SETCURSEL, and -1 clears the selection.
+        Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 40)), 390u, (uint)nSelected, 0);
+    }
+    internal static unsafe int GetSettingDlgCurSel(CFaTSettingDlg* e) {
+        // 392 is LB_GETCURSEL, which returns -1 when nothing is selected.
+        return Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 40)), 392u, 0u, 0);
+    }
+    internal static unsafe HWND__* GetSettingDlgWindowHandle(CFaTSettingDlg* e) {
+        CWnd* window = (CWnd*)((byte*)e - 124);
+        if (window == null) {
+            return null;
+        }
+        return (HWND__*)(*(int*)((byte*)window + 32));
+    }
+    internal static unsafe void AssignCgyFromFra() {
+        Module1.cgy = Module1.fra();
+    }
+    internal static unsafe void AssignCgwFromFqz() {
+        Module1.cgw = Module1.fqz();
+    }
+    internal static unsafe void AssignCguFromFqz() {
+        Module1.cgu = Module1.fqz();
+    }
+    internal static unsafe void AssignCgsFromFqz() {
+        Module1.cgs = Module1.fqz();
+    }
+    internal static unsafe void AssignCgqFromFra() {
+        Module1.cgq = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetSettingHintsDlgRuntimeClass() {
+        return Module1.glz();
+    }
+    internal static unsafe void DoSettingHintsDlgDataExchange(CFaTSettingHintsDlg* e, CDataExchange* pDX) {
+        Module1.DDX_Check(pDX, 1024, (int*)((byte*)e + 128));
+        Module1.DDX_Check(pDX, 1023, (int*)((byte*)e + 132));
+    }
+    /// <summary>
+    /// If e - 120 is the dialog, as the fsf call takes it to be, then e + 8 is dialog offset 128,
+    /// the field DDX_Check binds to control 1024. fsf runs with 0 after the write, and the getter
+    /// calls it with 1 before reading.
+    /// </summary>
+    internal static unsafe void SetHintsShowTips(CFaTSettingHintsDlg* e, [MarshalAs(UnmanagedType.U1)] bool bEnable) {
+        int num;
+        if (bEnable) {
+            num = 1;
+        } else {
+            num = 0;
+        }
+        *(int*)((byte*)e + 8) = num;
+        Module1.fsf((CWnd*)((byte*)e - 120), 0);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool GetHintsShowTips(CFaTSettingHintsDlg* e) {
+        // Only 1 counts as on, so a check state of 2 (indeterminate) reads as false.
+        Module1.fsf((CWnd*)((byte*)e - 120), 1);
+        return *(int*)((byte*)e + 8) == 1;
+    }
+    /// <summary>
+    /// On the same reading, e + 12 is dialog offset 132, bound to control 1023.
+    /// </summary>
+    internal static unsafe void SetHintsShowBalloons(CFaTSettingHintsDlg* e, [MarshalAs(UnmanagedType.U1)] bool bEnable) {
+        int num;
+        if (bEnable) {
+            num = 1;
+        } else {
+            num = 0;
+        }
+        *(int*)((byte*)e + 12) = num;
+        Module1.fsf((CWnd*)((byte*)e - 120), 0);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool GetHintsShowBalloons(CFaTSettingHintsDlg* e) {
+        Module1.fsf((CWnd*)((byte*)e - 120), 1);
+        return *(int*)((byte*)e + 12) == 1;
+    }
+    internal static unsafe void SetHintsDisplayMode(CFaTSettingHintsDlg* e, [MarshalAs(UnmanagedType.U1)] bool bEnable) {
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsHintsDisplayModeEnabled(CFaTSettingHintsDlg* e) {
+        return false;
+    }
+    internal static unsafe void SetHintsVisibilityHook(CFaTSettingHintsDlg* e, [MarshalAs(UnmanagedType.U1)] bool bEnable) {
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool IsHintsVisibilityHookEnabled(CFaTSettingHintsDlg* e) {
+        return false;
+    }
+    internal static unsafe HWND__* GetSettingHintsWindowHandle(CFaTSettingHintsDlg* e) {
+        CWnd* window = (CWnd*)((byte*)e - 124);
+        if (window == null) {
+            return null;
+        }
+        return (HWND__*)(*(int*)((byte*)window + 32));
+    }
+    internal static unsafe void AssignCifFromFra() {
+        Module1.cif = Module1.fra();
+    }
+    internal static unsafe void AssignCidFromFqz() {
+        Module1.cid = Module1.fqz();
+    }
+    internal static unsafe void AssignCibFromFqz() {
+        Module1.cib = Module1.fqz();
+    }
+    internal static unsafe void AssignChzFromFqz() {
+        Module1.chz = Module1.fqz();
+    }
+    internal static unsafe void AssignChxFromFra() {
+        Module1.chx = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetSettingLanguageDlgRuntimeClass() {
+        return Module1.glz();
+    }
+    internal static unsafe void DoSettingLanguageDlgDataExchange(CFaTSettingLanguageDlg* e, CDataExchange* pDX) {
+        Module1.DDX_Control(pDX, 1006, (CWnd*)((byte*)e + 124));
+        Module1.DDX_Text(pDX, 1028, (ATL.NativeHandleHelper*)((byte*)e + 208));
+    }
+    internal static unsafe int OnSettingLanguageDlgInit(CFaTSettingLanguageDlg* e) {
+        Module1.fll((CDialog*)e);
+        return 1;
+    }
+    /// <summary>
+    /// Id 0 changes nothing. Items are matched on the low 16 bits of their LB_GETITEMDATA (409)
+    /// value, and the first match is selected. With no match the selection stays as it was.
+    /// LB_GETCOUNT (395) is sent again on every pass.
+    /// </summary>
+    internal static unsafe void SelectLanguageById(CFaTSettingLanguageDlg* e, ushort langEnum) {
+        if (langEnum != 0) {
+            int num = 0;
+            while (num < Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 395u, 0u, 0)) {
+                if ((ushort)Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)num, 0) == langEnum) {
+                    Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 390u, (uint)num, 0);
+                    break;
+                }
+                num++;
+            }
+        }
+    }
+    /// <summary>
+    /// Returns 0 when nothing is selected, the same id SelectLanguageById ignores. Item data is cut
+    /// to 16 bits.
+    /// </summary>
+    internal static unsafe ushort GetSelectedLanguageId(CFaTSettingLanguageDlg* e) {
+        ushort result = 0;
+        if (Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0) != -1) {
+            int num = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0);
+            result = (ushort)Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)num, 0);
+        }
+        return result;
+    }
+    internal static unsafe void ClearLanguageSelection(CFaTSettingLanguageDlg* e) {
+        // 388 is LB_RESETCONTENT, which removes every item from the list, not only the selection.
+        Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 388u, 0u, 0);
+    }
+    internal static unsafe HWND__* GetSettingLanguageDlgWindowHandle(CFaTSettingLanguageDlg* e) {
+        CWnd* window = (CWnd*)((byte*)e - 120);
+        if (window == null) {
+            return null;
+        }
+        return (HWND__*)(*(int*)((byte*)window + 32));
+    }
+    internal static unsafe void AssignCjsFromFra() {
+        Module1.cjs = Module1.fra();
+    }
+    internal static unsafe void AssignCjqFromFqz() {
+        Module1.cjq = Module1.fqz();
+    }
+    internal static unsafe void AssignCjoFromFqz() {
+        Module1.cjo = Module1.fqz();
+    }
+    internal static unsafe void AssignCjmFromFqz() {
+        Module1.cjm = Module1.fqz();
+    }
+    internal static unsafe void AssignCjkFromFra() {
+        Module1.cjk = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetSettingMachGeneralDlgRuntimeClass() {
+        return Module1.glz();
+    }
+    internal static unsafe void DoSettingMachGeneralDlgDataExchange(CFaTSettingMachGeneralDlg* e, CDataExchange* pDX) {
+        Module1.DDX_Control(pDX, 1016, (CWnd*)((byte*)e + 128));
+        Module1.DDX_Control(pDX, 1018, (CWnd*)((byte*)e + 212));
+    }
+    internal static unsafe void SetMachNameText(CFaTSettingMachGeneralDlg* e, ATL.NativeHandleHelper* strMachName) {
+        Module1.gem((CWnd*)((byte*)e + 4), Module1.frc((ATL.WideStringData*)strMachName));
+    }
+    internal static unsafe void SetMachDescriptionText(CFaTSettingMachGeneralDlg* e, ATL.NativeHandleHelper* strDescription) {
+        Module1.gem((CWnd*)((byte*)e + 88), Module1.frc((ATL.WideStringData*)strDescription));
+    }
+    internal static unsafe HWND__* GetSettingMachGeneralDlgWindowHandle(CFaTSettingMachGeneralDlg* e) {
+        CWnd* window = (CWnd*)((byte*)e - 120);
+        if (window == null) {
+            return null;
+        }
+        return (HWND__*)(*(int*)((byte*)window + 32));
+    }
+    internal static unsafe void SetMachNameMaxLength(CFaTSettingMachGeneralDlg* e, uint nMaxChar) {
+        // 197 is EM_LIMITTEXT. A nMaxChar of 0 sets the control's largest limit rather than
+        // allowing no text.
+        Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 197u, nMaxChar, 0);
+    }
+    internal static unsafe void SetMachDescriptionMaxLength(CFaTSettingMachGeneralDlg* e, uint nMaxChar) {
+        Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 120)), 197u, nMaxChar, 0);
+    }
+    internal static unsafe void AssignCltFromFra() {
+        Module1.clt = Module1.fra();
+    }
+    internal static unsafe void AssignClrFromFqz() {
+        Module1.clr = Module1.fqz();
+    }
+    internal static unsafe void AssignClpFromFqz() {
+        Module1.clp = Module1.fqz();
+    }
+    internal static unsafe void AssignClnFromFqz() {
+        Module1.cln = Module1.fqz();
+    }
+    internal static unsafe void AssignCllFromFra() {
+        Module1.cll = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetMachListWzPageRuntimeClass() {
+        return Module1.gou();
+    }
+    internal static unsafe void DoMachListWzPageDataExchange(CFaTMachListWzPage* e, CDataExchange* pDX) {
+        // The base wizard-page exchange runs before this page's own controls.
+        Module1.gor((CSiTFrameWizardPage*)e, pDX);
+        Module1.DDX_Control(pDX, 1009, (CWnd*)((byte*)e + 156));
+        Module1.DDX_Text(pDX, 1005, (ATL.NativeHandleHelper*)((byte*)e + 240));
+    }
+    internal static unsafe AFX_MSGMAP* GetMachListWzPageMessageMap(CFaTMachListWzPage* e) {
+        return Module1.ezp();
+    }
+    /// <summary>
+    /// fsf runs with 1 first. The result is 0 when the list is empty or nothing is selected, so it
+    /// cannot be told apart from an item whose data is 0.
+    /// </summary>
+    internal static unsafe uint GetSelectedMachId(CFaTMachListWzPage* e) {
+        Module1.fsf((CWnd*)((byte*)e - 152), 1);
+        uint result = 0u;
+        if (Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 395u, 0u, 0) > 0 && Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0) != -1) {
+            int num = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0);
+            result = (uint)Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)num, 0);
+        }
+        return result;
+    }
+    /// <summary>
+    /// Compares the full item data with nID. With no match the selection is left as it was.
+    /// </summary>
+    internal static unsafe void SelectMachById(CFaTMachListWzPage* e, uint nID) {
+        int num = 0;
+        while (num < Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 395u, 0u, 0)) {
+            if (Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)num, 0) == (int)nID) {
+                Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 390u, (uint)num, 0);
+                break;
+            }
+            num++;
+        }
+    }
+    internal static unsafe void ClearMachListSelection(CFaTMachListWzPage* e) {
+        Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 388u, 0u, 0);
+    }
+    internal static unsafe void OnMachListWzPageEvent(CFaTMachListWzPage* e, SiTEventEnum theEvent, uint lParam) {
+        if (theEvent == SiTEventEnum.SiTEventSelListItemChanged) {
+            // Passes the page at e - 148, and ezy gets true when lParam is 0.
+            Module1.ezy((CFaTMachListWzPage*)((byte*)e - 148), lParam == 0u);
+        }
+    }
+    internal static unsafe void AssignCndFromFra() {
+        Module1.cnd = Module1.fra();
+    }
+    internal static unsafe void AssignCnbFromFqz() {
+        Module1.cnb = Module1.fqz();
+    }
+    internal static unsafe void AssignCmzFromFqz() {
+        Module1.cmz = Module1.fqz();
+    }
+    internal static unsafe void AssignCmxFromFqz() {
+        Module1.cmx = Module1.fqz();
+    }
+    internal static unsafe void AssignCmvFromFra() {
+        Module1.cmv = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetSettingWzPageRuntimeClass() {
+        return Module1.gou();
+    }
+    internal static unsafe void DoSettingWzPageDataExchange(CFaTSettingWzPage* e, CDataExchange* pDX) {
+        Module1.gor((CSiTFrameWizardPage*)e, pDX);
+    }
+    internal static unsafe void AssignCojFromFra() {
+        Module1.coj = Module1.fra();
+    }
+    internal static unsafe void AssignCohFromFqz() {
+        Module1.coh = Module1.fqz();
+    }
+    internal static unsafe void AssignCofFromFqz() {
+        Module1.cof = Module1.fqz();
+    }
+    internal static unsafe void AssignCodFromFqz() {
+        Module1.cod = Module1.fqz();
+    }
+    internal static unsafe void AssignCobFromFra() {
+        Module1.cob = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetStartWzPageRuntimeClass() {
+        return Module1.gou();
+    }
+    internal static unsafe void DoStartWzPageDataExchange(CFaTStartWzPage* e, CDataExchange* pDX) {
+        Module1.gor((CSiTFrameWizardPage*)e, pDX);
+    }
+    /// <summary>
+    /// Reads buttons 1020 and 1021 with BM_GETCHECK (240), where 1 is BST_CHECKED. If both are
+    /// checked, 1021 wins because it is read last. If neither is checked, the result is
+    /// WIZARD_MODE_UNKNOWN.
+    /// </summary>
+    internal static unsafe WizardWorkModeEnum GetSelectedWorkMode(CFaTStartWzPage* e) {
+        CFaTStartWzPage* page = (CFaTStartWzPage*)((byte*)e - 148);
+        Module1.fsf((CWnd*)page, 1);
+        WizardWorkModeEnum result = WizardWorkModeEnum.WIZARD_MODE_UNKNOWN;
+        uint num = 1020u;
+        do {
+            CButton* button = (CButton*)Module1.glw((CWnd*)page, (int)num);
+            if (button != null && Module1.SendMessageW((HWND__*)(*(int*)((byte*)button + 32)), 240u, 0u, 0) == 1) {
+                WizardWorkModeEnum mode = WizardWorkModeEnum.WIZARD_MODE_UNKNOWN;
+                if (num == 1020u) {
+                    mode = WizardWorkModeEnum.WIZARD_MODE_CREATE_NEW_MACH;
+                } else if (num == 1021u) {
+                    mode = WizardWorkModeEnum.WIZARD_MODE_LOAD_OLD_MACH;
+                }
+                result = mode;
+            }
+            num += 1u;
+        } while (num <= 1021u);
+        return result;
+    }
+    /// <summary>
+    /// Any other mode returns without touching a button. BM_SETCHECK (241) with 1 goes only to the
+    /// chosen button, and the other button gets no message.
+    /// </summary>
+    internal static unsafe void SetSelectedWorkMode(CFaTStartWzPage* e, WizardWorkModeEnum wwMode) {
+        uint id;
+        if (wwMode != WizardWorkModeEnum.WIZARD_MODE_CREATE_NEW_MACH) {
+            if (wwMode != WizardWorkModeEnum.WIZARD_MODE_LOAD_OLD_MACH) {
+                return;
+            }
+            id = 1021u;
+        } else {
+            id = 1020u;
+        }
+        CButton* button = (CButton*)Module1.glw((CWnd*)((byte*)e - 148), (int)id);
+        if (button != null) {
+            Module1.SendMessageW((HWND__*)(*(int*)((byte*)button + 32)), 241u, 1u, 0);
+        }
+    }
+    internal static unsafe void AssignCpkFromFra() {
+        Module1.cpk = Module1.fra();
+    }
+    internal static unsafe void AssignCpiFromFqz() {
+        Module1.cpi = Module1.fqz();
+    }
+    internal static unsafe void AssignCpgFromFqz() {
+        Module1.cpg = Module1.fqz();
+    }
+    internal static unsafe void AssignCpeFromFqz() {
+        Module1.cpe = Module1.fqz();
+    }
+    internal static unsafe void AssignCpcFromFra() {
+        Module1.cpc = Module1.fra();
+    }
+    internal static unsafe CRuntimeClass* GetDeleteWarningDlgRuntimeClass() {
+        return Module1.glz();
+    }
+    internal static unsafe void DoDeleteWarningDlgDataExchange(CFaTDeleteWarningDlg* e, CDataExchange* pDX) {
+        Module1.DDX_Text(pDX, 1041, (ATL.NativeHandleHelper*)((byte*)e + 132));
+        Module1.DDX_Check(pDX, 1040, (int*)((byte*)e + 128));
+    }
+}

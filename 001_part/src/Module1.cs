@@ -1,0 +1,782 @@
+using System;
+using ATL;
+using boost;
+using boost.detail;
+using boost.date_time;
+using FalcoTrainWPF;
+using FrameapplicationWPF;
+using MediatorDbusTrilib;
+using SiGUIframeworkDotNET;
+using SiTMFCToolsWPF;
+using SiTMFCToolsDotNET.AppUtilities;
+using System.Runtime.InteropServices;
+using SimTLCommDotNET;
+using boost.iostreams;
+using boost.iostreams.detail;
+using falcotrainwpf;
+
+internal partial class Module1 {
+    /// <summary>
+    /// The pointer and its slot are reset together whenever this runs.
+    /// </summary>
+    internal static unsafe void ResetAzySlot() {
+        azy = fra();
+    }
+    internal static unsafe CObject* CreateFalcoTrainView() {
+        // Allocates 2036 bytes because the view is read at fixed offsets up to 2032, such as the
+        // one-byte colour flag. A size smaller than the highest offset used plus its width would
+        // put those reads outside the block.
+        CFalcoTrainView* memory = (CFalcoTrainView*)@new(2036u);
+        bool constructed = false;
+        CFalcoTrainView* view = null;
+        try {
+            if (memory != null) {
+                view = duq(memory);
+            }
+            constructed = true;
+        } finally {
+            // Runs only when duq throws. The raw block is then released through DeleteObject. When
+            // @new returns null, duq is skipped and null is returned with nothing to free.
+            if (!constructed) {
+                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteObject), (void*)memory);
+            }
+        }
+        return (CObject*)view;
+    }
+    internal static unsafe CRuntimeClass* GetRuntimeClass() {
+        return ghf();
+    }
+    internal static unsafe AFX_MSGMAP* GetMessageMap(CFalcoTrainView* view) {
+        return dup();
+    }
+    internal static unsafe void DoDataExchange(CFalcoTrainView* view, CDataExchange* pDX) {
+    }
+    internal static unsafe int PreCreateWindow(CFalcoTrainView* view, tagCREATESTRUCTW* cs) {
+        return ggk((CView*)view, cs);
+    }
+    internal static unsafe int OnCreate(CFalcoTrainView* view, tagCREATESTRUCTW* lpCreateStruct) {
+        // The splash screen is shown before any native setup, so it is visible while dvc, the
+        // mediator binding and the base OnCreate run.
+        new Siemens.SinuTrain.FalcoTrainWPF.FaTSplashScreen().Show(true);
+        dvc(view);
+        // The handle stored at offset 32 is read before the base gfx call returns. The mediator at
+        // offset 2012 is bound to that handle at this point, and to null if the view is null.
+        HWND__* windowHandle = view == null ? null : *(HWND__**)((nint)view + 32);
+        gfn((CSiTWPFMachiningAreaCtrlMediator*)((nint)view + 2012), windowHandle);
+        return gfx((CFormView*)view, lpCreateStruct);
+    }
+    internal static unsafe HBRUSH__* OnCtlColor(CFalcoTrainView* view, CDC* pDC, CWnd* pWnd, uint nCtlColor) {
+        HBRUSH__* defaultBrush = gfm((CWnd*)view, pDC, pWnd, nCtlColor);
+        // The custom brush applies only when the view colours itself and the byte at offset 2032
+        // is non-zero. gfm is called first, even when its result is then discarded.
+        if ((void*)pWnd == (void*)view && *(byte*)((nint)view + 2032) != 0) {
+            CBrush* backgroundBrush = (CBrush*)((nint)view + 2024);
+            // The handle is read 4 bytes into the CBrush, after its vtable pointer on a 32-bit
+            // layout.
+            return backgroundBrush == null ? null : *(HBRUSH__**)((nint)backgroundBrush + 4);
+        }
+        return defaultBrush;
+    }
+    internal static unsafe ISiTLSimProxy* GetSimProxy(CFalcoTrainView* view) {
+        ISiTLSimProxy* proxy;
+        uint cookie = *(uint*)((nint)view + 556);
+        // Returns null when the cookie at offset 556 is zero or bal is null, so callers must
+        // handle a missing proxy.
+        if (cookie != 0u && bal != null) {
+            proxy = ger(cookie);
+        } else {
+            proxy = null;
+        }
+        return proxy;
+    }
+    internal static unsafe ISiTOPProxy* GetOpProxy(CFalcoTrainView* view) {
+        ISiTOPProxy* proxy;
+        uint cookie = *(uint*)((nint)view + 556);
+        if (cookie != 0u && bal != null) {
+            proxy = geq(cookie);
+        } else {
+            proxy = null;
+        }
+        return proxy;
+    }
+    internal static unsafe void ShowControlBars(CFalcoTrainView* view) {
+        // The incoming pointer sits 156 bytes into a CFalcoTrainView. Subtracting 156 gives the
+        // start of the object, which the window calls and the 2020 offset are measured from.
+        // Passing the start of the object here would shift every later read by 156.
+        CFalcoTrainView* owner = (CFalcoTrainView*)((nint)view - 156);
+        CFaTMainFrame* frame = (CFaTMainFrame*)ggi((CWnd*)owner);
+        if (frame != null) {
+            // Both bars, at frame offsets 272 and 476, are switched with the same flags so they
+            // are always shown or hidden together. When the frame lookup returns null, the bars
+            // are skipped but the mediator is still updated.
+            fud((CFrameWnd*)frame, (CControlBar*)((nint)frame + 272), 1, 0);
+            fud((CFrameWnd*)frame, (CControlBar*)((nint)frame + 476), 1, 0);
+        }
+        uint mediator = *(uint*)((nint)owner + 2020);
+        // A zero cookie, or baj still being null, leaves the mediator untouched. The same field is
+        // then passed to gfp as unsigned and to gfo as signed.
+        if (mediator != 0u && baj != null) {
+            gfp(mediator, true);
+            gfo(*(int*)((nint)owner + 2020), true);
+        }
+    }
+    internal static unsafe void HideControlBars(CFalcoTrainView* view) {
+        // Same 156-byte adjustment as in ShowControlBars. The hide path must stay symmetric with
+        // it, with 0 in place of 1 and false in place of true.
+        CFalcoTrainView* owner = (CFalcoTrainView*)((nint)view - 156);
+        CFaTMainFrame* frame = (CFaTMainFrame*)ggi((CWnd*)owner);
+        if (frame != null) {
+            fud((CFrameWnd*)frame, (CControlBar*)((nint)frame + 272), 0, 0);
+            fud((CFrameWnd*)frame, (CControlBar*)((nint)frame + 476), 0, 0);
+        }
+        uint mediator = *(uint*)((nint)owner + 2020);
+        if (mediator != 0u && baj != null) {
+            gfp(mediator, false);
+            gfo(*(int*)((nint)owner + 2020), false);
+        }
+    }
+    internal static unsafe HWND__* GetFrameUtilitiesHandle(CFalcoTrainView* view) {
+        return gep((CSiTFrameViewUtilities*)((nint)view + 548));
+    }
+    internal static unsafe HWND__* GetFrameUtilitiesParentHandle(CFalcoTrainView* view) {
+        return geo((CSiTFrameViewUtilities*)((nint)view + 548));
+    }
+    internal static unsafe HWND__* GetMachiningAreaHandle(CFalcoTrainView* view) {
+        return gen((CSiTWPFMachiningAreaCtrlMediator*)((nint)view + 1856));
+    }
+    internal static unsafe void OnActivateView(CFalcoTrainView* view, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bActive) {
+    }
+    internal static unsafe void AddGuiListener(CFalcoTrainView* view, ISiTGUIListener* pIListener) {
+        gel((CSiTAbidinglyGUIObserver*)((nint)view + 628), pIListener);
+    }
+    internal static unsafe void RemoveGuiListener(CFalcoTrainView* view, ISiTGUIListener* pIListener) {
+        gek((CSiTAbidinglyGUIObserver*)((nint)view + 628), pIListener);
+    }
+    internal static unsafe ISiTIndepResourceServer* GetIndepResourceServer(CFalcoTrainView* view) {
+        // Always null; callers must cope with no resource server.
+        return null;
+    }
+    internal static unsafe ISiTDialogServer* GetDialogServer(CFalcoTrainView* view) {
+        // Always null; callers must cope with no dialog server.
+        return null;
+    }
+    internal static unsafe void OnHideMessage(CFalcoTrainView* view, NativeHandleHelper* strMessage, uint nHideId) {
+    }
+    internal static unsafe void UpdateActivationDialog(CFalcoTrainView* view) {
+        // The window handle comes from the outer object, 156 bytes back, but the dialog proxy at
+        // offset 1024 is taken from the incoming pointer itself.
+        CWnd* owner = (CWnd*)((nint)view - 156);
+        HWND__* windowHandle = owner == null ? null : *(HWND__**)((nint)owner + 32);
+        fiu((CFaTActivationDlgProxy*)((nint)view + 1024), windowHandle);
+    }
+    internal static unsafe ISiTProgressClient* GetProgressClient(CFalcoTrainView* view) {
+        // Returns the raw pointer stored at offset 1844. This may be null, and no reference is
+        // taken.
+        return *(ISiTProgressClient**)((nint)view + 1844);
+    }
+    internal static unsafe void OnInitialUpdate(CFalcoTrainView* view) {
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool OnPreparePrinting(CFalcoTrainView* view, tagPDW* pd) {
+        // Always false, so printing never starts from this view.
+        return false;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool CanDestroyView(CFalcoTrainView* view) {
+        // Always false, so the view never agrees to be destroyed through this path.
+        return false;
+    }
+    internal static unsafe void OnDestroy(CFalcoTrainView* view) {
+    }
+    internal static unsafe void OnEndPrinting(CFalcoTrainView* view) {
+    }
+    internal static unsafe CFaTPanelLayout* GetPanelLayout(PanelLayoutHandle* handle) {
+        // The handle's first field is the layout pointer, so a null handle cannot be passed.
+        return *(CFaTPanelLayout**)handle;
+    }
+    internal static unsafe ISiTPanelResourceProvider* GetPanelResourceProvider(PanelResourceHandle* handle) {
+        // The handle's first field is the provider pointer, so a null handle cannot be passed.
+        return *(ISiTPanelResourceProvider**)handle;
+    }
+    internal static unsafe void ReleaseFirstArray(ArrayHolderFirst*** holder) {
+    }
+    internal static unsafe void ReleaseSecondArray(ArrayHolderSecond*** holder) {
+    }
+    internal static unsafe void ReleaseThirdArray(PanelLayoutHandle*** holder) {
+    }
+    internal static unsafe void ReleaseFourthArray(ArrayHolderFourth*** holder) {
+    }
+    internal static unsafe void ReleaseFifthArray(ArrayHolderFifth*** holder) {
+    }
+    internal static unsafe void* QueryPointerTypeAlpha(TypedPointerAlpha* pointer, type_info* type) {
+        // Returns null for every type query. The same holds for each QueryPointerType method.
+        return null;
+    }
+    internal static unsafe void* QueryPointerTypeBeta(TypedPointerBeta* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe void* QueryPointerTypeGamma(TypedPointerGamma* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe void* QueryPointerTypeDelta(TypedPointerDelta* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe void* QueryPointerTypeEpsilon(TypedPointerEpsilon* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe void* QueryPointerTypeZeta(TypedPointerZeta* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe int AccessibleHitTest(CFormView* view, int xLeft, int yTop, tagVARIANT* pvarChild) {
+        return gdr((CWnd*)view, xLeft, yTop, pvarChild);
+    }
+    internal static unsafe int GetAccessibleLocation(CFormView* view, int* pxLeft, int* pyTop, int* pcxWidth, int* pcyHeight, tagVARIANT varChild) {
+        return gds((CWnd*)view, varChild, pxLeft, pyTop, pcxWidth, pcyHeight);
+    }
+    internal static unsafe int GetAccessibleName(CFormView* view, tagVARIANT varChild, char** pszName) {
+        return gdt((CWnd*)view, varChild, pszName);
+    }
+    internal static unsafe int GetAccessibleChild(CFormView* view, tagVARIANT varChild, IDispatch** ppdispChild) {
+        return gdu((CWnd*)view, varChild, ppdispChild);
+    }
+    internal static unsafe int GetAccessibleChildCount(CFormView* view, int* pcountChildren) {
+        *pcountChildren = gdv((CWnd*)view);
+        return 0;
+    }
+    internal static unsafe int AttachSolidBrush(CBrush* brush, uint crColor) {
+        // The new brush handle goes straight into fum, whose result is returned unchanged.
+        return fum((CGdiObject*)brush, (void*)CreateSolidBrush(crColor));
+    }
+    internal static unsafe CPoint* InitializePoint(CPoint* point, int initX, int initY) {
+        *(int*)point = initX;
+        *(int*)((nint)point + 4) = initY;
+        return point;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool RequestBootWithSram(CFaTBootServiceActionProvider* provider, uint nMachCookie, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bUseSRAM) {
+        return ghv((CSiTBootServiceActionUtilities*)((nint)provider + 8), nMachCookie, bUseSRAM);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool RequestSilentBoot(CFaTBootServiceActionProvider* provider, uint nMachCookie, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bSilentMach) {
+        return ghu((CSiTBootServiceActionUtilities*)((nint)provider + 8), nMachCookie, bSilentMach);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool QueryBootSramUsage(CFaTBootServiceActionProvider* provider, uint nMachCookie, bool* bUseSRAM) {
+        return ght((CSiTBootServiceActionUtilities*)((nint)provider + 8), nMachCookie, bUseSRAM);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootActionAllowed(CFaTBootServiceActionProvider* provider, uint nMachCookie) {
+        // Returns true for every cookie; the argument is not examined.
+        return true;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool CanStartBoot(CFaTBootServiceActionProvider* provider) {
+        return ghs((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootRunning(CFaTBootServiceActionProvider* provider) {
+        return ghr((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootCompleted(CFaTBootServiceActionProvider* provider) {
+        return ghq((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootFailed(CFaTBootServiceActionProvider* provider) {
+        return ghp((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ResetBootState(CFaTBootServiceActionProvider* provider) {
+        return gho((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootCancelled(CFaTBootServiceActionProvider* provider) {
+        return ghn((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool ApplyLastBootState(CFaTBootServiceActionProvider* provider, uint nLastBooted, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bDeleteSRAM) {
+        return ghm((CSiTBootServiceActionUtilities*)((nint)provider + 8), nLastBooted, bDeleteSRAM);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootPaused(CFaTBootServiceActionProvider* provider) {
+        return ghl((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootRetrying(CFaTBootServiceActionProvider* provider) {
+        return ghk((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootTimedOut(CFaTBootServiceActionProvider* provider) {
+        return ghj((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootIdle(CFaTBootServiceActionProvider* provider) {
+        return ghi((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootWaiting(CFaTBootServiceActionProvider* provider) {
+        return ghh((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootSuspended(CFaTBootServiceActionProvider* provider) {
+        return ghg((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+    }
+    internal static unsafe void OnSiTEvent(CFaTBootServiceActionProvider* provider, SiTEventEnum theEvent, uint lParam) {
+        if (theEvent == (SiTEventEnum)11) {
+            // Only event value 11 triggers gho, here on the utilities at offset 4. Every other
+            // event is ignored.
+            gho((CSiTBootServiceActionUtilities*)((nint)provider + 4));
+        }
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsMachineCookieValid(CFaTBootServiceActionProvider* provider, uint nMachCookie) {
+        return true;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootEnabled(CFaTBootServiceActionProvider* provider) {
+        return true;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootSupported(CFaTBootServiceActionProvider* provider) {
+        return true;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsSramAvailable(CFaTBootServiceActionProvider* provider) {
+        return true;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsSramEnabled(CFaTBootServiceActionProvider* provider) {
+        return true;
+    }
+    internal static unsafe void ResetBootSlotOne() {
+        // Each group of five resets its first and last slot with fra() and the three in between
+        // with fqz().
+        bbx = fra();
+    }
+    internal static unsafe void ResetBootSlotTwo() {
+        bbv = fqz();
+    }
+    internal static unsafe void ResetBootSlotThree() {
+        bbt = fqz();
+    }
+    internal static unsafe void ResetBootSlotFour() {
+        bbr = fqz();
+    }
+    internal static unsafe void ResetBootSlotFive() {
+        bbp = fra();
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsBootIdValid(CFaTBootServiceDataProvider* provider, uint nBootID) {
+        // Always checks against workspace area 0, whatever the caller's context.
+        return ghz(nBootID, (WorkspaceAreaEnum)0);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TryGetBootId(CFaTBootServiceDataProvider* provider, uint* rBootID) {
+        return ghy(rBootID);
+    }
+    internal static unsafe void ResetBootSlotSix() {
+        bcu = fra();
+    }
+    internal static unsafe void ResetBootSlotSeven() {
+        bcs = fqz();
+    }
+    internal static unsafe void ResetBootSlotEight() {
+        bcq = fqz();
+    }
+    internal static unsafe void ResetBootSlotNine() {
+        bco = fqz();
+    }
+    internal static unsafe void ResetBootSlotTen() {
+        bcm = fra();
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsProductVersionSupported(CFaTMachHandlerDataProvider* provider, CSiTVersion* productVersion) {
+        return fsk(productVersion);
+    }
+    internal static unsafe void ResetDataSlotOne() {
+        bdq = fra();
+    }
+    internal static unsafe void ResetDataSlotTwo() {
+        bdo = fqz();
+    }
+    internal static unsafe void ResetDataSlotThree() {
+        bdm = fqz();
+    }
+    internal static unsafe void ResetDataSlotFour() {
+        bdk = fqz();
+    }
+    internal static unsafe void ResetDataSlotFive() {
+        bdi = fra();
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TryGetWorkdatId(CFaTWorkdatServiceDataProvider* provider, uint* rWorkdatID) {
+        return gii(rWorkdatID);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsWorkdatIdValid(CFaTWorkdatServiceDataProvider* provider, uint nWorkdatID, WorkspaceAreaEnum eWorkspaceArea) {
+        return gih(nWorkdatID, eWorkspaceArea);
+    }
+    internal static unsafe void ResetWorkSlotOne() {
+        ber = fra();
+    }
+    internal static unsafe void ResetWorkSlotTwo() {
+        bep = fqz();
+    }
+    internal static unsafe void ResetWorkSlotThree() {
+        ben = fqz();
+    }
+    internal static unsafe void ResetWorkSlotFour() {
+        bel = fqz();
+    }
+    internal static unsafe void ResetWorkSlotFive() {
+        bej = fra();
+    }
+    internal static unsafe void FreeStorageBlock(StorageHandle* storage) {
+        // Frees the block whose pointer is held in the storage's first field. The field itself is
+        // not cleared afterwards.
+        delete(*(void**)storage);
+    }
+    internal static unsafe void ClearElements(ArchiveKeyList* list) {
+        // Offsets 12, 16 and 20 hold three pointer-sized fields. The first two bound the used
+        // elements. Elements are 28 bytes each; for example, first + 84 == last means three
+        // elements.
+        NativeBlockHelper* first = *(NativeBlockHelper**)((nint)list + 12);
+        if (first != null) {
+            NativeBlockHelper* last = *(NativeBlockHelper**)((nint)list + 16);
+            NativeBlockHelper* current = first;
+            while (current != last) {
+                // Each element gets fqx before the whole buffer is freed with a single delete.
+                fqx(current);
+                current = (NativeBlockHelper*)((nint)current + 28);
+            }
+            delete((void*)first);
+        }
+        *(int*)((nint)list + 12) = 0;
+        *(int*)((nint)list + 16) = 0;
+        *(int*)((nint)list + 20) = 0;
+    }
+    internal static unsafe void DestroyRange(ArchiveKeyList* list, NativeBlockHelper* _First, NativeBlockHelper* _Last) {
+        NativeBlockHelper* current = _First;
+        while (current != _Last) {
+            fqx(current);
+            current = (NativeBlockHelper*)((nint)current + 28);
+        }
+    }
+    internal static unsafe void DeallocateNode(NativeNoopHelper* allocator, NativeBlockHelper* _Ptr, uint count) {
+        // The count is ignored; the whole block goes to a single delete.
+        delete((void*)_Ptr);
+    }
+    internal static unsafe NativeBlockHelper* MoveBackwardRange(NativeBlockHelper* _First, NativeBlockHelper* _Last, NativeBlockHelper* _Dest) {
+        // Result is the start of the destination block. For example, 3 elements span 84 bytes, so
+        // the result is _Dest - 84.
+        NativeBlockHelper* result = (NativeBlockHelper*)((nint)_Dest - ((nint)_Last - (nint)_First) / 28 * 28);
+        NativeBlockHelper* source = _Last;
+        if (_First != _Last) {
+            nint offset = (nint)_Dest - (nint)_Last;
+            do {
+                // Copying from the last element downward lets the destination overlap the source
+                // to its right without overwriting elements not yet copied.
+                source = (NativeBlockHelper*)((nint)source - 28);
+                gij((NativeBlockHelper*)(offset + (nint)source), source);
+            } while (source != _First);
+        }
+        return result;
+    }
+    internal static unsafe void ConstructAt(NativeNoopHelper* allocator, NativeBlockHelper* _Ptr, NativeBlockHelper* _Val) {
+        bool constructed = false;
+        try {
+            if (_Ptr != null) {
+                flc(_Ptr, _Val);
+            }
+            constructed = true;
+        } finally {
+            if (!constructed) {
+                // The two-argument delete matches the placement form and only runs when flc
+                // throws. It balances the failed construction without handing the caller's storage
+                // back.
+                delete((void*)_Ptr, (void*)_Ptr);
+            }
+        }
+    }
+    internal static unsafe void ResetSlotGroupOne() {
+        bgw = fra();
+    }
+    internal static unsafe void ResetSlotGroupTwo() {
+        bgu = fqz();
+    }
+    internal static unsafe void ResetSlotGroupThree() {
+        bgs = fqz();
+    }
+    internal static unsafe void ResetSlotGroupFour() {
+        bgq = fqz();
+    }
+    internal static unsafe void ResetSlotGroupFive() {
+        bgo = fra();
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TryGetNckEnvironment(CFaTNCKBootDataProvider* provider, CSiTProcEnvironment* rAdditionalNCKEnvironment) {
+        return gim(rAdditionalNCKEnvironment);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNckBootAvailable(CFaTNCKBootDataProvider* provider) {
+        return gil();
+    }
+    internal static unsafe void ResetNckSlotOne() {
+        bik = fra();
+    }
+    internal static unsafe void ResetNckSlotTwo() {
+        bii = fqz();
+    }
+    internal static unsafe void ResetNckSlotThree() {
+        big = fqz();
+    }
+    internal static unsafe void ResetNckSlotFour() {
+        bie = fqz();
+    }
+    internal static unsafe void ResetNckSlotFive() {
+        bic = fra();
+    }
+    internal static unsafe void RegisterExitHandler() {
+        // efg is queued for the managed exit sequence; each call queues it again.
+        _atexit_m((delegate*<void>)(&efg));
+    }
+    internal static unsafe void ReleaseSixthArray(ArrayHolderSixth*** holder) {
+    }
+    internal static unsafe void* QueryPointerTypeEta(TypedPointerEta* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe void* QueryPointerTypeTheta(TypedPointerTheta* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe void* QueryPointerTypeIota(TypedPointerIota* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe void ResetHmiSlotOne() {
+        bjh = fra();
+    }
+    internal static unsafe void ResetHmiSlotTwo() {
+        bjf = fqz();
+    }
+    internal static unsafe void ResetHmiSlotThree() {
+        bjd = fqz();
+    }
+    internal static unsafe void ResetHmiSlotFour() {
+        bjb = fqz();
+    }
+    internal static unsafe void ResetHmiSlotFive() {
+        biz = fra();
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TryGetHmiTimeout(CFaTHMIBootDataProvider* provider, uint* rTimeout) {
+        return giv(rTimeout);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool TryGetHmiRetryTimeout(CFaTHMIBootDataProvider* provider, uint* rTimeout) {
+        return giu(rTimeout);
+    }
+    internal static unsafe void ResetHmiSlotSix() {
+        bkp = fra();
+    }
+    internal static unsafe void ResetHmiSlotSeven() {
+        bkn = fqz();
+    }
+    internal static unsafe void ResetHmiSlotEight() {
+        bkl = fqz();
+    }
+    internal static unsafe void ResetHmiSlotNine() {
+        bkj = fqz();
+    }
+    internal static unsafe void ResetHmiSlotTen() {
+        bkh = fra();
+    }
+    internal static unsafe void RegisterExitHandlerAlt() {
+        // ehb is queued the same way; each call adds another entry.
+        _atexit_m((delegate*<void>)(&ehb));
+    }
+    internal static unsafe void ReleaseSeventhArray(ArrayHolderSeventh*** holder) {
+    }
+    internal static unsafe void* QueryPointerTypeKappa(TypedPointerKappa* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe void* QueryPointerTypeLambda(TypedPointerLambda* pointer, type_info* type) {
+        return null;
+    }
+    internal static unsafe void ResetLogSlotOne() {
+        blv = fra();
+    }
+    internal static unsafe void ResetLogSlotTwo() {
+        blt = fqz();
+    }
+    internal static unsafe void ResetLogSlotThree() {
+        blr = fqz();
+    }
+    internal static unsafe void ResetLogSlotFour() {
+        blp = fqz();
+    }
+    internal static unsafe void ResetLogSlotFive() {
+        bln = fra();
+    }
+    internal static unsafe void ResetLogSlotSix() {
+        bmp = fra();
+    }
+    internal static unsafe void ResetLogSlotSeven() {
+        bmn = fqz();
+    }
+    internal static unsafe void ResetLogSlotEight() {
+        bml = fqz();
+    }
+    internal static unsafe void ResetLogSlotNine() {
+        bmj = fqz();
+    }
+    internal static unsafe void ResetLogSlotTen() {
+        bmh = fra();
+    }
+    internal static unsafe void ResetLogSlotEleven() {
+        bnl = fra();
+    }
+    internal static unsafe void ResetLogSlotTwelve() {
+        bnj = fqz();
+    }
+    internal static unsafe void ResetLogSlotThirteen() {
+        bnh = fqz();
+    }
+    internal static unsafe void ResetLogSlotFourteen() {
+        bnf = fqz();
+    }
+    internal static unsafe void ResetLogSlotFifteen() {
+        bnd = fra();
+    }
+    internal static unsafe void ResetLogSlotSixteen() {
+        bog = fra();
+    }
+    internal static unsafe void ResetLogSlotSeventeen() {
+        boe = fqz();
+    }
+    internal static unsafe void ResetLogSlotEighteen() {
+        boc = fqz();
+    }
+    internal static unsafe void ResetLogSlotNineteen() {
+        boa = fqz();
+    }
+    internal static unsafe void ResetLogSlotTwenty() {
+        bny = fra();
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsProductVersionAccepted(CFaTLngUpdateDataProvider* provider, CSiTVersion* rProductVersion) {
+        return fsk(rProductVersion);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool SetNcTypeInfo(CFaTLngUpdateDataProvider* provider, NCTypeInfoEnum* rnNCTypeInfo) {
+        *(int*)rnNCTypeInfo = 2;
+        return true;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsLngUpdateEnabled(CFaTLngUpdateDataProvider* provider) {
+        // The result depends only on what fpl reports for 8.
+        return fpl(8u);
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool CanApplyLngUpdate(CFaTLngUpdateDataProvider* provider) {
+        // Always false, so a language update is never applied through this provider.
+        return false;
+    }
+    internal static unsafe void FreeStringStorage(StringStorage* storage) {
+        // Frees the buffer whose pointer is held in the first field. The field is left unchanged.
+        delete(*(void**)storage);
+    }
+    internal static unsafe ushort* FillRange(WideVectorBase* vector, ushort* _Ptr, uint _Count, ushort* _Val) {
+        ushort* target = _Ptr;
+        // Writes _Count copies of *_Val, rereading it each time. A count of zero writes nothing
+        // and returns _Ptr.
+        for (uint remaining = _Count; remaining > 0u; remaining--) {
+            *target = *_Val;
+            target++;
+        }
+        return _Ptr + _Count;
+    }
+    internal static unsafe void DeallocateWideBuffer(NativeVoidHelper* allocator, ushort* _Ptr, uint count) {
+        // The count is ignored; one delete releases the whole buffer.
+        delete((void*)_Ptr);
+    }
+    internal static unsafe void DeallocateCommandBuffer(CommandBufferAllocator* allocator, HMILanguageArchiveCommandTypeEnum* _Ptr, uint count) {
+        delete((void*)_Ptr);
+    }
+    internal static unsafe ushort* CopyRangeForward(WideVectorBase* vector, ushort* _First, ushort* _Last, ushort* _Ptr) {
+        // Shifting by one turns the byte distance into a count of 16-bit units. For example, 10
+        // bytes give 5 units, 10 bytes moved, and a result of _Ptr + 5.
+        uint count = (uint)(int)((nint)_Last - (nint)_First >> 1);
+        int byteCount = (int)count * 2;
+        ushort* end = (ushort*)((nint)_Ptr + byteCount);
+        if (count > 0u) {
+            // memmove_s tolerates overlapping ranges. The destination size passed equals the copy
+            // size, so the destination must hold at least that many bytes.
+            memmove_s((void*)_Ptr, (uint)byteCount, (void*)_First, (uint)byteCount);
+        }
+        return end;
+    }
+    internal static unsafe ushort* MoveRangeBackward(ushort* _First, ushort* _Last, ushort* _Dest) {
+        int count = (int)((nint)_Last - (nint)_First >> 1);
+        int byteCount = count * 2;
+        // The copied block ends exactly at _Dest. For example, 4 units give start = _Dest - 8
+        // bytes, and that start is returned.
+        ushort* start = (ushort*)((nint)_Dest - byteCount);
+        if (count > 0) {
+            memmove_s((void*)start, (uint)byteCount, (void*)_First, (uint)byteCount);
+        }
+        return start;
+    }
+    internal static unsafe HMILanguageArchiveCommandTypeEnum* MoveCommandRangeBackward(HMILanguageArchiveCommandTypeEnum* _First, HMILanguageArchiveCommandTypeEnum* _Last, HMILanguageArchiveCommandTypeEnum* _Dest) {
+        // Shifting right then left by two rounds the byte distance down to a whole number of
+        // 4-byte entries. For example, 12 bytes give _Dest - 12.
+        HMILanguageArchiveCommandTypeEnum* result = (HMILanguageArchiveCommandTypeEnum*)((nint)_Dest - ((nint)_Last - (nint)_First >> 2 << 2));
+        HMILanguageArchiveCommandTypeEnum* source = _Last;
+        if (_First != _Last) {
+            nint offset = (nint)_Dest - (nint)_Last;
+            do {
+                // Entries are copied last to first, so a destination overlapping to the right
+                // keeps unread entries intact.
+                source = (HMILanguageArchiveCommandTypeEnum*)((nint)source - 4);
+                *(int*)(offset + (nint)source) = *(int*)source;
+            } while (source != _First);
+        }
+        return result;
+    }
+    internal static unsafe std.ios_base* ConfigureStreamFlags(std.ios_base* _Iosbase) {
+        // Returns the same stream so the call can be chained.
+        gjj(_Iosbase, 2048, 3584);
+        return _Iosbase;
+    }
+    internal static unsafe void ResetLngSlotOne() {
+        bpt = fra();
+    }
+    internal static unsafe void ResetLngSlotTwo() {
+        bpr = fqz();
+    }
+    internal static unsafe void ResetLngSlotThree() {
+        bpp = fqz();
+    }
+    internal static unsafe void ResetLngSlotFour() {
+        bpn = fqz();
+    }
+    internal static unsafe void ResetLngSlotFive() {
+        bpl = fra();
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNotSpecialDate(DateValue* date) {
+        // Returns true only when the stored value is int.MinValue, int.MaxValue or int.MaxValue -
+        // 1. Every other date gives false.
+        int value = *(int*)date;
+        return value == int.MinValue || value == int.MaxValue || value == int.MaxValue - 1;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNotSpecialTime(TimeValue* time) {
+        int value = *(int*)time;
+        return value == int.MinValue || value == int.MaxValue || value == int.MaxValue - 1;
+    }
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static unsafe bool IsNotSpecialDuration(DurationValue* duration) {
+        // Unsigned check: true only for 0, uint.MaxValue or uint.MaxValue - 1.
+        uint value = *(uint*)duration;
+        return value == 0u || value == uint.MaxValue || value == uint.MaxValue - 1u;
+    }
+}
