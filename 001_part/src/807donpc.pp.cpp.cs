@@ -447,7 +447,7 @@ internal partial class Module1
    {
       int modified;
       // Any nonzero result from fsa is normalised to 1.
-      if (fsa((CDocument*)self) != 0)
+      if (GetDocumentModifiedFlag((CDocument*)self) != 0)
          modified = 1;
       else
          modified = 0;
@@ -748,10 +748,10 @@ internal partial class Module1
       // again.
       if (*(int*)((nint)self + 4) == 0) {
          WideStringData* dllName = (WideStringData*)((nint)self + 12);
-         HINSTANCE__* module = GetModuleHandleW(ful(dllName));
+         HINSTANCE__* module = GetModuleHandleW(frc(dllName));
          *(int*)((nint)self + 4) = (int)module;
          if (module == null) {
-            module = LoadLibraryW(ful(dllName));
+            module = LoadLibraryW(frc(dllName));
             *(int*)((nint)self + 4) = (int)module;
             int loaded;
             if (module == null)

@@ -7,7 +7,7 @@ internal partial class Module1 {
     /// ordering only when elx reports true for either side. Otherwise the raw ints are compared.
     /// </summary>
     internal static unsafe int CompareDateValues(boost.date_time.DateValue* e, boost.date_time.DateValue* rhs) {
-        if (Module1.elx(e) || Module1.elx(rhs)) {
+        if (Module1.IsNotSpecialDate(e) || Module1.IsNotSpecialDate(rhs)) {
             int num = *(int*)e;
             int num2 = *(int*)rhs;
             // 2147483646 cannot be ordered against anything but itself. Two of them compare equal
@@ -366,7 +366,7 @@ internal partial class Module1 {
         // is checked before fqc is called.
         CFaTProgressDlg* dialog = (CFaTProgressDlg*)((byte*)e - 124);
         if (Module1.glw((CWnd*)dialog, 2) != null) {
-            Module1.fqc(Module1.glw((CWnd*)dialog, 2), 0);
+            Module1.EnableWindowOff(Module1.glw((CWnd*)dialog, 2));
         }
         Module1.gmi((CWnd*)dialog, 524288u, 0u, 0u);
     }

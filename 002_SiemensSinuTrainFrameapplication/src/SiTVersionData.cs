@@ -1,0 +1,4 @@
+namespace Siemens.SinuTrain.FrameapplicationWPF {
+  public class SiTVersionData : SiTBaseVM {
+  }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using Xunit;
+
+public unsafe class StartupTests {
+    private static int ExitListLength() {
+        return (int)(((nint)Module1._decode_pointer(Module1.oc) - (nint)Module1._decode_pointer(Module1.ob)) / sizeof(void*));
+    }
+    private static void FailingStep() {
+        throw new InvalidOperationException("step failed");
+    }
+
+    [Fact]
+    public void ModuleLoadRunsItsTableAndTheExitPathsRunOnce() {
+        // The static constructor ran the load: the table, then the unload registration.
+        Assert.Equal(1, Module1.md);
+        Assert.True(Module1.ml);
+        Assert.Equal(2, (int)Module1.__native_startup_state);
+        Assert.Equal(1, Module1.mo);
+        Assert.Equal(3, ExitListLength());
+
+        int before = Module1.NativeCalls.Count;
+        Module1.OnProcessExit(null);
+        Module1.OnProcessExit(null);
+        Assert.Equal(new[] { "ehb", "efg", "dsu" }, Module1.NativeCalls.Skip(before).Select(call => call.Name));
+        Assert.False(Module1.ml);
+
+        Module1.OnAppDomainUnload(null, EventArgs.Empty);
+        Module1.OnAppDomainUnload(null, EventArgs.Empty);
+        Assert.Equal(0, Module1.mo);
+
+        // A load step that throws releases the guard and reports the message of the step.
+        IntPtr first = Module1.ModuleInitializers[0];
+        Module1.ModuleInitializers[0] = (IntPtr)(delegate*<void>)&FailingStep;
+        Module1.ml = true;
+        b.LanguageSupport* support = Native.Block<b.LanguageSupport>(8);
+        Module1.AllocateGcHandleHolder(support);
+        try {
+            var error = Assert.Throws<b.ModuleLoadException>(() => Module1.RunGuardedModuleLoad(support));
+            Assert.Equal("The C++ module failed to load.\n", error.Message);
+            Assert.Equal("step failed", error.InnerException.Message);
+            Assert.Equal(0, Module1.mo);
+        } finally {
+            Module1.ModuleInitializers[0] = first;
+            Module1.FreeGcHandleHolder(support);
+        }
+        Assert.Equal(0, *(int*)support);
+
+        // Every exit list has run, so the lock handle is gone; it counts its holders again.
+        Assert.False(Module1.HasOdHandle());
+        Module1.EnsureOdHandle();
+        Module1.EnsureOdHandle();
+        Assert.True(Module1.TryEnterOdMonitor());
+        Assert.True(Module1.TryExitOdMonitor());
+        Module1.DecrementOeCounter();
+        Assert.True(Module1.HasOdHandle());
+        Module1.DecrementOeCounter();
+        Assert.False(Module1.HasOdHandle());
+        Assert.False(Module1.TryEnterOdMonitor());
+    }
+
+    [Fact]
+    public void ExitListsGrowPastTheirFirstBlockAndRunNewestFirst() {
+        void* begin = Module1.ob, end = Module1.oc;
+        uint size = Module1.oa;
+        try {
+            Module1.ob = null;
+            for (int i = 0; i < 20; i++) {
+                Assert.Equal(0, Module1._atexit_m(i == 19 ? &Module1.ehb : &Module1.efg));
+            }
+            Assert.Equal(20, ExitListLength());
+            int before = Module1.NativeCalls.Count;
+            Module1._exit_callback();
+            Assert.Equal(20, Module1.NativeCalls.Count - before);
+            Assert.Equal("ehb", Module1.NativeCalls[before].Name);
+            Assert.True(Module1.ob == null);
+
+            Assert.Equal(1, Module1._initatexit_app_domain());
+            Assert.True(Module1.__onexitbegin_app_domain == Module1.__onexitend_app_domain);
+            Assert.Equal(32u, Module1.__exit_list_size_app_domain);
+            Module1._app_exit_callback();
+            Assert.True(Module1.__onexitbegin_app_domain == null);
+        } finally {
+            Module1.ob = begin;
+            Module1.oc = end;
+            Module1.oa = size;
+        }
+    }
+
+    [Fact]
+    public void FunctionPointerTokensResolveToTheirMethods() {
+        MethodInfo method = typeof(Module1).GetMethod(nameof(Module1.ResetMdCounter), BindingFlags.Static | BindingFlags.NonPublic);
+        delegate*<void*> resolved = Module1.ResolveFunctionPointer((delegate*<void*>)(nint)method.MetadataToken);
+        Assert.Equal(method.MethodHandle.GetFunctionPointer(), (IntPtr)(void*)resolved);
+    }
+
+    [Fact]
+    public void EverySlotHoldsItsErrorCategoryAfterLoad() {
+        FieldInfo[] slots = typeof(Module1).GetFields(BindingFlags.Static | BindingFlags.NonPublic)
+            .Where(field => field.FieldType == typeof(boost.system.error_category*)).ToArray();
+        Assert.Equal(210, slots.Length);
+        nint generic = (nint)Module1.fra(), system = (nint)Module1.fqz();
+        Assert.NotEqual(generic, system);
+        // Mono hands pointer fields back through reflection in its own form, so each slot is
+        // compared with a slot whose category is known.
+        nint Reflected(FieldInfo slot) => (nint)Pointer.Unbox(slot.GetValue(null));
+        nint[] categories = slots.Where(slot => slot.Name == "sx" || slot.Name == "sv").Select(Reflected).ToArray();
+        Assert.NotEqual(categories[0], categories[1]);
+        Assert.All(slots, slot => Assert.Contains(Reflected(slot), categories));
+        Assert.Equal(generic, (nint)Module1.sx);
+        Assert.Equal(system, (nint)Module1.sv);
+        Assert.Equal(generic, (nint)Module1.azy);
+        Assert.Equal(system, (nint)Module1.bbv);
+        Assert.Equal(generic, (nint)Module1.cpc);
+    }
+
+    [Fact]
+    public void TheStartCreatesTheFrameAndViewAndReturnsZero() {
+        Assert.Equal(0, Program.Main());
+        Assert.True(Siemens.SinuTrain.FalcoTrainWPF.FaTSplashScreen.Shown.AutoClose);
+    }
+}
