@@ -175,7 +175,10 @@ internal partial class Module1 {
         }
     }
     internal static unsafe int memmove_s(void* destination, uint destinationSize, void* source, uint count) {
-        Buffer.MemoryCopy(source, destination, destinationSize, count);
+        // Copied through a temporary buffer, so the ranges may overlap.
+        byte[] bytes = new byte[count];
+        Marshal.Copy((IntPtr)source, bytes, 0, (int)count);
+        Marshal.Copy(bytes, 0, (IntPtr)destination, (int)count);
         return 0;
     }
     internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> destructor, void* memory) {

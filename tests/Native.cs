@@ -32,8 +32,11 @@ internal static unsafe class Native {
         *(void**)((nint)pDX + sizeof(nint)) = dialog;
         return pDX;
     }
-    internal static NativeHandleHelper* CString(string text) {
-        NativeHandleHelper* value = Block<NativeHandleHelper>(8);
+    /// <summary>
+    /// A CString, one pointer to its characters, at the given place or in a block of its own.
+    /// </summary>
+    internal static NativeHandleHelper* CString(string text, void* at = null) {
+        NativeHandleHelper* value = at == null ? Block<NativeHandleHelper>(8) : (NativeHandleHelper*)at;
         *(char**)value = (char*)Marshal.StringToHGlobalUni(text);
         return value;
     }
