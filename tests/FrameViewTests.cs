@@ -302,5 +302,6 @@ public unsafe class FrameViewTests {
         Assert.Equal(0, *((byte*)second + 8));
         Assert.True(Module1.GetIsolatedModuleHandle(missing) == null);
         Assert.Equal(0, *(int*)((byte*)missing + 4));
+        File.Delete(file);
     }
 }

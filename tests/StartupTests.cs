@@ -19,6 +19,10 @@ public unsafe class StartupTests {
         Assert.Equal(2, (int)Module1.__native_startup_state);
         Assert.Equal(1, Module1.mo);
         Assert.Equal(3, ExitListLength());
+        foreach (string name in new[] { "DomainUnload", "ProcessExit" }) {
+            var handlers = (Delegate)typeof(AppDomain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            Assert.Contains(handlers.GetInvocationList(), handler => handler.Method.Name == nameof(Module1.OnAppDomainUnload));
+        }
 
         int before = Module1.NativeCalls.Count;
         Module1.OnProcessExit(null);

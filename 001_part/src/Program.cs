@@ -9,8 +9,7 @@ internal static class Program {
         // The module load runs in Module1's static constructor, before any window exists.
         RuntimeHelpers.RunClassConstructor(typeof(Module1).TypeHandle);
         CFaTMainFrame* frame = (CFaTMainFrame*)Module1.CreateMainFrame();
-        tagCREATESTRUCTW createStruct;
-        Module1.memset(&createStruct, 0, (uint)sizeof(tagCREATESTRUCTW));
+        tagCREATESTRUCTW createStruct = default;
         if (Module1.PreCreateMainFrame(frame, &createStruct) == 0) {
             return 1;
         }
