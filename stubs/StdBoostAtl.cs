@@ -1,7 +1,8 @@
 // Stand-in for the parts of std, boost and ATL that the module uses: std::wstring in its 28-byte
 // block (its buffer, length and capacity), ios_base::setf, boost.filesystem's separator, the
-// boost.system error categories that every translation unit's slots point at, and CString, one
-// pointer to its characters.
+// boost.system error categories that every translation unit's slots point at, and CString, a
+// 4-byte handle to its text in a table, as the program's 32-bit layouts keep it.
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace std {
@@ -91,6 +92,8 @@ internal partial class Module1 {
         cgu, cgs, cgq, cif, cid, cib, chz, chx, cjs, cjq, cjo, cjm, cjk, clt, clr, clp, cln, cll, cnd, cnb,
         cmz, cmx, cmv, coj, coh, cof, cod, cob, cpk, cpi, cpg, cpe, cpc;
     private static readonly nint genericCategory = Marshal.AllocHGlobal(4), systemCategory = Marshal.AllocHGlobal(4);
+    // The characters of each CString by its handle; handle 0 is the empty string.
+    internal static readonly Dictionary<int, nint> CStrings = new Dictionary<int, nint> { [0] = Marshal.StringToHGlobalUni("") };
 
     internal static unsafe boost.system.error_category* fra() {
         return (boost.system.error_category*)genericCategory;
@@ -159,6 +162,15 @@ internal partial class Module1 {
         return previous;
     }
     internal static unsafe char* frc(WideStringData* self) {
-        return *(char**)self;
+        return (char*)CStrings[*(int*)self];
+    }
+    internal static unsafe void SetCString(NativeHandleHelper* self, string text) {
+        int* handle = (int*)self;
+        if (*handle == 0) {
+            *handle = NewHandle();
+        } else {
+            Marshal.FreeHGlobal(CStrings[*handle]);
+        }
+        CStrings[*handle] = Marshal.StringToHGlobalUni(text);
     }
 }

@@ -306,14 +306,10 @@ internal partial class Module1 {
     }
     internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, NativeHandleHelper* value) {
         HostWindow control = ControlOf(pDX, nIDC);
-        char** text = (char**)value;
         if (*(int*)pDX != 0) {
-            if (*text != null) {
-                Marshal.FreeHGlobal((IntPtr)(*text));
-            }
-            *text = (char*)Marshal.StringToHGlobalUni(control.Text);
+            SetCString(value, control.Text);
         } else {
-            control.Text = new string(*text);
+            control.Text = new string(frc((WideStringData*)value));
         }
     }
     internal static unsafe void DDX_Check(CDataExchange* pDX, int nIDC, int* value) {

@@ -11,10 +11,22 @@ public unsafe class DialogTests {
     }
 
     [Fact]
-    public void AboutDialogShowsVersionInfoOverItsWindowAndIsVisited() {
-        // Its two CStrings lie 4 bytes apart, a 32-bit layout that pointers of 8 bytes overlap, so
-        // its data exchange is not run here.
+    public void AboutDialogExchangesItsTextsShowsVersionInfoAndIsVisited() {
         CFaTAboutDlg* dialog = Native.Window<CFaTAboutDlg>(160);
+        Module1.HostWindow version = Native.Control(dialog, 1026), build = Native.Control(dialog, 1027);
+        Module1.ExchangeAboutDlgData(dialog, Native.Exchange(dialog, false));
+        Assert.Equal(("", ""), (version.Text, build.Text));
+        version.Text = "V4.8 SP3";
+        build.Text = "Build 0815";
+        Module1.ExchangeAboutDlgData(dialog, Native.Exchange(dialog, true));
+        Assert.Equal(("V4.8 SP3", "Build 0815"), (Native.Text((byte*)dialog + 124), Native.Text((byte*)dialog + 128)));
+        version.Text = "";
+        build.Text = "changed";
+        Module1.ExchangeAboutDlgData(dialog, Native.Exchange(dialog, true));
+        build.Text = "";
+        Module1.ExchangeAboutDlgData(dialog, Native.Exchange(dialog, false));
+        Assert.Equal(("", "changed"), (version.Text, build.Text));
+
         Module1.ShowVersionInfoDialog(dialog);
         Assert.Equal(("fjl", (nint)dialog + 132, (nint)(*(int*)((byte*)dialog + 32))), Native.LastNativeCall());
         CFaTAboutDlgVisitor* visitor = Native.Block<CFaTAboutDlgVisitor>(8);
@@ -56,6 +68,9 @@ public unsafe class DialogTests {
         Assert.Equal(24, bar.Style & 24);
         Assert.Equal(100, bar.RangeMax);
         Assert.Contains(1u, Native.Host(dialog).Timers);
+        Native.Control(dialog, 1031).Text = "Copying";
+        Module1.DoProgressDlgDataExchange(dialog, Native.Exchange(dialog, true));
+        Assert.Equal(("Copying", 1), (Native.Text((byte*)dialog + 316), *(int*)((byte*)dialog + 320)));
         Module1.OnProgressDlgTimer(dialog, 1);
         Assert.Equal(10, bar.Position);
         Module1.SetProgressPosition(at120, 250);

@@ -289,7 +289,7 @@ public unsafe class FrameViewTests {
     public void IsolatedDllIsLookedUpOnceAndLoadedOnlyWhenNotLoadedYet() {
         CDllIsolationWrapperBase* Wrapper(string name) {
             CDllIsolationWrapperBase* wrapper = Native.Block<CDllIsolationWrapperBase>(24);
-            *(char**)((byte*)wrapper + 12) = *(char**)Native.CString(name);
+            Native.CString(name, (byte*)wrapper + 12);
             return wrapper;
         }
         string file = Path.GetTempFileName();

@@ -1,4 +1,3 @@
-using System.Runtime.InteropServices;
 using ATL;
 using Xunit;
 
@@ -33,15 +32,15 @@ internal static unsafe class Native {
         return pDX;
     }
     /// <summary>
-    /// A CString, one pointer to its characters, at the given place or in a block of its own.
+    /// A CString, a 4-byte handle to its text, at the given place or in a block of its own.
     /// </summary>
     internal static NativeHandleHelper* CString(string text, void* at = null) {
-        NativeHandleHelper* value = at == null ? Block<NativeHandleHelper>(8) : (NativeHandleHelper*)at;
-        *(char**)value = (char*)Marshal.StringToHGlobalUni(text);
+        NativeHandleHelper* value = at == null ? Block<NativeHandleHelper>(4) : (NativeHandleHelper*)at;
+        Module1.SetCString(value, text);
         return value;
     }
     internal static string Text(void* cstring) {
-        return new string(*(char**)cstring);
+        return new string(Module1.frc((WideStringData*)cstring));
     }
     internal static (string Name, nint Self, nint Argument) LastNativeCall() {
         return Module1.NativeCalls[Module1.NativeCalls.Count - 1];

@@ -446,7 +446,7 @@ internal partial class Module1
    internal static unsafe int IsDocumentModified(CFalcoTrainDoc* self)
    {
       int modified;
-      // Any nonzero result from fsa is normalised to 1.
+      // Any nonzero result from GetDocumentModifiedFlag is normalised to 1.
       if (GetDocumentModifiedFlag((CDocument*)self) != 0)
          modified = 1;
       else

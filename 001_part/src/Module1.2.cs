@@ -4,7 +4,8 @@ internal partial class Module1 {
     /// <summary>
     /// Compares two packed date values. The result is -1, 0 or 1, or 2 when the pair cannot be
     /// ordered, so callers must handle 2 as well. The reserved int values below get their own
-    /// ordering only when elx reports true for either side. Otherwise the raw ints are compared.
+    /// ordering only when IsNotSpecialDate reports true for either side. Otherwise the raw ints
+    /// are compared.
     /// </summary>
     internal static unsafe int CompareDateValues(boost.date_time.DateValue* e, boost.date_time.DateValue* rhs) {
         if (Module1.IsNotSpecialDate(e) || Module1.IsNotSpecialDate(rhs)) {
@@ -28,8 +29,8 @@ internal partial class Module1 {
                 return 1;
             }
         }
-        // Plain signed comparison of the first int of each value. This is also reached when elx is
-        // true but neither side holds a reserved value.
+        // Plain signed comparison of the first int of each value. This is also reached when
+        // IsNotSpecialDate is true but neither side holds a reserved value.
         int num3 = *(int*)e;
         int num4 = *(int*)rhs;
         if (num3 < num4) {
@@ -363,7 +364,7 @@ internal partial class Module1 {
     }
     internal static unsafe void ResetProgressDlgControls(CFaTProgressDlg* e) {
         // e points 124 bytes into the dialog. glw may return null for control 2 (IDCANCEL), so it
-        // is checked before fqc is called.
+        // is checked before EnableWindowOff is called.
         CFaTProgressDlg* dialog = (CFaTProgressDlg*)((byte*)e - 124);
         if (Module1.glw((CWnd*)dialog, 2) != null) {
             Module1.EnableWindowOff(Module1.glw((CWnd*)dialog, 2));
