@@ -219,9 +219,8 @@ public unsafe class DialogTests {
         Assert.Equal(WizardWorkModeEnum.WIZARD_MODE_CREATE_NEW_MACH, Module1.GetSelectedWorkMode(at148));
         Module1.SetSelectedWorkMode(at148, WizardWorkModeEnum.WIZARD_MODE_LOAD_OLD_MACH);
         Assert.Equal(WizardWorkModeEnum.WIZARD_MODE_LOAD_OLD_MACH, Module1.GetSelectedWorkMode(at148));
-        Native.Control(page, 1021).Check = 0;
         Module1.SetSelectedWorkMode(at148, WizardWorkModeEnum.WIZARD_MODE_UNKNOWN);
-        Assert.Equal(WizardWorkModeEnum.WIZARD_MODE_CREATE_NEW_MACH, Module1.GetSelectedWorkMode(at148));
+        Assert.Equal(WizardWorkModeEnum.WIZARD_MODE_LOAD_OLD_MACH, Module1.GetSelectedWorkMode(at148));
         Assert.True(Module1.GetSettingWzPageRuntimeClass() == Module1.GetStartWzPageRuntimeClass());
     }
 

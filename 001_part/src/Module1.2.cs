@@ -843,8 +843,8 @@ internal partial class Module1 {
         return result;
     }
     /// <summary>
-    /// Any other mode returns without touching a button. BM_SETCHECK (241) with 1 goes only to the
-    /// chosen button, and the other button gets no message.
+    /// Any other mode returns without touching a button. BM_SETCHECK (241) checks the chosen
+    /// button and clears the other one, so only the mode just set is read back.
     /// </summary>
     internal static unsafe void SetSelectedWorkMode(CFaTStartWzPage* e, WizardWorkModeEnum wwMode) {
         uint id;
@@ -859,6 +859,10 @@ internal partial class Module1 {
         CButton* button = (CButton*)Module1.glw((CWnd*)((byte*)e - 148), (int)id);
         if (button != null) {
             Module1.SendMessageW((HWND__*)(*(int*)((byte*)button + 32)), 241u, 1u, 0);
+        }
+        CButton* other = (CButton*)Module1.glw((CWnd*)((byte*)e - 148), id == 1020u ? 1021 : 1020);
+        if (other != null) {
+            Module1.SendMessageW((HWND__*)(*(int*)((byte*)other + 32)), 241u, 0u, 0);
         }
     }
     internal static unsafe void AssignCpkFromFra() {
