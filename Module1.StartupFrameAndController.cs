@@ -7,7 +7,7 @@ using System.Threading;
 internal partial class Module1
 {
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static bool ShouldSkipNativeShutdown()
+   internal static bool IsSafeForManagedCode()
    {
       // uint.MaxValue is the "not set" value. This returns false only when the vcclrit reason is
       // unset and the DllMain reason is 0 or 1.
@@ -23,155 +23,156 @@ internal partial class Module1
       return 0;
    }
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static bool ShouldRunNativeExit()
+   internal static bool DefaultDomainNeedsInitialization()
    {
       int shouldRun;
-      // True when dbf holds and ml is false, or when dbg holds, mn is false and the startup state
-      // is 0.
-      if ((dbf() && !ml) || (dbg() && !mn && (int)__native_startup_state == 0))
+      // True when HasPerProcessInitializers holds and PerProcessInitialized is false, or when
+      // HasNativeInitializers holds, NativeInitialized is false and the startup state is 0.
+      if ((HasPerProcessInitializers() && !PerProcessInitialized) || (HasNativeInitializers() && !NativeInitialized && (int)__native_startup_state == 0))
          shouldRun = 1;
       else
          shouldRun = 0;
       return Convert.ToBoolean(shouldRun);
    }
-   internal static void ResetMdCounter()
+   internal static void ResetCurrentDomainInitialized()
    {
-      md = 0;
+      CurrentDomainInitialized = 0;
    }
-   internal static void ResetLtFlag()
+   internal static void ResetCurrentDomainUninitialized()
    {
-      lt = 0;
+      CurrentDomainUninitialized = 0;
    }
-   internal static void ClearLyFlag()
+   internal static void ResetCurrentDomainIsDefault()
    {
-      ly = false;
+      CurrentDomainIsDefault = false;
    }
-   internal static void ResetMgProgressState()
+   internal static void ResetVtablesProgress()
    {
-      mg = (b.Progress.State)0;
+      VtablesProgress = (CrtImplementationDetails.Progress.State)0;
    }
-   internal static void ResetMbProgressState()
+   internal static void ResetNativeProgress()
    {
-      mb = (b.Progress.State)0;
+      NativeProgress = (CrtImplementationDetails.Progress.State)0;
    }
-   internal static void ResetMjProgressState()
+   internal static void ResetPerProcessProgress()
    {
-      mj = (b.Progress.State)0;
+      PerProcessProgress = (CrtImplementationDetails.Progress.State)0;
    }
-   internal static void ResetLwProgressState()
+   internal static void ResetPerAppDomainProgress()
    {
-      lw = (b.Progress.State)0;
+      PerAppDomainProgress = (CrtImplementationDetails.Progress.State)0;
    }
-   internal static unsafe void ReportDefaultAppDomainInitFailure(b.LanguageSupport* self)
+   internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* self)
    {
-      SetGcHandleTarget((f*)self, "The C++ module failed to load while attempting to initialize the "
+      SetGcHandleTarget((StringGcRoot*)self, "The C++ module failed to load while attempting to initialize the "
             + "default appdomain.\n");
-      dbi();
+      InitializeNative();
    }
    [DebuggerStepThrough]
-   internal static unsafe void RegisterUnloadEvents(b.LanguageSupport* self)
+   internal static unsafe void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* self)
    {
-      SetGcHandleTarget((f*)self, "The C++ module failed to load during registration for the unload "
+      SetGcHandleTarget((StringGcRoot*)self, "The C++ module failed to load during registration for the unload "
             + "events.\n");
-      fkv(new EventHandler(OnAppDomainUnload));
+      AddUnloadHandler(new EventHandler(OnAppDomainUnload));
    }
    internal static void CallAppExitCallback()
    {
       _app_exit_callback();
    }
-   internal static unsafe int OnProcessExit(void* cookie)
+   internal static unsafe int UninitializeDefaultDomain(void* cookie)
    {
-      // Order matters: the exit callback runs before _cexit. The startup state is reset and mr
-      // cleared so that native teardown runs at most once.
+      // Order matters: the exit callback runs before _cexit. The startup state is reset and
+      // NativeInitializedFromCctor cleared so that native teardown runs at most once.
       _exit_callback();
-      ml = false;
-      if (mr) {
+      PerProcessInitialized = false;
+      if (NativeInitializedFromCctor) {
          _cexit();
          __native_startup_state = (__enative_startup_state)0;
-         mr = false;
+         NativeInitializedFromCctor = false;
       }
-      mn = false;
+      NativeInitialized = false;
       return 0;
    }
    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
    [System.Runtime.ConstrainedExecution.PrePrepareMethod]
    internal static void OnAppDomainUnload(object source, EventArgs arguments)
    {
-      // Runs at most once per module: md must be nonzero, and only the first caller to swap lt
-      // from 0 to 1 gets past, so repeated unload events do not decrement mo again.
-      if (md != 0 && Interlocked.Exchange(ref lt, 1) == 0) {
-         // mo counts loaded modules; only the caller that brings it to 0 runs dbz, and it does so
-         // after the exit callback.
-         bool isLastModule = Interlocked.Decrement(ref mo) == 0;
+      // Runs at most once per module: CurrentDomainInitialized must be nonzero, and only the first
+      // caller to swap CurrentDomainUninitialized from 0 to 1 gets past, so repeated unload events
+      // do not decrement ModuleLoadCount again.
+      if (CurrentDomainInitialized != 0 && Interlocked.Exchange(ref CurrentDomainUninitialized, 1) == 0) {
+         // ModuleLoadCount counts the module's loads; only the caller that brings it to 0 runs
+         // UninitializeDefaultDomain, and it does so after the exit callback.
+         bool isLastModule = Interlocked.Decrement(ref ModuleLoadCount) == 0;
          _app_exit_callback();
          if (isLastModule)
-            dbz();
+            UninitializeDefaultDomain();
       }
    }
    /// <summary>
-   /// Undoes the mo increment from RunGuardedModuleLoad. When this was the last module, it also
-   /// runs dbz after the app exit callback.
+   /// Undoes the ModuleLoadCount increment from RunGuardedModuleLoad. When this was the last load,
+   /// it also runs UninitializeDefaultDomain after the app exit callback.
    /// </summary>
    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
    [DebuggerStepThrough]
-   internal static unsafe void ReleaseGuardAndUnload(b.LanguageSupport* self, Exception innerException)
+   internal static unsafe void ReleaseGuardAndUnload(CrtImplementationDetails.LanguageSupport* self, Exception innerException)
    {
       try {
-         bool isLastModule = Interlocked.Decrement(ref mo) == 0;
+         bool isLastModule = Interlocked.Decrement(ref ModuleLoadCount) == 0;
          CallAppExitCallback();
          if (isLastModule)
-            dbz();
+            UninitializeDefaultDomain();
       } catch (Exception nestedException) {
          // A failure during rollback is reported together with the load error that caused the
          // rollback. Non-exception throws pass null in its place.
-         fku(innerException, nestedException);
+         ThrowNestedModuleLoadException(innerException, nestedException);
       } catch {
-         fku(innerException, null);
+         ThrowNestedModuleLoadException(innerException, null);
       }
    }
    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
    [DebuggerStepThrough]
-   internal static unsafe void RunGuardedModuleLoad(b.LanguageSupport* self)
+   internal static unsafe void RunGuardedModuleLoad(CrtImplementationDetails.LanguageSupport* self)
    {
       bool guardTaken = false;
       RuntimeHelpers.PrepareConstrainedRegions();
       try {
-         // The handle's message is replaced before each phase, so the text passed to fks names the
-         // step that failed.
-         SetGcHandleTarget((f*)self, "The C++ module failed to load.\n");
+         // The handle's message is replaced before each phase, so the text passed to
+         // ThrowModuleLoadException names the step that failed.
+         SetGcHandleTarget((StringGcRoot*)self, "The C++ module failed to load.\n");
          RuntimeHelpers.PrepareConstrainedRegions();
          // The increment sits in the finally of an empty try so that an asynchronous abort cannot
          // fall between the increment and setting guardTaken. The catch blocks rely on that to
          // undo the count only when it was taken.
          try { }
          finally {
-            Interlocked.Increment(ref mo);
+            Interlocked.Increment(ref ModuleLoadCount);
             guardTaken = true;
          }
-         dbw(self);
+         LoadModule(self);
       } catch (Exception loadException) {
-         // Rolls back the mo increment before reporting. Without guardTaken, a failure before the
-         // increment would decrement a count it never raised.
+         // Rolls back the ModuleLoadCount increment before reporting. Without guardTaken, a failure
+         // before the increment would decrement a count it never raised.
          if (guardTaken)
             ReleaseGuardAndUnload(self, loadException);
-         fks(GetGcHandleTarget((f*)self), loadException);
+         ThrowModuleLoadException(GetGcHandleTarget((StringGcRoot*)self), loadException);
       } catch {
          if (guardTaken)
             ReleaseGuardAndUnload(self, null);
-         fks(GetGcHandleTarget((f*)self), (Exception)null);
+         ThrowModuleLoadException(GetGcHandleTarget((StringGcRoot*)self), (Exception)null);
       }
    }
-   internal static unsafe b.LanguageSupport* AllocateGcHandleHolder(b.LanguageSupport* self)
+   internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateGcHandleHolder(CrtImplementationDetails.LanguageSupport* self)
    {
-      AllocGcHandle((f*)self);
+      AllocGcHandle((StringGcRoot*)self);
       return self;
    }
-   internal static unsafe void FreeGcHandleHolder(b.LanguageSupport* self)
+   internal static unsafe void FreeGcHandleHolder(CrtImplementationDetails.LanguageSupport* self)
    {
-      FreeGcHandle((f*)self);
+      FreeGcHandle((StringGcRoot*)self);
    }
    [DebuggerStepThrough]
-   internal static unsafe f* AllocGcHandle(f* self)
+   internal static unsafe StringGcRoot* AllocGcHandle(StringGcRoot* self)
    {
       // The handle starts with a null target and lives in the first int of the holder.
       // SetGcHandleTarget and GetGcHandleTarget read it from there.
@@ -180,7 +181,7 @@ internal partial class Module1
       return self;
    }
    [DebuggerStepThrough]
-   internal static unsafe void FreeGcHandle(f* self)
+   internal static unsafe void FreeGcHandle(StringGcRoot* self)
    {
       IntPtr handlePtr = new IntPtr(*(int*)self);
       GCHandle handle = (GCHandle)handlePtr;
@@ -189,14 +190,14 @@ internal partial class Module1
       *(int*)self = 0;
    }
    [DebuggerStepThrough]
-   internal static unsafe f* SetGcHandleTarget(f* self, string target)
+   internal static unsafe StringGcRoot* SetGcHandleTarget(StringGcRoot* self, string target)
    {
       IntPtr handlePtr = new IntPtr(*(int*)self);
       GCHandle handle = (GCHandle)handlePtr;
       handle.Target = (object)target;
       return self;
    }
-   internal static unsafe string GetGcHandleTarget(f* self)
+   internal static unsafe string GetGcHandleTarget(StringGcRoot* self)
    {
       IntPtr handlePtr = new IntPtr(*(int*)self);
       GCHandle handle = (GCHandle)handlePtr;
@@ -205,92 +206,93 @@ internal partial class Module1
       return (string)handle.Target;
    }
    [DebuggerStepThrough]
-   internal static unsafe ValueType GetOdValue()
+   internal static unsafe ValueType GetAtExitLockHandle()
    {
-      // An od of 0 means no handle, and the result is null. Otherwise the result is a boxed
-      // GCHandle.
-      if ((int)od != 0) {
-         IntPtr handlePtr = new IntPtr((void*)od);
+      // An AtExitLockHandle of 0 means no handle, and the result is null. Otherwise the result is a
+      // boxed GCHandle.
+      if ((int)AtExitLockHandle != 0) {
+         IntPtr handlePtr = new IntPtr((void*)AtExitLockHandle);
          return (ValueType)GCHandle.FromIntPtr(handlePtr);
       }
       return (ValueType)null;
    }
    [DebuggerStepThrough]
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static bool HasOdHandle()
+   internal static bool HasAtExitLock()
    {
       int hasHandle;
-      if (dcu() != null)
+      if (GetAtExitLock() != null)
          hasHandle = 1;
       else
          hasHandle = 0;
       return Convert.ToBoolean(hasHandle);
    }
    [DebuggerStepThrough]
-   internal static void EnsureOdHandle()
+   internal static void AddAtExitLockReference()
    {
-      // Reference counted: the first call creates the lock object and resets od and oe to 0. Every
-      // call, including the first, adds one to oe. Each call must be matched by
-      // DecrementOeCounter, which calls dcv when the count returns to 0.
-      if (!HasOdHandle()) {
+      // Reference counted: the first call creates the lock object and resets AtExitLockHandle and
+      // AtExitLockReferences to 0. Every call, including the first, adds one to
+      // AtExitLockReferences. Each call must be matched by RemoveAtExitLockReference, which calls
+      // DestructAtExitLock when the count returns to 0.
+      if (!HasAtExitLock()) {
          object lockObject = new object();
-         od = 0;
-         dct(lockObject);
-         oe = 0;
+         AtExitLockHandle = 0;
+         ConstructAtExitLock(lockObject);
+         AtExitLockReferences = 0;
       }
-      oe++;
+      AtExitLockReferences++;
    }
    [DebuggerStepThrough]
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static bool TryEnterOdMonitor()
+   internal static bool TryEnterAtExitLock()
    {
       // Returns whether the monitor was actually entered. Callers must exit only when this
       // returned true, or Monitor.Exit throws.
       bool entered = false;
-      if (HasOdHandle()) {
-         Monitor.Enter(dcu());
+      if (HasAtExitLock()) {
+         Monitor.Enter(GetAtExitLock());
          entered = true;
       }
       return entered;
    }
    [DebuggerStepThrough]
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static bool TryExitOdMonitor()
+   internal static bool TryExitAtExitLock()
    {
       bool exited = false;
-      if (HasOdHandle()) {
-         Monitor.Exit(dcu());
+      if (HasAtExitLock()) {
+         Monitor.Exit(GetAtExitLock());
          exited = true;
       }
       return exited;
    }
    [DebuggerStepThrough]
    [return: MarshalAs(UnmanagedType.U1)]
-   internal static bool EnsureAndCheckOdHandle()
+   internal static bool AllocateAtExitLock()
    {
-      EnsureOdHandle();
-      return HasOdHandle();
+      AddAtExitLockReference();
+      return HasAtExitLock();
    }
    [DebuggerStepThrough]
-   internal static void DecrementOeCounter()
+   internal static void RemoveAtExitLockReference()
    {
-      oe--;
-      if (oe == 0)
-         dcv();
+      AtExitLockReferences--;
+      if (AtExitLockReferences == 0)
+         DestructAtExitLock();
    }
    [DebuggerStepThrough]
    internal static unsafe int _initatexit_m()
    {
       bool expected = true;
-      // 128 bytes hold 32 entries of 4 bytes, matching the capacity in oa. Begin equal to end
-      // means the list is empty. Returns 0, and leaves the list alone, when the lock handle is not
-      // available.
+      // 128 bytes hold 32 entries of 4 bytes, matching the capacity in __exit_list_size. Begin equal
+      // to end means the list is empty. Returns 0, and leaves the list alone, when the lock handle
+      // is not available.
       int result = 0;
-      if (EnsureAndCheckOdHandle() == expected) {
+      if (AllocateAtExitLock() == expected) {
          IntPtr buffer = Marshal.AllocHGlobal(128);
-         ob = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
-         oc = ob;
-         oa = 32u;
+         __onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
+         __onexitend_m = __onexitbegin_m;
+         __exit_list_size = 32u;
          result = 1;
       }
       return result;
@@ -301,7 +303,7 @@ internal partial class Module1
       // Returns 1 whether or not the list was set up. The list fields change only when the lock
       // handle exists.
       bool expected = true;
-      if (EnsureAndCheckOdHandle() == expected) {
+      if (AllocateAtExitLock() == expected) {
          IntPtr buffer = Marshal.AllocHGlobal(128);
          __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
          __onexitend_app_domain = __onexitbegin_app_domain;
@@ -312,7 +314,7 @@ internal partial class Module1
    [DebuggerStepThrough]
    internal static ModuleHandle GetThisModuleHandle()
    {
-      return typeof(b.ThisModule).Module.ModuleHandle;
+      return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
    }
    [DebuggerStepThrough]
    internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken)

@@ -2,17 +2,18 @@ using System;
 
 internal partial class Module1 {
     /// <summary>
-    /// The module's initializer table, which the module load (dbw) runs once, entry by entry: the C
-    /// runtime's own resets first, then every slot initializer and exit registration in file order.
+    /// The module's initializer table, which the module load (LoadModule) runs once, entry by entry:
+    /// the C runtime's own resets first, then every slot initializer and exit registration in file
+    /// order.
     /// </summary>
     internal static unsafe readonly IntPtr[] ModuleInitializers = {
-        (IntPtr)(delegate*<void>)&ResetMdCounter,
-        (IntPtr)(delegate*<void>)&ResetLtFlag,
-        (IntPtr)(delegate*<void>)&ClearLyFlag,
-        (IntPtr)(delegate*<void>)&ResetMgProgressState,
-        (IntPtr)(delegate*<void>)&ResetMbProgressState,
-        (IntPtr)(delegate*<void>)&ResetMjProgressState,
-        (IntPtr)(delegate*<void>)&ResetLwProgressState,
+        (IntPtr)(delegate*<void>)&ResetCurrentDomainInitialized,
+        (IntPtr)(delegate*<void>)&ResetCurrentDomainUninitialized,
+        (IntPtr)(delegate*<void>)&ResetCurrentDomainIsDefault,
+        (IntPtr)(delegate*<void>)&ResetVtablesProgress,
+        (IntPtr)(delegate*<void>)&ResetNativeProgress,
+        (IntPtr)(delegate*<void>)&ResetPerProcessProgress,
+        (IntPtr)(delegate*<void>)&ResetPerAppDomainProgress,
         (IntPtr)(delegate*<void>)&InitSxSlot,
         (IntPtr)(delegate*<void>)&InitSvSlot,
         (IntPtr)(delegate*<void>)&InitStSlot,

@@ -3,9 +3,9 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace b {
+namespace CrtImplementationDetails {
     internal struct LanguageSupport {
-        internal f handleHolder;
+        internal StringGcRoot handleHolder;
     }
     internal static class Progress {
         internal enum State { }
@@ -20,7 +20,7 @@ namespace b {
     }
 }
 
-internal struct f {
+internal struct StringGcRoot {
     internal int handle;
 }
 internal struct hy {
@@ -34,18 +34,21 @@ internal enum __enative_startup_state { }
 internal partial class Module1 {
     internal static uint __native_dllmain_reason = uint.MaxValue, __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
-    internal static bool ml, mn, mr, ly;
-    internal static int md, lt, mo, oe;
-    internal static b.Progress.State mg, mb, mj, lw;
-    internal static nint od;
-    // The process exit list (ob..oc, room for oa entries of 4 bytes) and the app-domain exit list,
-    // both held encoded.
-    internal static uint oa, __exit_list_size_app_domain;
-    internal static unsafe void* ob, oc, __onexitbegin_app_domain, __onexitend_app_domain;
+    internal static bool PerProcessInitialized, NativeInitialized, NativeInitializedFromCctor,
+        CurrentDomainIsDefault;
+    internal static int CurrentDomainInitialized, CurrentDomainUninitialized, ModuleLoadCount,
+        AtExitLockReferences;
+    internal static CrtImplementationDetails.Progress.State VtablesProgress, NativeProgress, PerProcessProgress,
+        PerAppDomainProgress;
+    internal static nint AtExitLockHandle;
+    // The process exit list (__onexitbegin_m..__onexitend_m, room for __exit_list_size entries of 4
+    // bytes) and the app-domain exit list, both held encoded.
+    internal static uint __exit_list_size, __exit_list_size_app_domain;
+    internal static unsafe void* __onexitbegin_m, __onexitend_m, __onexitbegin_app_domain, __onexitend_app_domain;
     private static readonly nint pointerCookie = new Random().Next() | 1;
 
     static unsafe Module1() {
-        b.LanguageSupport languageSupport;
+        CrtImplementationDetails.LanguageSupport languageSupport;
         AllocateGcHandleHolder(&languageSupport);
         try {
             RunGuardedModuleLoad(&languageSupport);
@@ -53,43 +56,44 @@ internal partial class Module1 {
             FreeGcHandleHolder(&languageSupport);
         }
     }
-    internal static unsafe void dbw(b.LanguageSupport* self) {
-        if (ShouldRunNativeExit()) {
-            ReportDefaultAppDomainInitFailure(self);
+    internal static unsafe void LoadModule(CrtImplementationDetails.LanguageSupport* self) {
+        if (DefaultDomainNeedsInitialization()) {
+            InitializeDefaultAppDomain(self);
         }
         _initatexit_m();
         _initatexit_app_domain();
         foreach (IntPtr initializer in ModuleInitializers) {
             ((delegate*<void>)(void*)initializer)();
         }
-        md = 1;
-        ml = true;
+        CurrentDomainInitialized = 1;
+        PerProcessInitialized = true;
         RegisterUnloadEvents(self);
     }
-    internal static bool dbf() {
+    internal static bool HasPerProcessInitializers() {
         return ModuleInitializers.Length != 0;
     }
-    internal static bool dbg() {
+    internal static bool HasNativeInitializers() {
         // The module has no native initializers of its own.
         return false;
     }
-    internal static void dbi() {
+    internal static void InitializeNative() {
         // 2: initialised.
         __native_startup_state = (__enative_startup_state)2;
     }
-    internal static void fkv(EventHandler handler) {
+    internal static void AddUnloadHandler(EventHandler handler) {
         AppDomain.CurrentDomain.DomainUnload += handler;
         AppDomain.CurrentDomain.ProcessExit += handler;
     }
-    internal static void fks(string message, Exception innerException) {
-        throw new b.ModuleLoadException(message, innerException);
+    internal static void ThrowModuleLoadException(string message, Exception innerException) {
+        throw new CrtImplementationDetails.ModuleLoadException(message, innerException);
     }
-    internal static void fku(Exception innerException, Exception nestedException) {
-        throw new b.ModuleLoadException("The C++ module failed to load, and undoing the load failed as well: "
-            + nestedException?.Message, innerException);
+    internal static void ThrowNestedModuleLoadException(Exception innerException, Exception nestedException) {
+        throw new CrtImplementationDetails.ModuleLoadException(
+            "The C++ module failed to load, and undoing the load failed as well: " + nestedException?.Message,
+            innerException);
     }
-    internal static unsafe void dbz() {
-        OnProcessExit(null);
+    internal static unsafe void UninitializeDefaultDomain() {
+        UninitializeDefaultDomain(null);
     }
     internal static void _cexit() {
         // No native exit list is kept here.
@@ -101,31 +105,31 @@ internal partial class Module1 {
         return (void*)((nint)pointer ^ pointerCookie);
     }
     internal static unsafe int _atexit_m(delegate*<void> function) {
-        bool entered = TryEnterOdMonitor();
+        bool entered = TryEnterAtExitLock();
         try {
-            if (ob == null && _initatexit_m() == 0) {
+            if (__onexitbegin_m == null && _initatexit_m() == 0) {
                 return -1;
             }
-            void** begin = (void**)_decode_pointer(ob);
-            nint count = (nint)((void**)_decode_pointer(oc) - begin);
+            void** begin = (void**)_decode_pointer(__onexitbegin_m);
+            nint count = (nint)((void**)_decode_pointer(__onexitend_m) - begin);
             // The list was sized for 4-byte entries; a pointer here may be wider, so the block grows
             // before the next entry would pass its end.
-            if ((count + 1) * sizeof(void*) > oa * 4) {
-                oa *= 2;
-                begin = (void**)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(oa * 4));
-                ob = _encode_pointer(begin);
+            if ((count + 1) * sizeof(void*) > __exit_list_size * 4) {
+                __exit_list_size *= 2;
+                begin = (void**)Marshal.ReAllocHGlobal((IntPtr)begin, (IntPtr)(__exit_list_size * 4));
+                __onexitbegin_m = _encode_pointer(begin);
             }
             begin[count] = _encode_pointer(function);
-            oc = _encode_pointer(begin + count + 1);
+            __onexitend_m = _encode_pointer(begin + count + 1);
             return 0;
         } finally {
             if (entered) {
-                TryExitOdMonitor();
+                TryExitAtExitLock();
             }
         }
     }
     internal static unsafe void _exit_callback() {
-        RunExitList(ref ob, ref oc);
+        RunExitList(ref __onexitbegin_m, ref __onexitend_m);
     }
     internal static unsafe void _app_exit_callback() {
         RunExitList(ref __onexitbegin_app_domain, ref __onexitend_app_domain);
@@ -147,18 +151,18 @@ internal partial class Module1 {
             ((delegate*<void>)_decode_pointer(*end))();
         }
         Marshal.FreeHGlobal((IntPtr)begin);
-        DecrementOeCounter();
+        RemoveAtExitLockReference();
     }
-    internal static object dcu() {
-        ValueType handle = GetOdValue();
+    internal static object GetAtExitLock() {
+        ValueType handle = GetAtExitLockHandle();
         return handle == null ? null : ((GCHandle)handle).Target;
     }
-    internal static void dct(object lockObject) {
-        od = (nint)GCHandle.ToIntPtr(GCHandle.Alloc(lockObject));
+    internal static void ConstructAtExitLock(object lockObject) {
+        AtExitLockHandle = (nint)GCHandle.ToIntPtr(GCHandle.Alloc(lockObject));
     }
-    internal static void dcv() {
-        GCHandle.FromIntPtr((IntPtr)od).Free();
-        od = 0;
+    internal static void DestructAtExitLock() {
+        GCHandle.FromIntPtr((IntPtr)AtExitLockHandle).Free();
+        AtExitLockHandle = 0;
     }
     internal static unsafe void* @new(uint size) {
         return memset((void*)Marshal.AllocHGlobal((int)size), 0, size);

@@ -1,6 +1,6 @@
 // Stand-in for the namespaces of outside libraries: the Module1 files name std, ATL and
-// boost::filesystem types with and without their namespace, and Module1.ViewAndProviders.cs opens the namespaces
-// of the maker's managed libraries, none of which it uses.
+// boost::filesystem types with and without their namespace, and Module1.ViewAndProviders.cs opens
+// the namespaces of the maker's managed libraries, none of which it uses.
 global using ATL;
 global using std;
 global using boost.filesystem;

@@ -5,7 +5,7 @@ using Xunit;
 
 public unsafe class StartupTests {
     private static int ExitListLength() {
-        return (int)(((nint)Module1._decode_pointer(Module1.oc) - (nint)Module1._decode_pointer(Module1.ob)) / sizeof(void*));
+        return (int)(((nint)Module1._decode_pointer(Module1.__onexitend_m) - (nint)Module1._decode_pointer(Module1.__onexitbegin_m)) / sizeof(void*));
     }
     private static void FailingStep() {
         throw new InvalidOperationException("step failed");
@@ -14,10 +14,10 @@ public unsafe class StartupTests {
     [Fact]
     public void ModuleLoadRunsItsTableAndTheExitPathsRunOnce() {
         // The static constructor ran the load: the table, then the unload registration.
-        Assert.Equal(1, Module1.md);
-        Assert.True(Module1.ml);
+        Assert.Equal(1, Module1.CurrentDomainInitialized);
+        Assert.True(Module1.PerProcessInitialized);
         Assert.Equal(2, (int)Module1.__native_startup_state);
-        Assert.Equal(1, Module1.mo);
+        Assert.Equal(1, Module1.ModuleLoadCount);
         Assert.Equal(3, ExitListLength());
         foreach (string name in new[] { "DomainUnload", "ProcessExit" }) {
             var handlers = (Delegate)typeof(AppDomain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
@@ -25,26 +25,26 @@ public unsafe class StartupTests {
         }
 
         int before = Module1.NativeCalls.Count;
-        Module1.OnProcessExit(null);
-        Module1.OnProcessExit(null);
+        Module1.UninitializeDefaultDomain(null);
+        Module1.UninitializeDefaultDomain(null);
         Assert.Equal(new[] { "ehb", "efg", "dsu" }, Module1.NativeCalls.Skip(before).Select(call => call.Name));
-        Assert.False(Module1.ml);
+        Assert.False(Module1.PerProcessInitialized);
 
         Module1.OnAppDomainUnload(null, EventArgs.Empty);
         Module1.OnAppDomainUnload(null, EventArgs.Empty);
-        Assert.Equal(0, Module1.mo);
+        Assert.Equal(0, Module1.ModuleLoadCount);
 
         // A load step that throws releases the guard and reports the message of the step.
         IntPtr first = Module1.ModuleInitializers[0];
         Module1.ModuleInitializers[0] = (IntPtr)(delegate*<void>)&FailingStep;
-        Module1.ml = true;
-        b.LanguageSupport* support = Native.Block<b.LanguageSupport>(8);
+        Module1.PerProcessInitialized = true;
+        CrtImplementationDetails.LanguageSupport* support = Native.Block<CrtImplementationDetails.LanguageSupport>(8);
         Module1.AllocateGcHandleHolder(support);
         try {
-            var error = Assert.Throws<b.ModuleLoadException>(() => Module1.RunGuardedModuleLoad(support));
+            var error = Assert.Throws<CrtImplementationDetails.ModuleLoadException>(() => Module1.RunGuardedModuleLoad(support));
             Assert.Equal("The C++ module failed to load.\n", error.Message);
             Assert.Equal("step failed", error.InnerException.Message);
-            Assert.Equal(0, Module1.mo);
+            Assert.Equal(0, Module1.ModuleLoadCount);
         } finally {
             Module1.ModuleInitializers[0] = first;
             Module1.FreeGcHandleHolder(support);
@@ -52,24 +52,24 @@ public unsafe class StartupTests {
         Assert.Equal(0, *(int*)support);
 
         // Every exit list has run, so the lock handle is gone; it counts its holders again.
-        Assert.False(Module1.HasOdHandle());
-        Module1.EnsureOdHandle();
-        Module1.EnsureOdHandle();
-        Assert.True(Module1.TryEnterOdMonitor());
-        Assert.True(Module1.TryExitOdMonitor());
-        Module1.DecrementOeCounter();
-        Assert.True(Module1.HasOdHandle());
-        Module1.DecrementOeCounter();
-        Assert.False(Module1.HasOdHandle());
-        Assert.False(Module1.TryEnterOdMonitor());
+        Assert.False(Module1.HasAtExitLock());
+        Module1.AddAtExitLockReference();
+        Module1.AddAtExitLockReference();
+        Assert.True(Module1.TryEnterAtExitLock());
+        Assert.True(Module1.TryExitAtExitLock());
+        Module1.RemoveAtExitLockReference();
+        Assert.True(Module1.HasAtExitLock());
+        Module1.RemoveAtExitLockReference();
+        Assert.False(Module1.HasAtExitLock());
+        Assert.False(Module1.TryEnterAtExitLock());
     }
 
     [Fact]
     public void ExitListsGrowPastTheirFirstBlockAndRunNewestFirst() {
-        void* begin = Module1.ob, end = Module1.oc;
-        uint size = Module1.oa;
+        void* begin = Module1.__onexitbegin_m, end = Module1.__onexitend_m;
+        uint size = Module1.__exit_list_size;
         try {
-            Module1.ob = null;
+            Module1.__onexitbegin_m = null;
             for (int i = 0; i < 20; i++) {
                 Assert.Equal(0, Module1._atexit_m(i == 19 ? &Module1.ehb : &Module1.efg));
             }
@@ -78,7 +78,7 @@ public unsafe class StartupTests {
             Module1._exit_callback();
             Assert.Equal(20, Module1.NativeCalls.Count - before);
             Assert.Equal("ehb", Module1.NativeCalls[before].Name);
-            Assert.True(Module1.ob == null);
+            Assert.True(Module1.__onexitbegin_m == null);
 
             Assert.Equal(1, Module1._initatexit_app_domain());
             Assert.True(Module1.__onexitbegin_app_domain == Module1.__onexitend_app_domain);
@@ -86,15 +86,15 @@ public unsafe class StartupTests {
             Module1._app_exit_callback();
             Assert.True(Module1.__onexitbegin_app_domain == null);
         } finally {
-            Module1.ob = begin;
-            Module1.oc = end;
-            Module1.oa = size;
+            Module1.__onexitbegin_m = begin;
+            Module1.__onexitend_m = end;
+            Module1.__exit_list_size = size;
         }
     }
 
     [Fact]
     public void FunctionPointerTokensResolveToTheirMethods() {
-        MethodInfo method = typeof(Module1).GetMethod(nameof(Module1.ResetMdCounter), BindingFlags.Static | BindingFlags.NonPublic);
+        MethodInfo method = typeof(Module1).GetMethod(nameof(Module1.ResetCurrentDomainInitialized), BindingFlags.Static | BindingFlags.NonPublic);
         delegate*<void*> resolved = Module1.ResolveFunctionPointer((delegate*<void*>)(nint)method.MetadataToken);
         Assert.Equal(method.MethodHandle.GetFunctionPointer(), (IntPtr)(void*)resolved);
     }
