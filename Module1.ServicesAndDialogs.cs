@@ -57,36 +57,36 @@ internal partial class Module1 {
         return (uint)*(ushort*)((byte*)ymd + 4) + (uint)(((ushort)(*ptr + num * 12 - 3) * 153 + 2) / 5 + num2 / 400 - num2 / 100) + num2 * 365u + ((uint)num2 >> 2) - 32045u;
     }
     internal static unsafe void AssignBqtFromFra() {
-        Module1.bqt = Module1.fra();
+        Module1.bqt = Module1.get_system_category();
     }
     internal static unsafe void AssignBqrFromFqz() {
-        Module1.bqr = Module1.fqz();
+        Module1.bqr = Module1.get_generic_category();
     }
     internal static unsafe void AssignBqpFromFqz() {
-        Module1.bqp = Module1.fqz();
+        Module1.bqp = Module1.get_generic_category();
     }
     internal static unsafe void AssignBqnFromFqz() {
-        Module1.bqn = Module1.fqz();
+        Module1.bqn = Module1.get_generic_category();
     }
     internal static unsafe void AssignBqlFromFra() {
-        Module1.bql = Module1.fra();
+        Module1.bql = Module1.get_system_category();
     }
     internal static unsafe void HandleHelpPlugInNum(CFaTHelpService* e, uint nPlugInNum) {
     }
     internal static unsafe void AssignBrtFromFra() {
-        Module1.brt = Module1.fra();
+        Module1.brt = Module1.get_system_category();
     }
     internal static unsafe void AssignBrrFromFqz() {
-        Module1.brr = Module1.fqz();
+        Module1.brr = Module1.get_generic_category();
     }
     internal static unsafe void AssignBrpFromFqz() {
-        Module1.brp = Module1.fqz();
+        Module1.brp = Module1.get_generic_category();
     }
     internal static unsafe void AssignBrnFromFqz() {
-        Module1.brn = Module1.fqz();
+        Module1.brn = Module1.get_generic_category();
     }
     internal static unsafe void AssignBrlFromFra() {
-        Module1.brl = Module1.fra();
+        Module1.brl = Module1.get_system_category();
     }
     /// <summary>
     /// Both branches act only when the flag at offset 24 is set, so dialog activation never
@@ -125,42 +125,42 @@ internal partial class Module1 {
         Module1.fjw(handler);
     }
     internal static unsafe void AssignBsuFromFra() {
-        Module1.bsu = Module1.fra();
+        Module1.bsu = Module1.get_system_category();
     }
     internal static unsafe void AssignBssFromFqz() {
-        Module1.bss = Module1.fqz();
+        Module1.bss = Module1.get_generic_category();
     }
     internal static unsafe void AssignBsqFromFqz() {
-        Module1.bsq = Module1.fqz();
+        Module1.bsq = Module1.get_generic_category();
     }
     internal static unsafe void AssignBsoFromFqz() {
-        Module1.bso = Module1.fqz();
+        Module1.bso = Module1.get_generic_category();
     }
     internal static unsafe void AssignBsmFromFra() {
-        Module1.bsm = Module1.fra();
+        Module1.bsm = Module1.get_system_category();
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ExportMachArchive(CFaTMachHandlerService* e, uint nRefMachCookie, boost.filesystem.ArchivePath* pathExport, std.ArchiveKeyList* rArchiveKeyList, ISiTProgressClient* pIProgress, ActionStateEnum* rStateResult) {
+    internal static unsafe bool ExportMachArchive(CFaTMachHandlerService* e, uint nRefMachCookie, boost.filesystem.wpath* pathExport, std.ArchiveKeyList* rArchiveKeyList, ISiTProgressClient* pIProgress, ActionStateEnum* rStateResult) {
         return false;
     }
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool ImportMachArchive(CFaTMachHandlerService* e, boost.filesystem.ArchivePath* pathImport, ISiTMachSettings* pINewMachSettings, std.ArchiveKeyList* rArchiveKeyList, ISiTProgressClient* pIProgress, ActionStateEnum* rStateResult) {
+    internal static unsafe bool ImportMachArchive(CFaTMachHandlerService* e, boost.filesystem.wpath* pathImport, ISiTMachSettings* pINewMachSettings, std.ArchiveKeyList* rArchiveKeyList, ISiTProgressClient* pIProgress, ActionStateEnum* rStateResult) {
         return false;
     }
     internal static unsafe void AssignBufFromFra() {
-        Module1.buf = Module1.fra();
+        Module1.buf = Module1.get_system_category();
     }
     internal static unsafe void AssignBudFromFqz() {
-        Module1.bud = Module1.fqz();
+        Module1.bud = Module1.get_generic_category();
     }
     internal static unsafe void AssignBubFromFqz() {
-        Module1.bub = Module1.fqz();
+        Module1.bub = Module1.get_generic_category();
     }
     internal static unsafe void AssignBtzFromFqz() {
-        Module1.btz = Module1.fqz();
+        Module1.btz = Module1.get_generic_category();
     }
     internal static unsafe void AssignBtxFromFra() {
-        Module1.btx = Module1.fra();
+        Module1.btx = Module1.get_system_category();
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsUserDataReadAllowed(CFaTUserDataStrategy* e) {
@@ -175,58 +175,58 @@ internal partial class Module1 {
         return true;
     }
     internal static unsafe void AssignBviFromFra() {
-        Module1.bvi = Module1.fra();
+        Module1.bvi = Module1.get_system_category();
     }
     internal static unsafe void AssignBvgFromFqz() {
-        Module1.bvg = Module1.fqz();
+        Module1.bvg = Module1.get_generic_category();
     }
     internal static unsafe void AssignBveFromFqz() {
-        Module1.bve = Module1.fqz();
+        Module1.bve = Module1.get_generic_category();
     }
     internal static unsafe void AssignBvcFromFqz() {
-        Module1.bvc = Module1.fqz();
+        Module1.bvc = Module1.get_generic_category();
     }
     internal static unsafe void AssignBvaFromFra() {
-        Module1.bva = Module1.fra();
+        Module1.bva = Module1.get_system_category();
     }
     internal static unsafe void AssignBxsFromFra() {
-        Module1.bxs = Module1.fra();
+        Module1.bxs = Module1.get_system_category();
     }
     internal static unsafe void AssignBxqFromFqz() {
-        Module1.bxq = Module1.fqz();
+        Module1.bxq = Module1.get_generic_category();
     }
     internal static unsafe void AssignBxoFromFqz() {
-        Module1.bxo = Module1.fqz();
+        Module1.bxo = Module1.get_generic_category();
     }
     internal static unsafe void AssignBxmFromFqz() {
-        Module1.bxm = Module1.fqz();
+        Module1.bxm = Module1.get_generic_category();
     }
     internal static unsafe void AssignBxkFromFra() {
-        Module1.bxk = Module1.fra();
+        Module1.bxk = Module1.get_system_category();
     }
     internal static unsafe void* ResolveTypeInfo(boost.detail.TypeInfoHolder* e, type_info* p) {
         return null;
     }
     internal static unsafe void AssignBzfFromFra() {
-        Module1.bzf = Module1.fra();
+        Module1.bzf = Module1.get_system_category();
     }
     internal static unsafe void AssignBzdFromFqz() {
-        Module1.bzd = Module1.fqz();
+        Module1.bzd = Module1.get_generic_category();
     }
     internal static unsafe void AssignBzbFromFqz() {
-        Module1.bzb = Module1.fqz();
+        Module1.bzb = Module1.get_generic_category();
     }
     internal static unsafe void AssignByzFromFqz() {
-        Module1.byz = Module1.fqz();
+        Module1.byz = Module1.get_generic_category();
     }
     internal static unsafe void AssignByxFromFra() {
-        Module1.byx = Module1.fra();
+        Module1.byx = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetLngUpdateDlgRuntimeClass() {
-        return Module1.glz();
+        return Module1.GetDialogThisClass();
     }
     internal static unsafe void DoLngUpdateDlgDataExchange(CFaTLngUpdateDlg* e, CDataExchange* pDX) {
-        Module1.DDX_Text(pDX, 1033, (ATL.NativeHandleHelper*)((byte*)e + 120));
+        Module1.DDX_Text(pDX, 1033, (ATL.CStringT*)((byte*)e + 120));
     }
     internal static unsafe AFX_MSGMAP* GetLngUpdateDlgMessageMap(CFaTLngUpdateDlg* e) {
         return Module1.erq();
@@ -235,16 +235,16 @@ internal partial class Module1 {
         return (ISiTProgressClient*)(*(int*)((byte*)e + 388));
     }
     /// <summary>
-    /// Shows the flag bitmap for nLangID in control 1036. fup runs on the bitmap member before fum
-    /// gives it the newly loaded handle.
+    /// Shows the flag bitmap for nLangID in control 1036. DeleteGdiObject runs on the bitmap member
+    /// before AttachGdiObject gives it the newly loaded handle.
     /// </summary>
     internal static unsafe void UpdateLanguageFlagImage(CFaTLngUpdateDlg* e, LanguageEnum nLangID) {
         CGdiObject* bitmap = (CGdiObject*)((byte*)e + 124);
-        Module1.fup(bitmap);
+        Module1.DeleteGdiObject(bitmap);
         ushort resourceHandle = (ushort)Module1.MapLanguageToFlagResource(e, nLangID);
         // Resource type 2 is RT_BITMAP, so the module holding a bitmap with this ID is the one
         // searched.
-        Module1.fum(bitmap, (void*)Module1.LoadBitmapW(Module1.AfxFindResourceHandle(resourceHandle, 2), resourceHandle));
+        Module1.AttachGdiObject(bitmap, (void*)Module1.LoadBitmapW(Module1.AfxFindResourceHandle(resourceHandle, 2), resourceHandle));
         int bitmapHandle;
         if ((CBitmap*)bitmap == null) {
             bitmapHandle = 0;
@@ -252,8 +252,8 @@ internal partial class Module1 {
             bitmapHandle = *(int*)((byte*)bitmap + 4);
         }
         // 370 is STM_SETIMAGE with wParam 0 (IMAGE_BITMAP). The control returns the image it held
-        // before, and that handle is passed to glj.
-        Module1.glj(Module1.SendMessageW((HWND__*)(*(int*)((byte*)Module1.glw((CWnd*)e, 1036) + 32)), 370u, 0u, bitmapHandle));
+        // before, and that handle is passed to FromGdiHandle.
+        Module1.FromGdiHandle(Module1.SendMessageW((HWND__*)(*(int*)((byte*)Module1.GetDlgItem((CWnd*)e, 1036) + 32)), 370u, 0u, bitmapHandle));
     }
     /// <summary>
     /// Flag resource IDs follow the cases from 127 to 148. Any language without a case gets 149.
@@ -313,27 +313,27 @@ internal partial class Module1 {
     internal static unsafe void OnSiTDialogDestroy(CSiTDialog* e) {
     }
     internal static unsafe void AssignCbwFromFra() {
-        Module1.cbw = Module1.fra();
+        Module1.cbw = Module1.get_system_category();
     }
     internal static unsafe void AssignCbuFromFqz() {
-        Module1.cbu = Module1.fqz();
+        Module1.cbu = Module1.get_generic_category();
     }
     internal static unsafe void AssignCbsFromFqz() {
-        Module1.cbs = Module1.fqz();
+        Module1.cbs = Module1.get_generic_category();
     }
     internal static unsafe void AssignCbqFromFqz() {
-        Module1.cbq = Module1.fqz();
+        Module1.cbq = Module1.get_generic_category();
     }
     internal static unsafe void AssignCboFromFra() {
-        Module1.cbo = Module1.fra();
+        Module1.cbo = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetProgressDlgRuntimeClass() {
-        return Module1.glz();
+        return Module1.GetDialogThisClass();
     }
     internal static unsafe void DoProgressDlgDataExchange(CFaTProgressDlg* e, CDataExchange* pDX) {
         Module1.DDX_Control(pDX, 1030, (CWnd*)((byte*)e + 148));
         Module1.DDX_Control(pDX, 1032, (CWnd*)((byte*)e + 232));
-        Module1.DDX_Text(pDX, 1031, (ATL.NativeHandleHelper*)((byte*)e + 316));
+        Module1.DDX_Text(pDX, 1031, (ATL.CStringT*)((byte*)e + 316));
     }
     internal static unsafe AFX_MSGMAP* GetProgressDlgMessageMap(CFaTProgressDlg* e) {
         return Module1.esy();
@@ -342,7 +342,7 @@ internal partial class Module1 {
     /// Returning 1 lets Windows give focus to the first control.
     /// </summary>
     internal static unsafe int OnProgressDlgInitDialog(CFaTProgressDlg* e) {
-        Module1.fll((CDialog*)e);
+        Module1.OnInitDialog((CDialog*)e);
         Module1.gmm((CSiTProgressDlgVM*)((byte*)e + 128));
         return 1;
     }
@@ -350,26 +350,26 @@ internal partial class Module1 {
         Module1.gml((CSiTProgressDlgVM*)((byte*)e + 128));
     }
     /// <summary>
-    /// gmk runs on the view model before fnm decides the return value.
+    /// gmk runs on the view model before OnQueryEndSession decides the return value.
     /// </summary>
     internal static unsafe int OnProgressDlgQueryClose(CFaTProgressDlg* e) {
         Module1.gmk((CSiTProgressDlgVM*)((byte*)e + 128));
-        return Module1.fnm((CWnd*)e);
+        return Module1.OnQueryEndSession((CWnd*)e);
     }
     internal static unsafe void OnProgressDlgTimer(CFaTProgressDlg* e, uint nIDEvent) {
         // 1029 is PBM_STEPIT, which advances the control at offset 180 by its step on every tick.
-        // fty then runs on the dialog.
+        // OnTimer then runs on the dialog.
         Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 180)), 1029u, 0u, 0);
-        Module1.fty((CWnd*)e);
+        Module1.OnTimer((CWnd*)e);
     }
     internal static unsafe void ResetProgressDlgControls(CFaTProgressDlg* e) {
-        // e points 124 bytes into the dialog. glw may return null for control 2 (IDCANCEL), so it
-        // is checked before EnableWindowOff is called.
+        // e points 124 bytes into the dialog. GetDlgItem may return null for control 2 (IDCANCEL),
+        // so it is checked before EnableWindowOff is called.
         CFaTProgressDlg* dialog = (CFaTProgressDlg*)((byte*)e - 124);
-        if (Module1.glw((CWnd*)dialog, 2) != null) {
-            Module1.EnableWindowOff(Module1.glw((CWnd*)dialog, 2));
+        if (Module1.GetDlgItem((CWnd*)dialog, 2) != null) {
+            Module1.EnableWindowOff(Module1.GetDlgItem((CWnd*)dialog, 2));
         }
-        Module1.gmi((CWnd*)dialog, 524288u, 0u, 0u);
+        Module1.ModifyStyle((CWnd*)dialog, 524288u, 0u, 0u);
     }
     internal static unsafe void ResetProgressBarState(CFaTProgressDlg* e) {
         Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 140)), 1126u, 0u, 0);
@@ -403,8 +403,8 @@ internal partial class Module1 {
     }
     internal static unsafe void RefreshProgressDlgControl(CFaTProgressDlg* e) {
         CFaTProgressDlg* dialog = (CFaTProgressDlg*)((byte*)e - 124);
-        if (Module1.glw((CWnd*)dialog, 2) != null) {
-            Module1.gmh(Module1.glw((CWnd*)dialog, 2), 0);
+        if (Module1.GetDlgItem((CWnd*)dialog, 2) != null) {
+            Module1.ShowWindow(Module1.GetDlgItem((CWnd*)dialog, 2), 0);
         }
     }
     internal static unsafe void StepProgressForward(CFaTProgressDlg* e) {
@@ -430,61 +430,61 @@ internal partial class Module1 {
         Module1.PostMessageW((HWND__*)(*(int*)((byte*)e - 88)), 1040u, 0u, 0);
     }
     internal static unsafe int OnProgressDlgOkClicked(CFaTProgressDlg* e, uint wParam, int lParam) {
-        Module1.flj((CDialog*)e);
+        Module1.OnOK((CDialog*)e);
         return 0;
     }
     internal static unsafe int OnProgressDlgCancelClicked(CFaTProgressDlg* e, uint wParam, int lParam) {
-        Module1.fsf((CWnd*)e, 0);
+        Module1.UpdateData((CWnd*)e, 0);
         return 0;
     }
     internal static unsafe void AssignCdlFromFra() {
-        Module1.cdl = Module1.fra();
+        Module1.cdl = Module1.get_system_category();
     }
     internal static unsafe void AssignCdjFromFqz() {
-        Module1.cdj = Module1.fqz();
+        Module1.cdj = Module1.get_generic_category();
     }
     internal static unsafe void AssignCdhFromFqz() {
-        Module1.cdh = Module1.fqz();
+        Module1.cdh = Module1.get_generic_category();
     }
     internal static unsafe void AssignCdfFromFqz() {
-        Module1.cdf = Module1.fqz();
+        Module1.cdf = Module1.get_generic_category();
     }
     internal static unsafe void AssignCddFromFra() {
-        Module1.cdd = Module1.fra();
+        Module1.cdd = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingContainerDlgRuntimeClass() {
-        return Module1.glz();
+        return Module1.GetDialogThisClass();
     }
     internal static unsafe void DoSettingContainerDlgDataExchange(CFaTSettingContainerDlg* e, CDataExchange* pDX) {
     }
     internal static unsafe void CloseSettingContainerIfDone(CFaTSettingContainerDlg* e) {
-        // flj runs only when gnf reports true for the view model at offset 128.
+        // OnOK runs only when gnf reports true for the view model at offset 128.
         if (Module1.gnf((CSiTSettingContainerDlgVM*)((byte*)e + 128))) {
-            Module1.flj((CDialog*)e);
+            Module1.OnOK((CDialog*)e);
         }
     }
-    internal static unsafe void SetSettingContainerTitle(CFaTSettingContainerDlg* e, ATL.NativeHandleHelper* strTitle) {
-        Module1.gem((CWnd*)((byte*)e - 120), Module1.frc((ATL.WideStringData*)strTitle));
+    internal static unsafe void SetSettingContainerTitle(CFaTSettingContainerDlg* e, ATL.CStringT* strTitle) {
+        Module1.SetWindowText((CWnd*)((byte*)e - 120), Module1.GetString((ATL.CSimpleStringT*)strTitle));
     }
     internal static unsafe void ClearSettingContainerRefs(boost.SettingContainerHandle*** e) {
     }
     internal static unsafe void AssignCfpFromFra() {
-        Module1.cfp = Module1.fra();
+        Module1.cfp = Module1.get_system_category();
     }
     internal static unsafe void AssignCfnFromFqz() {
-        Module1.cfn = Module1.fqz();
+        Module1.cfn = Module1.get_generic_category();
     }
     internal static unsafe void AssignCflFromFqz() {
-        Module1.cfl = Module1.fqz();
+        Module1.cfl = Module1.get_generic_category();
     }
     internal static unsafe void AssignCfjFromFqz() {
-        Module1.cfj = Module1.fqz();
+        Module1.cfj = Module1.get_generic_category();
     }
     internal static unsafe void AssignCfhFromFra() {
-        Module1.cfh = Module1.fra();
+        Module1.cfh = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingDlgRuntimeClass() {
-        return Module1.glz();
+        return Module1.GetDialogThisClass();
     }
     internal static unsafe void DoSettingDlgDataExchange(CFaTSettingDlg* e, CDataExchange* pDX) {
         Module1.DDX_Control(pDX, 1013, (CWnd*)((byte*)e + 128));
@@ -496,17 +496,17 @@ internal partial class Module1 {
     /// 384 is LB_ADDSTRING. It adds the name to the list at offset 40 and returns the new index, or
     /// a negative error value.
     /// </summary>
-    internal static unsafe int FindSettingPageByName(CFaTSettingDlg* e, std.NativeBlockHelper* strSettingPageName) {
-        char* ptr = Module1.fld(strSettingPageName);
+    internal static unsafe int FindSettingPageByName(CFaTSettingDlg* e, std.wstring* strSettingPageName) {
+        char* ptr = Module1.GetStringChars(strSettingPageName);
         return Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 40)), 384u, 0u, (int)ptr);
     }
     internal static unsafe CRect* GetSettingDlgTabRect(CFaTSettingDlg* e, CRect* p) {
         CFaTSettingDlg* dialog = (CFaTSettingDlg*)((byte*)e - 120);
-        // GetWindowRect fills p with control 1015's rectangle in screen coordinates. gnk then runs
-        // with the dialog and that rectangle. glw's result is read without a check, so control
-        // 1015 must exist.
-        Module1.GetWindowRect((HWND__*)(*(int*)((byte*)Module1.glw((CWnd*)dialog, 1015) + 32)), (tagRECT*)p);
-        Module1.gnk((CWnd*)dialog, (tagRECT*)p);
+        // GetWindowRect fills p with control 1015's rectangle in screen coordinates. ScreenToClient
+        // then runs with the dialog and that rectangle. GetDlgItem's result is read without a
+        // check, so control 1015 must exist.
+        Module1.GetWindowRect((HWND__*)(*(int*)((byte*)Module1.GetDlgItem((CWnd*)dialog, 1015) + 32)), (tagRECT*)p);
+        Module1.ScreenToClient((CWnd*)dialog, (tagRECT*)p);
         return p;
     }
     internal static unsafe void SetSettingDlgCurSel(CFaTSettingDlg* e, int nSelected) {
@@ -525,31 +525,31 @@ internal partial class Module1 {
         return (HWND__*)(*(int*)((byte*)window + 32));
     }
     internal static unsafe void AssignCgyFromFra() {
-        Module1.cgy = Module1.fra();
+        Module1.cgy = Module1.get_system_category();
     }
     internal static unsafe void AssignCgwFromFqz() {
-        Module1.cgw = Module1.fqz();
+        Module1.cgw = Module1.get_generic_category();
     }
     internal static unsafe void AssignCguFromFqz() {
-        Module1.cgu = Module1.fqz();
+        Module1.cgu = Module1.get_generic_category();
     }
     internal static unsafe void AssignCgsFromFqz() {
-        Module1.cgs = Module1.fqz();
+        Module1.cgs = Module1.get_generic_category();
     }
     internal static unsafe void AssignCgqFromFra() {
-        Module1.cgq = Module1.fra();
+        Module1.cgq = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingHintsDlgRuntimeClass() {
-        return Module1.glz();
+        return Module1.GetDialogThisClass();
     }
     internal static unsafe void DoSettingHintsDlgDataExchange(CFaTSettingHintsDlg* e, CDataExchange* pDX) {
         Module1.DDX_Check(pDX, 1024, (int*)((byte*)e + 128));
         Module1.DDX_Check(pDX, 1023, (int*)((byte*)e + 132));
     }
     /// <summary>
-    /// If e - 120 is the dialog, as the fsf call takes it to be, then e + 8 is dialog offset 128,
-    /// the field DDX_Check binds to control 1024. fsf runs with 0 after the write, and the getter
-    /// calls it with 1 before reading.
+    /// If e - 120 is the dialog, as the UpdateData call takes it to be, then e + 8 is dialog offset
+    /// 128, the field DDX_Check binds to control 1024. UpdateData runs with 0 after the write, and
+    /// the getter calls it with 1 before reading.
     /// </summary>
     internal static unsafe void SetHintsShowTips(CFaTSettingHintsDlg* e, [MarshalAs(UnmanagedType.U1)] bool bEnable) {
         int num;
@@ -559,12 +559,12 @@ internal partial class Module1 {
             num = 0;
         }
         *(int*)((byte*)e + 8) = num;
-        Module1.fsf((CWnd*)((byte*)e - 120), 0);
+        Module1.UpdateData((CWnd*)((byte*)e - 120), 0);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GetHintsShowTips(CFaTSettingHintsDlg* e) {
         // Only 1 counts as on, so a check state of 2 (indeterminate) reads as false.
-        Module1.fsf((CWnd*)((byte*)e - 120), 1);
+        Module1.UpdateData((CWnd*)((byte*)e - 120), 1);
         return *(int*)((byte*)e + 8) == 1;
     }
     /// <summary>
@@ -578,11 +578,11 @@ internal partial class Module1 {
             num = 0;
         }
         *(int*)((byte*)e + 12) = num;
-        Module1.fsf((CWnd*)((byte*)e - 120), 0);
+        Module1.UpdateData((CWnd*)((byte*)e - 120), 0);
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool GetHintsShowBalloons(CFaTSettingHintsDlg* e) {
-        Module1.fsf((CWnd*)((byte*)e - 120), 1);
+        Module1.UpdateData((CWnd*)((byte*)e - 120), 1);
         return *(int*)((byte*)e + 12) == 1;
     }
     internal static unsafe void SetHintsDisplayMode(CFaTSettingHintsDlg* e, [MarshalAs(UnmanagedType.U1)] bool bEnable) {
@@ -605,29 +605,29 @@ internal partial class Module1 {
         return (HWND__*)(*(int*)((byte*)window + 32));
     }
     internal static unsafe void AssignCifFromFra() {
-        Module1.cif = Module1.fra();
+        Module1.cif = Module1.get_system_category();
     }
     internal static unsafe void AssignCidFromFqz() {
-        Module1.cid = Module1.fqz();
+        Module1.cid = Module1.get_generic_category();
     }
     internal static unsafe void AssignCibFromFqz() {
-        Module1.cib = Module1.fqz();
+        Module1.cib = Module1.get_generic_category();
     }
     internal static unsafe void AssignChzFromFqz() {
-        Module1.chz = Module1.fqz();
+        Module1.chz = Module1.get_generic_category();
     }
     internal static unsafe void AssignChxFromFra() {
-        Module1.chx = Module1.fra();
+        Module1.chx = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingLanguageDlgRuntimeClass() {
-        return Module1.glz();
+        return Module1.GetDialogThisClass();
     }
     internal static unsafe void DoSettingLanguageDlgDataExchange(CFaTSettingLanguageDlg* e, CDataExchange* pDX) {
         Module1.DDX_Control(pDX, 1006, (CWnd*)((byte*)e + 124));
-        Module1.DDX_Text(pDX, 1028, (ATL.NativeHandleHelper*)((byte*)e + 208));
+        Module1.DDX_Text(pDX, 1028, (ATL.CStringT*)((byte*)e + 208));
     }
     internal static unsafe int OnSettingLanguageDlgInit(CFaTSettingLanguageDlg* e) {
-        Module1.fll((CDialog*)e);
+        Module1.OnInitDialog((CDialog*)e);
         return 1;
     }
     /// <summary>
@@ -671,32 +671,32 @@ internal partial class Module1 {
         return (HWND__*)(*(int*)((byte*)window + 32));
     }
     internal static unsafe void AssignCjsFromFra() {
-        Module1.cjs = Module1.fra();
+        Module1.cjs = Module1.get_system_category();
     }
     internal static unsafe void AssignCjqFromFqz() {
-        Module1.cjq = Module1.fqz();
+        Module1.cjq = Module1.get_generic_category();
     }
     internal static unsafe void AssignCjoFromFqz() {
-        Module1.cjo = Module1.fqz();
+        Module1.cjo = Module1.get_generic_category();
     }
     internal static unsafe void AssignCjmFromFqz() {
-        Module1.cjm = Module1.fqz();
+        Module1.cjm = Module1.get_generic_category();
     }
     internal static unsafe void AssignCjkFromFra() {
-        Module1.cjk = Module1.fra();
+        Module1.cjk = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingMachGeneralDlgRuntimeClass() {
-        return Module1.glz();
+        return Module1.GetDialogThisClass();
     }
     internal static unsafe void DoSettingMachGeneralDlgDataExchange(CFaTSettingMachGeneralDlg* e, CDataExchange* pDX) {
         Module1.DDX_Control(pDX, 1016, (CWnd*)((byte*)e + 128));
         Module1.DDX_Control(pDX, 1018, (CWnd*)((byte*)e + 212));
     }
-    internal static unsafe void SetMachNameText(CFaTSettingMachGeneralDlg* e, ATL.NativeHandleHelper* strMachName) {
-        Module1.gem((CWnd*)((byte*)e + 4), Module1.frc((ATL.WideStringData*)strMachName));
+    internal static unsafe void SetMachNameText(CFaTSettingMachGeneralDlg* e, ATL.CStringT* strMachName) {
+        Module1.SetWindowText((CWnd*)((byte*)e + 4), Module1.GetString((ATL.CSimpleStringT*)strMachName));
     }
-    internal static unsafe void SetMachDescriptionText(CFaTSettingMachGeneralDlg* e, ATL.NativeHandleHelper* strDescription) {
-        Module1.gem((CWnd*)((byte*)e + 88), Module1.frc((ATL.WideStringData*)strDescription));
+    internal static unsafe void SetMachDescriptionText(CFaTSettingMachGeneralDlg* e, ATL.CStringT* strDescription) {
+        Module1.SetWindowText((CWnd*)((byte*)e + 88), Module1.GetString((ATL.CSimpleStringT*)strDescription));
     }
     internal static unsafe HWND__* GetSettingMachGeneralDlgWindowHandle(CFaTSettingMachGeneralDlg* e) {
         CWnd* window = (CWnd*)((byte*)e - 120);
@@ -714,19 +714,19 @@ internal partial class Module1 {
         Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 120)), 197u, nMaxChar, 0);
     }
     internal static unsafe void AssignCltFromFra() {
-        Module1.clt = Module1.fra();
+        Module1.clt = Module1.get_system_category();
     }
     internal static unsafe void AssignClrFromFqz() {
-        Module1.clr = Module1.fqz();
+        Module1.clr = Module1.get_generic_category();
     }
     internal static unsafe void AssignClpFromFqz() {
-        Module1.clp = Module1.fqz();
+        Module1.clp = Module1.get_generic_category();
     }
     internal static unsafe void AssignClnFromFqz() {
-        Module1.cln = Module1.fqz();
+        Module1.cln = Module1.get_generic_category();
     }
     internal static unsafe void AssignCllFromFra() {
-        Module1.cll = Module1.fra();
+        Module1.cll = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetMachListWzPageRuntimeClass() {
         return Module1.gou();
@@ -735,17 +735,17 @@ internal partial class Module1 {
         // The base wizard-page exchange runs before this page's own controls.
         Module1.gor((CSiTFrameWizardPage*)e, pDX);
         Module1.DDX_Control(pDX, 1009, (CWnd*)((byte*)e + 156));
-        Module1.DDX_Text(pDX, 1005, (ATL.NativeHandleHelper*)((byte*)e + 240));
+        Module1.DDX_Text(pDX, 1005, (ATL.CStringT*)((byte*)e + 240));
     }
     internal static unsafe AFX_MSGMAP* GetMachListWzPageMessageMap(CFaTMachListWzPage* e) {
         return Module1.ezp();
     }
     /// <summary>
-    /// fsf runs with 1 first. The result is 0 when the list is empty or nothing is selected, so it
-    /// cannot be told apart from an item whose data is 0.
+    /// UpdateData runs with 1 first. The result is 0 when the list is empty or nothing is selected,
+    /// so it cannot be told apart from an item whose data is 0.
     /// </summary>
     internal static unsafe uint GetSelectedMachId(CFaTMachListWzPage* e) {
-        Module1.fsf((CWnd*)((byte*)e - 152), 1);
+        Module1.UpdateData((CWnd*)((byte*)e - 152), 1);
         uint result = 0u;
         if (Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 395u, 0u, 0) > 0 && Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0) != -1) {
             int num = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0);
@@ -776,19 +776,19 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void AssignCndFromFra() {
-        Module1.cnd = Module1.fra();
+        Module1.cnd = Module1.get_system_category();
     }
     internal static unsafe void AssignCnbFromFqz() {
-        Module1.cnb = Module1.fqz();
+        Module1.cnb = Module1.get_generic_category();
     }
     internal static unsafe void AssignCmzFromFqz() {
-        Module1.cmz = Module1.fqz();
+        Module1.cmz = Module1.get_generic_category();
     }
     internal static unsafe void AssignCmxFromFqz() {
-        Module1.cmx = Module1.fqz();
+        Module1.cmx = Module1.get_generic_category();
     }
     internal static unsafe void AssignCmvFromFra() {
-        Module1.cmv = Module1.fra();
+        Module1.cmv = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingWzPageRuntimeClass() {
         return Module1.gou();
@@ -797,19 +797,19 @@ internal partial class Module1 {
         Module1.gor((CSiTFrameWizardPage*)e, pDX);
     }
     internal static unsafe void AssignCojFromFra() {
-        Module1.coj = Module1.fra();
+        Module1.coj = Module1.get_system_category();
     }
     internal static unsafe void AssignCohFromFqz() {
-        Module1.coh = Module1.fqz();
+        Module1.coh = Module1.get_generic_category();
     }
     internal static unsafe void AssignCofFromFqz() {
-        Module1.cof = Module1.fqz();
+        Module1.cof = Module1.get_generic_category();
     }
     internal static unsafe void AssignCodFromFqz() {
-        Module1.cod = Module1.fqz();
+        Module1.cod = Module1.get_generic_category();
     }
     internal static unsafe void AssignCobFromFra() {
-        Module1.cob = Module1.fra();
+        Module1.cob = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetStartWzPageRuntimeClass() {
         return Module1.gou();
@@ -824,11 +824,11 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe WizardWorkModeEnum GetSelectedWorkMode(CFaTStartWzPage* e) {
         CFaTStartWzPage* page = (CFaTStartWzPage*)((byte*)e - 148);
-        Module1.fsf((CWnd*)page, 1);
+        Module1.UpdateData((CWnd*)page, 1);
         WizardWorkModeEnum result = WizardWorkModeEnum.WIZARD_MODE_UNKNOWN;
         uint num = 1020u;
         do {
-            CButton* button = (CButton*)Module1.glw((CWnd*)page, (int)num);
+            CButton* button = (CButton*)Module1.GetDlgItem((CWnd*)page, (int)num);
             if (button != null && Module1.SendMessageW((HWND__*)(*(int*)((byte*)button + 32)), 240u, 0u, 0) == 1) {
                 WizardWorkModeEnum mode = WizardWorkModeEnum.WIZARD_MODE_UNKNOWN;
                 if (num == 1020u) {
@@ -856,35 +856,35 @@ internal partial class Module1 {
         } else {
             id = 1020u;
         }
-        CButton* button = (CButton*)Module1.glw((CWnd*)((byte*)e - 148), (int)id);
+        CButton* button = (CButton*)Module1.GetDlgItem((CWnd*)((byte*)e - 148), (int)id);
         if (button != null) {
             Module1.SendMessageW((HWND__*)(*(int*)((byte*)button + 32)), 241u, 1u, 0);
         }
-        CButton* other = (CButton*)Module1.glw((CWnd*)((byte*)e - 148), id == 1020u ? 1021 : 1020);
+        CButton* other = (CButton*)Module1.GetDlgItem((CWnd*)((byte*)e - 148), id == 1020u ? 1021 : 1020);
         if (other != null) {
             Module1.SendMessageW((HWND__*)(*(int*)((byte*)other + 32)), 241u, 0u, 0);
         }
     }
     internal static unsafe void AssignCpkFromFra() {
-        Module1.cpk = Module1.fra();
+        Module1.cpk = Module1.get_system_category();
     }
     internal static unsafe void AssignCpiFromFqz() {
-        Module1.cpi = Module1.fqz();
+        Module1.cpi = Module1.get_generic_category();
     }
     internal static unsafe void AssignCpgFromFqz() {
-        Module1.cpg = Module1.fqz();
+        Module1.cpg = Module1.get_generic_category();
     }
     internal static unsafe void AssignCpeFromFqz() {
-        Module1.cpe = Module1.fqz();
+        Module1.cpe = Module1.get_generic_category();
     }
     internal static unsafe void AssignCpcFromFra() {
-        Module1.cpc = Module1.fra();
+        Module1.cpc = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetDeleteWarningDlgRuntimeClass() {
-        return Module1.glz();
+        return Module1.GetDialogThisClass();
     }
     internal static unsafe void DoDeleteWarningDlgDataExchange(CFaTDeleteWarningDlg* e, CDataExchange* pDX) {
-        Module1.DDX_Text(pDX, 1041, (ATL.NativeHandleHelper*)((byte*)e + 132));
+        Module1.DDX_Text(pDX, 1041, (ATL.CStringT*)((byte*)e + 132));
         Module1.DDX_Check(pDX, 1040, (int*)((byte*)e + 128));
     }
 }

@@ -284,9 +284,9 @@ internal partial class Module1
    internal static unsafe int _initatexit_m()
    {
       bool expected = true;
-      // 128 bytes hold 32 entries of 4 bytes, matching the capacity in __exit_list_size. Begin equal
-      // to end means the list is empty. Returns 0, and leaves the list alone, when the lock handle
-      // is not available.
+      // 128 bytes hold 32 entries of 4 bytes, matching the capacity in __exit_list_size. Begin
+      // equal to end means the list is empty. Returns 0, and leaves the list alone, when the lock
+      // handle is not available.
       int result = 0;
       if (AllocateAtExitLock() == expected) {
          IntPtr buffer = Marshal.AllocHGlobal(128);
@@ -328,41 +328,41 @@ internal partial class Module1
    }
    internal static unsafe void InitSxSlot()
    {
-      sx = fra();
+      sx = get_system_category();
    }
    internal static unsafe void InitSvSlot()
    {
-      sv = fqz();
+      sv = get_generic_category();
    }
    internal static unsafe void InitStSlot()
    {
-      st = fqz();
+      st = get_generic_category();
    }
    internal static unsafe void InitSrSlot()
    {
-      sr = fqz();
+      sr = get_generic_category();
    }
    internal static unsafe void InitSpSlot()
    {
-      sp = fra();
+      sp = get_system_category();
    }
-   internal static unsafe void ReleasePathBuffer(ArchivePath* self)
+   internal static unsafe void ReleasePathBuffer(wpath* self)
    {
-      fqx((NativeBlockHelper*)self);
+      DestroyString((wstring*)self);
    }
-   internal static unsafe ArchivePath* AppendNormalizedPath(ArchivePath* self, char* source)
+   internal static unsafe wpath* AppendNormalizedPath(wpath* self, char* source)
    {
       // A leading "//:" is dropped first. For example, "//:a\\b" is treated as "a\\b".
       if (source[0] == '/' && source[1] == '/' && source[2] == ':')
          source += 3;
-      // When fle reports false, an empty source appends nothing. A source that starts with neither
-      // slash gets def applied before its characters.
-      if (!fle((NativeBlockHelper*)self)) {
+      // When IsStringEmpty reports false, an empty source appends nothing. A source that starts
+      // with neither slash gets AppendSeparatorIfNeeded applied before its characters.
+      if (!IsStringEmpty((wstring*)self)) {
          char first = *source;
          if (first == '\0')
             return self;
          if (first != '/' && first != '\\')
-            def(self);
+            AppendSeparatorIfNeeded(self);
       }
       char current = *source;
       while (current != '\0') {
@@ -373,7 +373,7 @@ internal partial class Module1
             normalized = '/';
          else
             normalized = current;
-         flf((NativeBlockHelper*)self, normalized);
+         AppendChar((wstring*)self, normalized);
          source++;
          current = *source;
       }
@@ -382,7 +382,7 @@ internal partial class Module1
    internal static unsafe int RunDialogTemplateById(CDialog* self, uint nIDTemplate, CWnd* pParentWnd)
    {
       // The ID is cut to 16 bits, so 65537 would open template 1.
-      return deg(self, (ushort)nIDTemplate, pParentWnd);
+      return CreateDialog(self, (ushort)nIDTemplate, pParentWnd);
    }
    internal static unsafe void EnableWindowOn(CWnd* self)
    {
@@ -423,23 +423,23 @@ internal partial class Module1
    }
    internal static unsafe void InitTxSlot()
    {
-      tx = fra();
+      tx = get_system_category();
    }
    internal static unsafe void InitTvSlot()
    {
-      tv = fqz();
+      tv = get_generic_category();
    }
    internal static unsafe void InitTtSlot()
    {
-      tt = fqz();
+      tt = get_generic_category();
    }
    internal static unsafe void InitTrSlot()
    {
-      tr = fqz();
+      tr = get_generic_category();
    }
    internal static unsafe void InitTpSlot()
    {
-      tp = fra();
+      tp = get_system_category();
    }
    internal static unsafe CRuntimeClass* GetMainRuntimeClass()
    {
@@ -471,30 +471,30 @@ internal partial class Module1
    }
    internal static unsafe void InitViSlot()
    {
-      vi = fra();
+      vi = get_system_category();
    }
    internal static unsafe void InitVgSlot()
    {
-      vg = fqz();
+      vg = get_generic_category();
    }
    internal static unsafe void InitVeSlot()
    {
-      ve = fqz();
+      ve = get_generic_category();
    }
    internal static unsafe void InitVcSlot()
    {
-      vc = fqz();
+      vc = get_generic_category();
    }
    internal static unsafe void InitVaSlot()
    {
-      va = fra();
+      va = get_system_category();
    }
    internal static unsafe void ExchangeAboutDlgData(CFaTAboutDlg* self, CDataExchange* pDX)
    {
       // Control 1026 is bound to the member at offset 124 and control 1027 to the one at offset
       // 128.
-      DDX_Text(pDX, 1026, (NativeHandleHelper*)((nint)self + 124));
-      DDX_Text(pDX, 1027, (NativeHandleHelper*)((nint)self + 128));
+      DDX_Text(pDX, 1026, (CStringT*)((nint)self + 124));
+      DDX_Text(pDX, 1027, (CStringT*)((nint)self + 128));
    }
    internal static unsafe void NoOpAboutDlg(CFaTAboutDlg* self)
    {
@@ -514,23 +514,23 @@ internal partial class Module1
    }
    internal static unsafe void InitWoSlot()
    {
-      wo = fra();
+      wo = get_system_category();
    }
    internal static unsafe void InitWmSlot()
    {
-      wm = fqz();
+      wm = get_generic_category();
    }
    internal static unsafe void InitWkSlot()
    {
-      wk = fqz();
+      wk = get_generic_category();
    }
    internal static unsafe void InitWiSlot()
    {
-      wi = fqz();
+      wi = get_generic_category();
    }
    internal static unsafe void InitWgSlot()
    {
-      wg = fra();
+      wg = get_system_category();
    }
    internal static unsafe void VisitView(ISiTViewVisitor* self, CSiTSettingsPlugInProxyDlg* rDlg)
    {
@@ -594,23 +594,23 @@ internal partial class Module1
    }
    internal static unsafe void InitXjSlot()
    {
-      xj = fra();
+      xj = get_system_category();
    }
    internal static unsafe void InitXhSlot()
    {
-      xh = fqz();
+      xh = get_generic_category();
    }
    internal static unsafe void InitXfSlot()
    {
-      xf = fqz();
+      xf = get_generic_category();
    }
    internal static unsafe void InitXdSlot()
    {
-      xd = fqz();
+      xd = get_generic_category();
    }
    internal static unsafe void InitXbSlot()
    {
-      xb = fra();
+      xb = get_system_category();
    }
    internal static unsafe void DispatchHint(CFaTHintDispatcher* self, uint ulHintID)
    {
@@ -619,23 +619,23 @@ internal partial class Module1
    }
    internal static unsafe void InitZjSlot()
    {
-      zj = fra();
+      zj = get_system_category();
    }
    internal static unsafe void InitZhSlot()
    {
-      zh = fqz();
+      zh = get_generic_category();
    }
    internal static unsafe void InitZfSlot()
    {
-      zf = fqz();
+      zf = get_generic_category();
    }
    internal static unsafe void InitZdSlot()
    {
-      zd = fqz();
+      zd = get_generic_category();
    }
    internal static unsafe void InitZbSlot()
    {
-      zb = fra();
+      zb = get_system_category();
    }
    internal static unsafe CObject* CreateMainFrame()
    {
@@ -668,7 +668,7 @@ internal partial class Module1
    {
       // A -1 from the base create is passed through before die and dif run, so they only act on a
       // created window.
-      if (fus((CFrameWnd*)self, lpCreateStruct) == -1)
+      if (OnCreate((CFrameWnd*)self, lpCreateStruct) == -1)
          return -1;
       die(self);
       dif(self);
@@ -678,7 +678,7 @@ internal partial class Module1
    {
       // If the base rejects the create struct, it is returned unchanged with 0. Otherwise one bit
       // is cleared in the field at offset 32 and one in the field at offset 44.
-      if (fue((CFrameWnd*)self, cs) == 0)
+      if (PreCreateWindow((CFrameWnd*)self, cs) == 0)
          return 0;
       *(int*)((nint)cs + 32) = *(int*)((nint)cs + 32) & -32769;
       *(int*)((nint)cs + 44) = *(int*)((nint)cs + 44) & -513;
@@ -689,15 +689,15 @@ internal partial class Module1
       // Closing goes ahead only when the view-model at offset 232 agrees. Otherwise the close
       // request is dropped.
       if (fdf((CFaTMainFrameVM*)((nint)self + 232)))
-         fub((CFrameWnd*)self);
+         OnClose((CFrameWnd*)self);
    }
    internal static unsafe void OnMainFrameEndSession(CFaTMainFrame* self, int bEnding)
    {
       // Only a bEnding of exactly 1 triggers the close. The base end-session handler runs in every
       // case.
       if (bEnding == 1 && fdf((CFaTMainFrameVM*)((nint)self + 232)))
-         fub((CFrameWnd*)self);
-      ftz((CFrameWnd*)self, bEnding);
+         OnClose((CFrameWnd*)self);
+      OnEndSession((CFrameWnd*)self, bEnding);
    }
    internal static unsafe void RemoveDuplicateSeparators(CFaTMainFrame* self, CMenu* pMenu)
    {
@@ -726,12 +726,12 @@ internal partial class Module1
    {
       _IMAGELIST* imageListHandle;
       // A null image list sends a null handle. Otherwise the native handle is read from offset 4
-      // of the CImageList. The previous list comes back wrapped by fuk.
+      // of the CImageList. The previous list comes back wrapped by FromImageListHandle.
       if (pImageList == null)
          imageListHandle = null;
       else
          imageListHandle = (_IMAGELIST*)*(int*)((nint)pImageList + 4);
-      return fuk(SendMessageW(*(int*)((nint)self + 32), 1078u, 0u, imageListHandle));
+      return FromImageListHandle(SendMessageW(*(int*)((nint)self + 32), 1078u, 0u, imageListHandle));
    }
    internal static unsafe CImageList* SetToolBarHotImageList(CToolBarCtrl* self, CImageList* pImageList)
    {
@@ -740,7 +740,7 @@ internal partial class Module1
          imageListHandle = null;
       else
          imageListHandle = (_IMAGELIST*)*(int*)((nint)pImageList + 4);
-      return fuk(SendMessageW(*(int*)((nint)self + 32), 1072u, 0u, imageListHandle));
+      return FromImageListHandle(SendMessageW(*(int*)((nint)self + 32), 1072u, 0u, imageListHandle));
    }
    internal static unsafe HINSTANCE__* GetIsolatedModuleHandle(CDllIsolationWrapperBase* self)
    {
@@ -749,11 +749,11 @@ internal partial class Module1
       // when this call loaded the library. If both calls fail, 0 is stored and the next call tries
       // again.
       if (*(int*)((nint)self + 4) == 0) {
-         WideStringData* dllName = (WideStringData*)((nint)self + 12);
-         HINSTANCE__* module = GetModuleHandleW(frc(dllName));
+         CSimpleStringT* dllName = (CSimpleStringT*)((nint)self + 12);
+         HINSTANCE__* module = GetModuleHandleW(GetString(dllName));
          *(int*)((nint)self + 4) = (int)module;
          if (module == null) {
-            module = LoadLibraryW(frc(dllName));
+            module = LoadLibraryW(GetString(dllName));
             *(int*)((nint)self + 4) = (int)module;
             int loaded;
             if (module == null)
@@ -767,23 +767,23 @@ internal partial class Module1
    }
    internal static unsafe void InitAoiSlot()
    {
-      aoi = fra();
+      aoi = get_system_category();
    }
    internal static unsafe void InitAogSlot()
    {
-      aog = fqz();
+      aog = get_generic_category();
    }
    internal static unsafe void InitAoeSlot()
    {
-      aoe = fqz();
+      aoe = get_generic_category();
    }
    internal static unsafe void InitAocSlot()
    {
-      aoc = fqz();
+      aoc = get_generic_category();
    }
    internal static unsafe void InitAoaSlot()
    {
-      aoa = fra();
+      aoa = get_system_category();
    }
    internal static unsafe uint GetControllerUtilitiesValueA(CFaTController* self)
    {
@@ -1018,23 +1018,23 @@ internal partial class Module1
    }
    internal static unsafe void InitApsSlot()
    {
-      aps = fra();
+      aps = get_system_category();
    }
    internal static unsafe void InitApqSlot()
    {
-      apq = fqz();
+      apq = get_generic_category();
    }
    internal static unsafe void InitApoSlot()
    {
-      apo = fqz();
+      apo = get_generic_category();
    }
    internal static unsafe void InitApmSlot()
    {
-      apm = fqz();
+      apm = get_generic_category();
    }
    internal static unsafe void InitApkSlot()
    {
-      apk = fra();
+      apk = get_system_category();
    }
    [DebuggerStepThrough]
    internal static unsafe void FreeHyHandle(hy* self)
@@ -1054,43 +1054,43 @@ internal partial class Module1
    }
    internal static unsafe void InitArbSlot()
    {
-      arb = fra();
+      arb = get_system_category();
    }
    internal static unsafe void InitAqzSlot()
    {
-      aqz = fqz();
+      aqz = get_generic_category();
    }
    internal static unsafe void InitAqxSlot()
    {
-      aqx = fqz();
+      aqx = get_generic_category();
    }
    internal static unsafe void InitAqvSlot()
    {
-      aqv = fqz();
+      aqv = get_generic_category();
    }
    internal static unsafe void InitAqtSlot()
    {
-      aqt = fra();
+      aqt = get_system_category();
    }
    internal static unsafe void InitAsdSlot()
    {
-      asd = fra();
+      asd = get_system_category();
    }
    internal static unsafe void InitAsbSlot()
    {
-      asb = fqz();
+      asb = get_generic_category();
    }
    internal static unsafe void InitArzSlot()
    {
-      arz = fqz();
+      arz = get_generic_category();
    }
    internal static unsafe void InitArxSlot()
    {
-      arx = fqz();
+      arx = get_generic_category();
    }
    internal static unsafe void InitArvSlot()
    {
-      arv = fra();
+      arv = get_system_category();
    }
    internal static unsafe void RegisterAtExitCallback()
    {
@@ -1105,38 +1105,38 @@ internal partial class Module1
    }
    internal static unsafe void InitAtdSlot()
    {
-      atd = fra();
+      atd = get_system_category();
    }
    internal static unsafe void InitAtbSlot()
    {
-      atb = fqz();
+      atb = get_generic_category();
    }
    internal static unsafe void InitAszSlot()
    {
-      asz = fqz();
+      asz = get_generic_category();
    }
    internal static unsafe void InitAsxSlot()
    {
-      asx = fqz();
+      asx = get_generic_category();
    }
    internal static unsafe void InitAsvSlot()
    {
-      asv = fra();
+      asv = get_system_category();
    }
    internal static unsafe void InitBagSlot()
    {
-      bag = fra();
+      bag = get_system_category();
    }
    internal static unsafe void InitBaeSlot()
    {
-      bae = fqz();
+      bae = get_generic_category();
    }
    internal static unsafe void InitBacSlot()
    {
-      bac = fqz();
+      bac = get_generic_category();
    }
    internal static unsafe void InitBaaSlot()
    {
-      baa = fqz();
+      baa = get_generic_category();
    }
 }

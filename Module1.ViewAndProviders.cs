@@ -20,7 +20,7 @@ internal partial class Module1 {
     /// The pointer and its slot are reset together whenever this runs.
     /// </summary>
     internal static unsafe void ResetAzySlot() {
-        azy = fra();
+        azy = get_system_category();
     }
     internal static unsafe CObject* CreateFalcoTrainView() {
         // Allocates 2036 bytes because the view is read at fixed offsets up to 2032, such as the
@@ -52,23 +52,24 @@ internal partial class Module1 {
     internal static unsafe void DoDataExchange(CFalcoTrainView* view, CDataExchange* pDX) {
     }
     internal static unsafe int PreCreateWindow(CFalcoTrainView* view, tagCREATESTRUCTW* cs) {
-        return ggk((CView*)view, cs);
+        return PreCreateWindow((CView*)view, cs);
     }
     internal static unsafe int OnCreate(CFalcoTrainView* view, tagCREATESTRUCTW* lpCreateStruct) {
         // The splash screen is shown before any native setup, so it is visible while dvc, the
         // mediator binding and the base OnCreate run.
         new Siemens.SinuTrain.FalcoTrainWPF.FaTSplashScreen().Show(true);
         dvc(view);
-        // The handle stored at offset 32 is read before the base gfx call returns. The mediator at
-        // offset 2012 is bound to that handle at this point, and to null if the view is null.
+        // The handle stored at offset 32 is read before the base OnCreate call returns. The
+        // mediator at offset 2012 is bound to that handle at this point, and to null if the view is
+        // null.
         HWND__* windowHandle = view == null ? null : *(HWND__**)((nint)view + 32);
         gfn((CSiTWPFMachiningAreaCtrlMediator*)((nint)view + 2012), windowHandle);
-        return gfx((CFormView*)view, lpCreateStruct);
+        return OnCreate((CFormView*)view, lpCreateStruct);
     }
     internal static unsafe HBRUSH__* OnCtlColor(CFalcoTrainView* view, CDC* pDC, CWnd* pWnd, uint nCtlColor) {
-        HBRUSH__* defaultBrush = gfm((CWnd*)view, pDC, pWnd, nCtlColor);
+        HBRUSH__* defaultBrush = OnCtlColor((CWnd*)view, pDC, pWnd, nCtlColor);
         // The custom brush applies only when the view colours itself and the byte at offset 2032
-        // is non-zero. gfm is called first, even when its result is then discarded.
+        // is non-zero. The base OnCtlColor is called first, even when its result is then discarded.
         if ((void*)pWnd == (void*)view && *(byte*)((nint)view + 2032) != 0) {
             CBrush* backgroundBrush = (CBrush*)((nint)view + 2024);
             // The handle is read 4 bytes into the CBrush, after its vtable pointer on a 32-bit
@@ -104,13 +105,13 @@ internal partial class Module1 {
         // start of the object, which the window calls and the 2020 offset are measured from.
         // Passing the start of the object here would shift every later read by 156.
         CFalcoTrainView* owner = (CFalcoTrainView*)((nint)view - 156);
-        CFaTMainFrame* frame = (CFaTMainFrame*)ggi((CWnd*)owner);
+        CFaTMainFrame* frame = (CFaTMainFrame*)GetParentFrame((CWnd*)owner);
         if (frame != null) {
             // Both bars, at frame offsets 272 and 476, are switched with the same flags so they
             // are always shown or hidden together. When the frame lookup returns null, the bars
             // are skipped but the mediator is still updated.
-            fud((CFrameWnd*)frame, (CControlBar*)((nint)frame + 272), 1, 0);
-            fud((CFrameWnd*)frame, (CControlBar*)((nint)frame + 476), 1, 0);
+            ShowControlBar((CFrameWnd*)frame, (CControlBar*)((nint)frame + 272), 1, 0);
+            ShowControlBar((CFrameWnd*)frame, (CControlBar*)((nint)frame + 476), 1, 0);
         }
         uint mediator = *(uint*)((nint)owner + 2020);
         // A zero cookie, or baj still being null, leaves the mediator untouched. The same field is
@@ -124,10 +125,10 @@ internal partial class Module1 {
         // Same 156-byte adjustment as in ShowControlBars. The hide path must stay symmetric with
         // it, with 0 in place of 1 and false in place of true.
         CFalcoTrainView* owner = (CFalcoTrainView*)((nint)view - 156);
-        CFaTMainFrame* frame = (CFaTMainFrame*)ggi((CWnd*)owner);
+        CFaTMainFrame* frame = (CFaTMainFrame*)GetParentFrame((CWnd*)owner);
         if (frame != null) {
-            fud((CFrameWnd*)frame, (CControlBar*)((nint)frame + 272), 0, 0);
-            fud((CFrameWnd*)frame, (CControlBar*)((nint)frame + 476), 0, 0);
+            ShowControlBar((CFrameWnd*)frame, (CControlBar*)((nint)frame + 272), 0, 0);
+            ShowControlBar((CFrameWnd*)frame, (CControlBar*)((nint)frame + 476), 0, 0);
         }
         uint mediator = *(uint*)((nint)owner + 2020);
         if (mediator != 0u && baj != null) {
@@ -160,7 +161,7 @@ internal partial class Module1 {
         // Always null; callers must cope with no dialog server.
         return null;
     }
-    internal static unsafe void OnHideMessage(CFalcoTrainView* view, NativeHandleHelper* strMessage, uint nHideId) {
+    internal static unsafe void OnHideMessage(CFalcoTrainView* view, CStringT* strMessage, uint nHideId) {
     }
     internal static unsafe void UpdateActivationDialog(CFalcoTrainView* view) {
         // The window handle comes from the outer object, 156 bytes back, but the dialog proxy at
@@ -228,24 +229,25 @@ internal partial class Module1 {
         return null;
     }
     internal static unsafe int AccessibleHitTest(CFormView* view, int xLeft, int yTop, tagVARIANT* pvarChild) {
-        return gdr((CWnd*)view, xLeft, yTop, pvarChild);
+        return AccessibleHitTest((CWnd*)view, xLeft, yTop, pvarChild);
     }
     internal static unsafe int GetAccessibleLocation(CFormView* view, int* pxLeft, int* pyTop, int* pcxWidth, int* pcyHeight, tagVARIANT varChild) {
-        return gds((CWnd*)view, varChild, pxLeft, pyTop, pcxWidth, pcyHeight);
+        return GetAccessibleLocation((CWnd*)view, varChild, pxLeft, pyTop, pcxWidth, pcyHeight);
     }
     internal static unsafe int GetAccessibleName(CFormView* view, tagVARIANT varChild, char** pszName) {
-        return gdt((CWnd*)view, varChild, pszName);
+        return GetAccessibleName((CWnd*)view, varChild, pszName);
     }
     internal static unsafe int GetAccessibleChild(CFormView* view, tagVARIANT varChild, IDispatch** ppdispChild) {
-        return gdu((CWnd*)view, varChild, ppdispChild);
+        return GetAccessibleChild((CWnd*)view, varChild, ppdispChild);
     }
     internal static unsafe int GetAccessibleChildCount(CFormView* view, int* pcountChildren) {
-        *pcountChildren = gdv((CWnd*)view);
+        *pcountChildren = GetAccessibleChildCount((CWnd*)view);
         return 0;
     }
     internal static unsafe int AttachSolidBrush(CBrush* brush, uint crColor) {
-        // The new brush handle goes straight into fum, whose result is returned unchanged.
-        return fum((CGdiObject*)brush, (void*)CreateSolidBrush(crColor));
+        // The new brush handle goes straight into AttachGdiObject, whose result is returned
+        // unchanged.
+        return AttachGdiObject((CGdiObject*)brush, (void*)CreateSolidBrush(crColor));
     }
     internal static unsafe CPoint* InitializePoint(CPoint* point, int initX, int initY) {
         *(int*)point = initX;
@@ -349,21 +351,21 @@ internal partial class Module1 {
         return true;
     }
     internal static unsafe void ResetBootSlotOne() {
-        // Each group of five resets its first and last slot with fra() and the three in between
-        // with fqz().
-        bbx = fra();
+        // Each group of five resets its first and last slot with get_system_category() and the
+        // three in between with get_generic_category().
+        bbx = get_system_category();
     }
     internal static unsafe void ResetBootSlotTwo() {
-        bbv = fqz();
+        bbv = get_generic_category();
     }
     internal static unsafe void ResetBootSlotThree() {
-        bbt = fqz();
+        bbt = get_generic_category();
     }
     internal static unsafe void ResetBootSlotFour() {
-        bbr = fqz();
+        bbr = get_generic_category();
     }
     internal static unsafe void ResetBootSlotFive() {
-        bbp = fra();
+        bbp = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootIdValid(CFaTBootServiceDataProvider* provider, uint nBootID) {
@@ -375,38 +377,38 @@ internal partial class Module1 {
         return ghy(rBootID);
     }
     internal static unsafe void ResetBootSlotSix() {
-        bcu = fra();
+        bcu = get_system_category();
     }
     internal static unsafe void ResetBootSlotSeven() {
-        bcs = fqz();
+        bcs = get_generic_category();
     }
     internal static unsafe void ResetBootSlotEight() {
-        bcq = fqz();
+        bcq = get_generic_category();
     }
     internal static unsafe void ResetBootSlotNine() {
-        bco = fqz();
+        bco = get_generic_category();
     }
     internal static unsafe void ResetBootSlotTen() {
-        bcm = fra();
+        bcm = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsProductVersionSupported(CFaTMachHandlerDataProvider* provider, CSiTVersion* productVersion) {
         return fsk(productVersion);
     }
     internal static unsafe void ResetDataSlotOne() {
-        bdq = fra();
+        bdq = get_system_category();
     }
     internal static unsafe void ResetDataSlotTwo() {
-        bdo = fqz();
+        bdo = get_generic_category();
     }
     internal static unsafe void ResetDataSlotThree() {
-        bdm = fqz();
+        bdm = get_generic_category();
     }
     internal static unsafe void ResetDataSlotFour() {
-        bdk = fqz();
+        bdk = get_generic_category();
     }
     internal static unsafe void ResetDataSlotFive() {
-        bdi = fra();
+        bdi = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetWorkdatId(CFaTWorkdatServiceDataProvider* provider, uint* rWorkdatID) {
@@ -417,19 +419,19 @@ internal partial class Module1 {
         return gih(nWorkdatID, eWorkspaceArea);
     }
     internal static unsafe void ResetWorkSlotOne() {
-        ber = fra();
+        ber = get_system_category();
     }
     internal static unsafe void ResetWorkSlotTwo() {
-        bep = fqz();
+        bep = get_generic_category();
     }
     internal static unsafe void ResetWorkSlotThree() {
-        ben = fqz();
+        ben = get_generic_category();
     }
     internal static unsafe void ResetWorkSlotFour() {
-        bel = fqz();
+        bel = get_generic_category();
     }
     internal static unsafe void ResetWorkSlotFive() {
-        bej = fra();
+        bej = get_system_category();
     }
     internal static unsafe void FreeStorageBlock(StorageHandle* storage) {
         // Frees the block whose pointer is held in the storage's first field. The field itself is
@@ -440,14 +442,15 @@ internal partial class Module1 {
         // Offsets 12, 16 and 20 hold three pointer-sized fields. The first two bound the used
         // elements. Elements are 28 bytes each; for example, first + 84 == last means three
         // elements.
-        NativeBlockHelper* first = *(NativeBlockHelper**)((nint)list + 12);
+        wstring* first = *(wstring**)((nint)list + 12);
         if (first != null) {
-            NativeBlockHelper* last = *(NativeBlockHelper**)((nint)list + 16);
-            NativeBlockHelper* current = first;
+            wstring* last = *(wstring**)((nint)list + 16);
+            wstring* current = first;
             while (current != last) {
-                // Each element gets fqx before the whole buffer is freed with a single delete.
-                fqx(current);
-                current = (NativeBlockHelper*)((nint)current + 28);
+                // Each element gets DestroyString before the whole buffer is freed with a single
+                // delete.
+                DestroyString(current);
+                current = (wstring*)((nint)current + 28);
             }
             delete((void*)first);
         }
@@ -455,63 +458,63 @@ internal partial class Module1 {
         *(int*)((nint)list + 16) = 0;
         *(int*)((nint)list + 20) = 0;
     }
-    internal static unsafe void DestroyRange(ArchiveKeyList* list, NativeBlockHelper* _First, NativeBlockHelper* _Last) {
-        NativeBlockHelper* current = _First;
+    internal static unsafe void DestroyRange(ArchiveKeyList* list, wstring* _First, wstring* _Last) {
+        wstring* current = _First;
         while (current != _Last) {
-            fqx(current);
-            current = (NativeBlockHelper*)((nint)current + 28);
+            DestroyString(current);
+            current = (wstring*)((nint)current + 28);
         }
     }
-    internal static unsafe void DeallocateNode(NativeNoopHelper* allocator, NativeBlockHelper* _Ptr, uint count) {
+    internal static unsafe void DeallocateNode(WStringAllocator* allocator, wstring* _Ptr, uint count) {
         // The count is ignored; the whole block goes to a single delete.
         delete((void*)_Ptr);
     }
-    internal static unsafe NativeBlockHelper* MoveBackwardRange(NativeBlockHelper* _First, NativeBlockHelper* _Last, NativeBlockHelper* _Dest) {
+    internal static unsafe wstring* MoveBackwardRange(wstring* _First, wstring* _Last, wstring* _Dest) {
         // Result is the start of the destination block. For example, 3 elements span 84 bytes, so
         // the result is _Dest - 84.
-        NativeBlockHelper* result = (NativeBlockHelper*)((nint)_Dest - ((nint)_Last - (nint)_First) / 28 * 28);
-        NativeBlockHelper* source = _Last;
+        wstring* result = (wstring*)((nint)_Dest - ((nint)_Last - (nint)_First) / 28 * 28);
+        wstring* source = _Last;
         if (_First != _Last) {
             nint offset = (nint)_Dest - (nint)_Last;
             do {
                 // Copying from the last element downward lets the destination overlap the source
                 // to its right without overwriting elements not yet copied.
-                source = (NativeBlockHelper*)((nint)source - 28);
-                gij((NativeBlockHelper*)(offset + (nint)source), source);
+                source = (wstring*)((nint)source - 28);
+                AssignString((wstring*)(offset + (nint)source), source);
             } while (source != _First);
         }
         return result;
     }
-    internal static unsafe void ConstructAt(NativeNoopHelper* allocator, NativeBlockHelper* _Ptr, NativeBlockHelper* _Val) {
+    internal static unsafe void ConstructAt(WStringAllocator* allocator, wstring* _Ptr, wstring* _Val) {
         bool constructed = false;
         try {
             if (_Ptr != null) {
-                flc(_Ptr, _Val);
+                CopyConstructString(_Ptr, _Val);
             }
             constructed = true;
         } finally {
             if (!constructed) {
-                // The two-argument delete matches the placement form and only runs when flc
-                // throws. It balances the failed construction without handing the caller's storage
-                // back.
+                // The two-argument delete matches the placement form and only runs when
+                // CopyConstructString throws. It balances the failed construction without handing
+                // the caller's storage back.
                 delete((void*)_Ptr, (void*)_Ptr);
             }
         }
     }
     internal static unsafe void ResetSlotGroupOne() {
-        bgw = fra();
+        bgw = get_system_category();
     }
     internal static unsafe void ResetSlotGroupTwo() {
-        bgu = fqz();
+        bgu = get_generic_category();
     }
     internal static unsafe void ResetSlotGroupThree() {
-        bgs = fqz();
+        bgs = get_generic_category();
     }
     internal static unsafe void ResetSlotGroupFour() {
-        bgq = fqz();
+        bgq = get_generic_category();
     }
     internal static unsafe void ResetSlotGroupFive() {
-        bgo = fra();
+        bgo = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetNckEnvironment(CFaTNCKBootDataProvider* provider, CSiTProcEnvironment* rAdditionalNCKEnvironment) {
@@ -522,19 +525,19 @@ internal partial class Module1 {
         return gil();
     }
     internal static unsafe void ResetNckSlotOne() {
-        bik = fra();
+        bik = get_system_category();
     }
     internal static unsafe void ResetNckSlotTwo() {
-        bii = fqz();
+        bii = get_generic_category();
     }
     internal static unsafe void ResetNckSlotThree() {
-        big = fqz();
+        big = get_generic_category();
     }
     internal static unsafe void ResetNckSlotFour() {
-        bie = fqz();
+        bie = get_generic_category();
     }
     internal static unsafe void ResetNckSlotFive() {
-        bic = fra();
+        bic = get_system_category();
     }
     internal static unsafe void RegisterExitHandler() {
         // efg is queued for the managed exit sequence; each call queues it again.
@@ -552,19 +555,19 @@ internal partial class Module1 {
         return null;
     }
     internal static unsafe void ResetHmiSlotOne() {
-        bjh = fra();
+        bjh = get_system_category();
     }
     internal static unsafe void ResetHmiSlotTwo() {
-        bjf = fqz();
+        bjf = get_generic_category();
     }
     internal static unsafe void ResetHmiSlotThree() {
-        bjd = fqz();
+        bjd = get_generic_category();
     }
     internal static unsafe void ResetHmiSlotFour() {
-        bjb = fqz();
+        bjb = get_generic_category();
     }
     internal static unsafe void ResetHmiSlotFive() {
-        biz = fra();
+        biz = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetHmiTimeout(CFaTHMIBootDataProvider* provider, uint* rTimeout) {
@@ -575,19 +578,19 @@ internal partial class Module1 {
         return giu(rTimeout);
     }
     internal static unsafe void ResetHmiSlotSix() {
-        bkp = fra();
+        bkp = get_system_category();
     }
     internal static unsafe void ResetHmiSlotSeven() {
-        bkn = fqz();
+        bkn = get_generic_category();
     }
     internal static unsafe void ResetHmiSlotEight() {
-        bkl = fqz();
+        bkl = get_generic_category();
     }
     internal static unsafe void ResetHmiSlotNine() {
-        bkj = fqz();
+        bkj = get_generic_category();
     }
     internal static unsafe void ResetHmiSlotTen() {
-        bkh = fra();
+        bkh = get_system_category();
     }
     internal static unsafe void RegisterExitHandlerAlt() {
         // ehb is queued the same way; each call adds another entry.
@@ -602,64 +605,64 @@ internal partial class Module1 {
         return null;
     }
     internal static unsafe void ResetLogSlotOne() {
-        blv = fra();
+        blv = get_system_category();
     }
     internal static unsafe void ResetLogSlotTwo() {
-        blt = fqz();
+        blt = get_generic_category();
     }
     internal static unsafe void ResetLogSlotThree() {
-        blr = fqz();
+        blr = get_generic_category();
     }
     internal static unsafe void ResetLogSlotFour() {
-        blp = fqz();
+        blp = get_generic_category();
     }
     internal static unsafe void ResetLogSlotFive() {
-        bln = fra();
+        bln = get_system_category();
     }
     internal static unsafe void ResetLogSlotSix() {
-        bmp = fra();
+        bmp = get_system_category();
     }
     internal static unsafe void ResetLogSlotSeven() {
-        bmn = fqz();
+        bmn = get_generic_category();
     }
     internal static unsafe void ResetLogSlotEight() {
-        bml = fqz();
+        bml = get_generic_category();
     }
     internal static unsafe void ResetLogSlotNine() {
-        bmj = fqz();
+        bmj = get_generic_category();
     }
     internal static unsafe void ResetLogSlotTen() {
-        bmh = fra();
+        bmh = get_system_category();
     }
     internal static unsafe void ResetLogSlotEleven() {
-        bnl = fra();
+        bnl = get_system_category();
     }
     internal static unsafe void ResetLogSlotTwelve() {
-        bnj = fqz();
+        bnj = get_generic_category();
     }
     internal static unsafe void ResetLogSlotThirteen() {
-        bnh = fqz();
+        bnh = get_generic_category();
     }
     internal static unsafe void ResetLogSlotFourteen() {
-        bnf = fqz();
+        bnf = get_generic_category();
     }
     internal static unsafe void ResetLogSlotFifteen() {
-        bnd = fra();
+        bnd = get_system_category();
     }
     internal static unsafe void ResetLogSlotSixteen() {
-        bog = fra();
+        bog = get_system_category();
     }
     internal static unsafe void ResetLogSlotSeventeen() {
-        boe = fqz();
+        boe = get_generic_category();
     }
     internal static unsafe void ResetLogSlotEighteen() {
-        boc = fqz();
+        boc = get_generic_category();
     }
     internal static unsafe void ResetLogSlotNineteen() {
-        boa = fqz();
+        boa = get_generic_category();
     }
     internal static unsafe void ResetLogSlotTwenty() {
-        bny = fra();
+        bny = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsProductVersionAccepted(CFaTLngUpdateDataProvider* provider, CSiTVersion* rProductVersion) {
@@ -694,7 +697,7 @@ internal partial class Module1 {
         }
         return _Ptr + _Count;
     }
-    internal static unsafe void DeallocateWideBuffer(NativeVoidHelper* allocator, ushort* _Ptr, uint count) {
+    internal static unsafe void DeallocateWideBuffer(WCharAllocator* allocator, ushort* _Ptr, uint count) {
         // The count is ignored; one delete releases the whole buffer.
         delete((void*)_Ptr);
     }
@@ -743,23 +746,23 @@ internal partial class Module1 {
     }
     internal static unsafe std.ios_base* ConfigureStreamFlags(std.ios_base* _Iosbase) {
         // Returns the same stream so the call can be chained.
-        gjj(_Iosbase, 2048, 3584);
+        SetStreamFlags(_Iosbase, 2048, 3584);
         return _Iosbase;
     }
     internal static unsafe void ResetLngSlotOne() {
-        bpt = fra();
+        bpt = get_system_category();
     }
     internal static unsafe void ResetLngSlotTwo() {
-        bpr = fqz();
+        bpr = get_generic_category();
     }
     internal static unsafe void ResetLngSlotThree() {
-        bpp = fqz();
+        bpp = get_generic_category();
     }
     internal static unsafe void ResetLngSlotFour() {
-        bpn = fqz();
+        bpn = get_generic_category();
     }
     internal static unsafe void ResetLngSlotFive() {
-        bpl = fra();
+        bpl = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNotSpecialDate(DateValue* date) {

@@ -2,9 +2,9 @@ using System;
 
 internal partial class Module1 {
     /// <summary>
-    /// The module's initializer table, which the module load (LoadModule) runs once, entry by entry:
-    /// the C runtime's own resets first, then every slot initializer and exit registration in file
-    /// order.
+    /// The module's initializer table, which the module load (LoadModule) runs once, entry by
+    /// entry: the C runtime's own resets first, then every slot initializer and exit registration
+    /// in file order.
     /// </summary>
     internal static unsafe readonly IntPtr[] ModuleInitializers = {
         (IntPtr)(delegate*<void>)&ResetCurrentDomainInitialized,

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 
 namespace std {
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal unsafe struct NativeBlockHelper {
+    internal unsafe struct wstring {
         internal char* chars;
         internal int length, capacity;
     }
@@ -17,8 +17,8 @@ namespace std {
     }
 }
 namespace ATL {
-    internal struct NativeHandleHelper { }
-    internal struct WideStringData { }
+    internal struct CStringT { }
+    internal struct CSimpleStringT { }
 }
 namespace boost {
     internal struct SettingContainerHandle { }
@@ -47,7 +47,7 @@ namespace boost.date_time {
 }
 namespace boost.filesystem {
     [StructLayout(LayoutKind.Sequential, Size = 28)]
-    internal struct ArchivePath { }
+    internal struct wpath { }
 }
 namespace boost.system {
     internal struct error_category { }
@@ -76,8 +76,8 @@ internal struct StringStorage { }
 internal struct StorageHandle { }
 internal struct WideVectorBase { }
 internal struct CommandBufferAllocator { }
-internal struct NativeNoopHelper { }
-internal struct NativeVoidHelper { }
+internal struct WStringAllocator { }
+internal struct WCharAllocator { }
 
 internal partial class Module1 {
     internal static unsafe boost.system.error_category* sx, sv, st, sr, sp, tx, tv, tt, tr, tp, vi, vg, ve,
@@ -91,17 +91,17 @@ internal partial class Module1 {
         bzb, byz, byx, cbw, cbu, cbs, cbq, cbo, cdl, cdj, cdh, cdf, cdd, cfp, cfn, cfl, cfj, cfh, cgy, cgw,
         cgu, cgs, cgq, cif, cid, cib, chz, chx, cjs, cjq, cjo, cjm, cjk, clt, clr, clp, cln, cll, cnd, cnb,
         cmz, cmx, cmv, coj, coh, cof, cod, cob, cpk, cpi, cpg, cpe, cpc;
-    private static readonly nint genericCategory = Marshal.AllocHGlobal(4), systemCategory = Marshal.AllocHGlobal(4);
+    private static readonly nint systemCategory = Marshal.AllocHGlobal(4), genericCategory = Marshal.AllocHGlobal(4);
     // The characters of each CString by its handle; handle 0 is the empty string.
     internal static readonly Dictionary<int, nint> CStrings = new Dictionary<int, nint> { [0] = Marshal.StringToHGlobalUni("") };
 
-    internal static unsafe boost.system.error_category* fra() {
-        return (boost.system.error_category*)genericCategory;
-    }
-    internal static unsafe boost.system.error_category* fqz() {
+    internal static unsafe boost.system.error_category* get_system_category() {
         return (boost.system.error_category*)systemCategory;
     }
-    internal static unsafe void fqx(NativeBlockHelper* self) {
+    internal static unsafe boost.system.error_category* get_generic_category() {
+        return (boost.system.error_category*)genericCategory;
+    }
+    internal static unsafe void DestroyString(wstring* self) {
         delete(self->chars);
         self->chars = null;
         self->length = 0;
@@ -110,7 +110,7 @@ internal partial class Module1 {
     /// <summary>
     /// Makes room for count characters and the terminating zero.
     /// </summary>
-    private static unsafe void ReserveChars(NativeBlockHelper* self, int count) {
+    private static unsafe void ReserveChars(wstring* self, int count) {
         if (self->capacity > count) {
             return;
         }
@@ -123,7 +123,7 @@ internal partial class Module1 {
         self->chars = chars;
         self->capacity = capacity;
     }
-    internal static unsafe NativeBlockHelper* gij(NativeBlockHelper* self, NativeBlockHelper* right) {
+    internal static unsafe wstring* AssignString(wstring* self, wstring* right) {
         if (self != right) {
             ReserveChars(self, right->length);
             for (int i = 0; i <= right->length; i++) {
@@ -133,38 +133,38 @@ internal partial class Module1 {
         }
         return self;
     }
-    internal static unsafe NativeBlockHelper* flc(NativeBlockHelper* self, NativeBlockHelper* right) {
+    internal static unsafe wstring* CopyConstructString(wstring* self, wstring* right) {
         *self = default;
-        return gij(self, right);
+        return AssignString(self, right);
     }
-    internal static unsafe char* fld(NativeBlockHelper* self) {
+    internal static unsafe char* GetStringChars(wstring* self) {
         ReserveChars(self, self->length);
         return self->chars;
     }
-    internal static unsafe bool fle(NativeBlockHelper* self) {
+    internal static unsafe bool IsStringEmpty(wstring* self) {
         return self->length == 0;
     }
-    internal static unsafe void flf(NativeBlockHelper* self, char ch) {
+    internal static unsafe void AppendChar(wstring* self, char ch) {
         ReserveChars(self, self->length + 1);
         self->chars[self->length++] = ch;
         self->chars[self->length] = '\0';
     }
-    internal static unsafe void def(ArchivePath* self) {
+    internal static unsafe void AppendSeparatorIfNeeded(wpath* self) {
         // Appends '/' unless the path is empty or already ends with one.
-        NativeBlockHelper* path = (NativeBlockHelper*)self;
+        wstring* path = (wstring*)self;
         if (path->length != 0 && path->chars[path->length - 1] != '/') {
-            flf(path, '/');
+            AppendChar(path, '/');
         }
     }
-    internal static unsafe int gjj(std.ios_base* self, int flags, int mask) {
+    internal static unsafe int SetStreamFlags(std.ios_base* self, int flags, int mask) {
         int previous = self->flags;
         self->flags = (previous & ~mask) | (flags & mask);
         return previous;
     }
-    internal static unsafe char* frc(WideStringData* self) {
+    internal static unsafe char* GetString(CSimpleStringT* self) {
         return (char*)CStrings[*(int*)self];
     }
-    internal static unsafe void SetCString(NativeHandleHelper* self, string text) {
+    internal static unsafe void SetCString(CStringT* self, string text) {
         int* handle = (int*)self;
         if (*handle == 0) {
             *handle = NewHandle();

@@ -281,7 +281,7 @@ internal partial class Module1 {
     /// <summary>
     /// CWnd::GetDlgItem: the child window with that id, created on first use.
     /// </summary>
-    internal static unsafe CWnd* glw(CWnd* parent, int nID) {
+    internal static unsafe CWnd* GetDlgItem(CWnd* parent, int nID) {
         int parentHandle = parent == null ? 0 : *(int*)((nint)parent + 32);
         foreach (HostWindow window in HostWindows.Values) {
             if (window.Parent == parentHandle && window.Id == nID) {
@@ -297,19 +297,19 @@ internal partial class Module1 {
         return *(CWnd**)((nint)pDX + sizeof(nint));
     }
     private static unsafe HostWindow ControlOf(CDataExchange* pDX, int nIDC) {
-        return HostWindowOf(glw(DialogOf(pDX), nIDC));
+        return HostWindowOf(GetDlgItem(DialogOf(pDX), nIDC));
     }
     internal static unsafe void DDX_Control(CDataExchange* pDX, int nIDC, CWnd* rControl) {
-        int handle = *(int*)((nint)glw(DialogOf(pDX), nIDC) + 32);
+        int handle = *(int*)((nint)GetDlgItem(DialogOf(pDX), nIDC) + 32);
         *(int*)((nint)rControl + 32) = handle;
         HostWindows[handle].Owner = (nint)rControl;
     }
-    internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, NativeHandleHelper* value) {
+    internal static unsafe void DDX_Text(CDataExchange* pDX, int nIDC, CStringT* value) {
         HostWindow control = ControlOf(pDX, nIDC);
         if (*(int*)pDX != 0) {
             SetCString(value, control.Text);
         } else {
-            control.Text = new string(frc((WideStringData*)value));
+            control.Text = new string(GetString((CSimpleStringT*)value));
         }
     }
     internal static unsafe void DDX_Check(CDataExchange* pDX, int nIDC, int* value) {
@@ -320,20 +320,20 @@ internal partial class Module1 {
             control.Check = *value;
         }
     }
-    internal static unsafe void gem(CWnd* self, char* lpszString) {
+    internal static unsafe void SetWindowText(CWnd* self, char* lpszString) {
         HostWindow window = HostWindowOf(self);
         if (window != null) {
             window.Text = new string(lpszString);
         }
     }
-    internal static unsafe int fsf(CWnd* self, int bSaveAndValidate) {
+    internal static unsafe int UpdateData(CWnd* self, int bSaveAndValidate) {
         // UpdateData: no data-exchange table is run here.
         return 1;
     }
-    internal static unsafe int fll(CDialog* self) {
+    internal static unsafe int OnInitDialog(CDialog* self) {
         return 1;
     }
-    internal static unsafe void flj(CDialog* self) {
+    internal static unsafe void OnOK(CDialog* self) {
         // OnOK: the dialog ends with IDOK.
         HostWindow window = HostWindowOf((CWnd*)self);
         if (window != null) {
@@ -341,12 +341,12 @@ internal partial class Module1 {
             window.Visible = false;
         }
     }
-    internal static unsafe int deg(CDialog* self, ushort nIDTemplate, CWnd* pParentWnd) {
+    internal static unsafe int CreateDialog(CDialog* self, ushort nIDTemplate, CWnd* pParentWnd) {
         // Create: the modeless dialog's window takes the template id as its id.
         CreateHostWindow((CWnd*)self, pParentWnd, nIDTemplate);
         return 1;
     }
-    internal static unsafe int gmi(CWnd* self, uint dwRemove, uint dwAdd, uint nFlags) {
+    internal static unsafe int ModifyStyle(CWnd* self, uint dwRemove, uint dwAdd, uint nFlags) {
         HostWindow window = HostWindowOf(self);
         if (window == null) {
             return 0;
@@ -355,7 +355,7 @@ internal partial class Module1 {
         window.Style = (int)(((uint)style & ~dwRemove) | dwAdd);
         return window.Style != style ? 1 : 0;
     }
-    internal static unsafe int gmh(CWnd* self, int nCmdShow) {
+    internal static unsafe int ShowWindow(CWnd* self, int nCmdShow) {
         HostWindow window = HostWindowOf(self);
         if (window == null) {
             return 0;
@@ -364,7 +364,7 @@ internal partial class Module1 {
         window.Visible = nCmdShow != 0;
         return wasVisible;
     }
-    internal static unsafe void gnk(CWnd* self, tagRECT* lpRect) {
+    internal static unsafe void ScreenToClient(CWnd* self, tagRECT* lpRect) {
         // ScreenToClient: the client area starts at the window's top left corner.
         HostWindow window = HostWindowOf(self);
         if (window != null) {
@@ -374,7 +374,7 @@ internal partial class Module1 {
             lpRect->bottom -= window.Rect.top;
         }
     }
-    internal static unsafe int fum(CGdiObject* self, void* hObject) {
+    internal static unsafe int AttachGdiObject(CGdiObject* self, void* hObject) {
         // CGdiObject::Attach: the handle is kept at offset 4.
         if (hObject == null) {
             return 0;
@@ -382,22 +382,22 @@ internal partial class Module1 {
         *(int*)((nint)self + 4) = (int)hObject;
         return 1;
     }
-    internal static unsafe int fup(CGdiObject* self) {
+    internal static unsafe int DeleteGdiObject(CGdiObject* self) {
         // CGdiObject::DeleteObject.
         int handle = *(int*)((nint)self + 4);
         *(int*)((nint)self + 4) = 0;
         return handle != 0 && GdiObjects.Remove(handle) ? 1 : 0;
     }
-    internal static unsafe CGdiObject* glj(int hObject) {
+    internal static unsafe CGdiObject* FromGdiHandle(int hObject) {
         return (CGdiObject*)TemporaryObject(hObject);
     }
-    internal static unsafe CImageList* fuk(_IMAGELIST* hImageList) {
+    internal static unsafe CImageList* FromImageListHandle(_IMAGELIST* hImageList) {
         return (CImageList*)TemporaryObject((int)hImageList);
     }
-    internal static unsafe void fud(CFrameWnd* self, CControlBar* pBar, int bShow, int bDelay) {
-        gmh((CWnd*)pBar, bShow);
+    internal static unsafe void ShowControlBar(CFrameWnd* self, CControlBar* pBar, int bShow, int bDelay) {
+        ShowWindow((CWnd*)pBar, bShow);
     }
-    internal static unsafe CFrameWnd* ggi(CWnd* self) {
+    internal static unsafe CFrameWnd* GetParentFrame(CWnd* self) {
         // GetParentFrame: the top-level window above this one.
         HostWindow window = HostWindowOf(self), frame = null;
         int parent = window == null ? 0 : window.Parent;
@@ -407,44 +407,44 @@ internal partial class Module1 {
         }
         return frame == null ? null : (CFrameWnd*)frame.Owner;
     }
-    internal static unsafe void fub(CFrameWnd* self) {
+    internal static unsafe void OnClose(CFrameWnd* self) {
         // CFrameWnd::OnClose destroys the window.
         HostWindows.Remove(*(int*)((nint)self + 32));
     }
-    internal static unsafe HBRUSH__* gfm(CWnd* self, CDC* pDC, CWnd* pWnd, uint nCtlColor) {
+    internal static unsafe HBRUSH__* OnCtlColor(CWnd* self, CDC* pDC, CWnd* pWnd, uint nCtlColor) {
         return (HBRUSH__*)defaultBrush;
     }
     // The base OnCreate handlers fail (-1) for an object that has no window; PreCreateWindow
     // refuses (0) a missing create struct.
-    internal static unsafe int gfx(CFormView* self, tagCREATESTRUCTW* lpCreateStruct) {
+    internal static unsafe int OnCreate(CFormView* self, tagCREATESTRUCTW* lpCreateStruct) {
         return HostWindowOf((CWnd*)self) == null ? -1 : 0;
     }
-    internal static unsafe int fus(CFrameWnd* self, tagCREATESTRUCTW* lpCreateStruct) {
+    internal static unsafe int OnCreate(CFrameWnd* self, tagCREATESTRUCTW* lpCreateStruct) {
         return HostWindowOf((CWnd*)self) == null ? -1 : 0;
     }
-    internal static unsafe int ggk(CView* self, tagCREATESTRUCTW* cs) {
+    internal static unsafe int PreCreateWindow(CView* self, tagCREATESTRUCTW* cs) {
         return cs == null ? 0 : 1;
     }
-    internal static unsafe int fue(CFrameWnd* self, tagCREATESTRUCTW* cs) {
+    internal static unsafe int PreCreateWindow(CFrameWnd* self, tagCREATESTRUCTW* cs) {
         return cs == null ? 0 : 1;
     }
-    internal static unsafe void ftz(CFrameWnd* self, int bEnding) {
+    internal static unsafe void OnEndSession(CFrameWnd* self, int bEnding) {
     }
-    internal static unsafe void fty(CWnd* self) {
+    internal static unsafe void OnTimer(CWnd* self) {
     }
-    internal static unsafe int fnm(CWnd* self) {
+    internal static unsafe int OnQueryEndSession(CWnd* self) {
         return 1;
     }
-    internal static unsafe CRuntimeClass* glz() {
+    internal static unsafe CRuntimeClass* GetDialogThisClass() {
         return (CRuntimeClass*)dialogRuntimeClass;
     }
     // Accessibility: the window itself is the accessible object.
-    internal static unsafe int gdr(CWnd* self, int xLeft, int yTop, tagVARIANT* pvarChild) {
+    internal static unsafe int AccessibleHitTest(CWnd* self, int xLeft, int yTop, tagVARIANT* pvarChild) {
         HostWindow window = HostWindowOf(self);
         // S_OK on a hit, S_FALSE outside the window.
         return window != null && xLeft >= window.Rect.left && xLeft < window.Rect.right && yTop >= window.Rect.top && yTop < window.Rect.bottom ? 0 : 1;
     }
-    internal static unsafe int gds(CWnd* self, tagVARIANT varChild, int* pxLeft, int* pyTop, int* pcxWidth, int* pcyHeight) {
+    internal static unsafe int GetAccessibleLocation(CWnd* self, tagVARIANT varChild, int* pxLeft, int* pyTop, int* pcxWidth, int* pcyHeight) {
         HostWindow window = HostWindowOf(self);
         if (window == null) {
             return 1;
@@ -455,17 +455,17 @@ internal partial class Module1 {
         *pcyHeight = window.Rect.bottom - window.Rect.top;
         return 0;
     }
-    internal static unsafe int gdt(CWnd* self, tagVARIANT varChild, char** pszName) {
+    internal static unsafe int GetAccessibleName(CWnd* self, tagVARIANT varChild, char** pszName) {
         HostWindow window = HostWindowOf(self);
         *pszName = window == null ? null : (char*)Marshal.StringToBSTR(window.Text);
         return window == null ? 1 : 0;
     }
-    internal static unsafe int gdu(CWnd* self, tagVARIANT varChild, IDispatch** ppdispChild) {
+    internal static unsafe int GetAccessibleChild(CWnd* self, tagVARIANT varChild, IDispatch** ppdispChild) {
         // Child controls are simple elements with no object of their own.
         *ppdispChild = null;
         return 1;
     }
-    internal static unsafe int gdv(CWnd* self) {
+    internal static unsafe int GetAccessibleChildCount(CWnd* self) {
         int handle = *(int*)((nint)self + 32), count = 0;
         foreach (HostWindow child in HostWindows.Values) {
             if (handle != 0 && child.Parent == handle) {

@@ -7,17 +7,17 @@ using std;
 using Xunit;
 
 public unsafe class DataTests {
-    private static NativeBlockHelper* WideString(string text, NativeBlockHelper* at = null) {
-        NativeBlockHelper* value = at == null ? Native.Block<NativeBlockHelper>(28) : at;
+    private static wstring* WideString(string text, wstring* at = null) {
+        wstring* value = at == null ? Native.Block<wstring>(28) : at;
         foreach (char ch in text) {
-            Module1.flf(value, ch);
+            Module1.AppendChar(value, ch);
         }
         return value;
     }
     private static string Text(void* wideString) {
-        return new string(Module1.fld((NativeBlockHelper*)wideString));
+        return new string(Module1.GetStringChars((wstring*)wideString));
     }
-    private static void Append(ArchivePath* path, string source) {
+    private static void Append(wpath* path, string source) {
         fixed (char* chars = source) {
             Module1.AppendNormalizedPath(path, chars);
         }
@@ -25,7 +25,7 @@ public unsafe class DataTests {
 
     [Fact]
     public void ArchivePathsAreNormalisedAsTheyAreAppended() {
-        ArchivePath* path = Native.Block<ArchivePath>(28);
+        wpath* path = Native.Block<wpath>(28);
         Append(path, "");
         Assert.Equal("", Text(path));
         Append(path, "//:a\\b");
@@ -35,20 +35,20 @@ public unsafe class DataTests {
         Append(path, "\\d");
         Assert.Equal("a/b/c/d", Text(path));
         Module1.ReleasePathBuffer(path);
-        Assert.True(Module1.fle((NativeBlockHelper*)path));
+        Assert.True(Module1.IsStringEmpty((wstring*)path));
     }
 
     [Fact]
     public void StorageHelpersMoveCopyFillAndDestroyElementRanges() {
-        NativeBlockHelper* strings = Native.Block<NativeBlockHelper>(28 * 4);
-        NativeBlockHelper* Element(int index) => (NativeBlockHelper*)((byte*)strings + 28 * index);
+        wstring* strings = Native.Block<wstring>(28 * 4);
+        wstring* Element(int index) => (wstring*)((byte*)strings + 28 * index);
         WideString("x", Element(0));
         WideString("y", Element(1));
         Module1.ConstructAt(null, Element(2), Element(1));
-        Assert.True(Module1.MoveBackwardRange(Element(0), Element(3), (NativeBlockHelper*)((byte*)strings + 28 * 4)) == Element(1));
+        Assert.True(Module1.MoveBackwardRange(Element(0), Element(3), (wstring*)((byte*)strings + 28 * 4)) == Element(1));
         Assert.Equal(new[] { "x", "x", "y", "y" }, new[] { Text(Element(0)), Text(Element(1)), Text(Element(2)), Text(Element(3)) });
         Module1.DestroyRange(null, Element(0), Element(4));
-        Assert.True(Module1.fle(Element(3)));
+        Assert.True(Module1.IsStringEmpty(Element(3)));
         // ClearElements reads three pointers 4 bytes apart, a 32-bit layout: only its empty case runs here.
         ArchiveKeyList* list = Native.Block<ArchiveKeyList>(24);
         *(int*)((byte*)list + 20) = 7;

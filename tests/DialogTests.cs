@@ -121,8 +121,8 @@ public unsafe class DialogTests {
         CFaTSettingDlg* at120 = (CFaTSettingDlg*)((byte*)dialog + 120);
         Module1.SelectSettingPage(at120, 3);
         Assert.Equal(3, *(int*)((byte*)dialog + 208));
-        NativeBlockHelper* name = Native.Block<NativeBlockHelper>(28);
-        Module1.flf(name, 'A');
+        wstring* name = Native.Block<wstring>(28);
+        Module1.AppendChar(name, 'A');
         Assert.Equal(0, Module1.FindSettingPageByName(at120, name));
         Assert.Equal(1, Module1.FindSettingPageByName(at120, name));
         Assert.Equal(-1, Module1.GetSettingDlgCurSel(at120));

@@ -148,8 +148,8 @@ public unsafe class FrameViewTests {
         CFormView* view = Native.Window<CFormView>(2036);
         Native.Host(view).Text = "view";
         Native.Host(view).Rect = new tagRECT { left = 10, top = 20, right = 110, bottom = 70 };
-        Module1.glw((CWnd*)view, 1);
-        Module1.glw((CWnd*)view, 2);
+        Module1.GetDlgItem((CWnd*)view, 1);
+        Module1.GetDlgItem((CWnd*)view, 2);
         int count, x, y, width, height;
         Assert.Equal(0, Module1.GetAccessibleChildCount(view, &count));
         Assert.Equal(2, count);

@@ -23,7 +23,7 @@ internal static unsafe class Native {
         return Module1.HostWindowOf(*(int*)((nint)wnd + 32));
     }
     internal static Module1.HostWindow Control(void* dialog, int id) {
-        return Host(Module1.glw((CWnd*)dialog, id));
+        return Host(Module1.GetDlgItem((CWnd*)dialog, id));
     }
     internal static CDataExchange* Exchange(void* dialog, bool save) {
         CDataExchange* pDX = Block<CDataExchange>(16);
@@ -34,13 +34,13 @@ internal static unsafe class Native {
     /// <summary>
     /// A CString, a 4-byte handle to its text, at the given place or in a block of its own.
     /// </summary>
-    internal static NativeHandleHelper* CString(string text, void* at = null) {
-        NativeHandleHelper* value = at == null ? Block<NativeHandleHelper>(4) : (NativeHandleHelper*)at;
+    internal static CStringT* CString(string text, void* at = null) {
+        CStringT* value = at == null ? Block<CStringT>(4) : (CStringT*)at;
         Module1.SetCString(value, text);
         return value;
     }
     internal static string Text(void* cstring) {
-        return new string(Module1.frc((WideStringData*)cstring));
+        return new string(Module1.GetString((CSimpleStringT*)cstring));
     }
     internal static (string Name, nint Self, nint Argument) LastNativeCall() {
         return Module1.NativeCalls[Module1.NativeCalls.Count - 1];

@@ -104,19 +104,19 @@ public unsafe class StartupTests {
         FieldInfo[] slots = typeof(Module1).GetFields(BindingFlags.Static | BindingFlags.NonPublic)
             .Where(field => field.FieldType == typeof(boost.system.error_category*)).ToArray();
         Assert.Equal(210, slots.Length);
-        nint generic = (nint)Module1.fra(), system = (nint)Module1.fqz();
-        Assert.NotEqual(generic, system);
+        nint system = (nint)Module1.get_system_category(), generic = (nint)Module1.get_generic_category();
+        Assert.NotEqual(system, generic);
         // Mono hands pointer fields back through reflection in its own form, so each slot is
         // compared with a slot whose category is known.
         nint Reflected(FieldInfo slot) => (nint)Pointer.Unbox(slot.GetValue(null));
         nint[] categories = slots.Where(slot => slot.Name == "sx" || slot.Name == "sv").Select(Reflected).ToArray();
         Assert.NotEqual(categories[0], categories[1]);
         Assert.All(slots, slot => Assert.Contains(Reflected(slot), categories));
-        Assert.Equal(generic, (nint)Module1.sx);
-        Assert.Equal(system, (nint)Module1.sv);
-        Assert.Equal(generic, (nint)Module1.azy);
-        Assert.Equal(system, (nint)Module1.bbv);
-        Assert.Equal(generic, (nint)Module1.cpc);
+        Assert.Equal(system, (nint)Module1.sx);
+        Assert.Equal(generic, (nint)Module1.sv);
+        Assert.Equal(system, (nint)Module1.azy);
+        Assert.Equal(generic, (nint)Module1.bbv);
+        Assert.Equal(system, (nint)Module1.cpc);
     }
 
     [Fact]
