@@ -96,33 +96,33 @@ internal partial class Module1 {
     internal static unsafe GUIListenerResultEnum HandleKeyboardEvent(CFaTKeyboardService* e, GUIEventEnum theEvent, uint lParam) {
         if (theEvent != GUIEventEnum.GUIEventDialogSetActive) {
             if (theEvent == GUIEventEnum.GUIEventDialogSetInActive && *(byte*)((byte*)e + 24) != 0) {
-                Module1.fjx((CFaTKbHandler*)((byte*)e + 8));
+                Module1.DeactivateKbHandler((CFaTKbHandler*)((byte*)e + 8));
             }
         } else if (*(byte*)((byte*)e + 24) != 0) {
-            Module1.fjw((CFaTKbHandler*)((byte*)e + 8));
+            Module1.ActivateKbHandler((CFaTKbHandler*)((byte*)e + 8));
         }
         return GUIListenerResultEnum.GUIResultContinue;
     }
     internal static unsafe void DisableKeyboardHandler(CFaTKeyboardService* e) {
         // e points 4 bytes into the service, so the flag and the handler are addressed from the
-        // start of the object. The flag is cleared before fjv and fjx run, and after that the
-        // set-active branch no longer calls fjw.
+        // start of the object. The flag is cleared before DisableKbHandler and DeactivateKbHandler
+        // run, and after that the set-active branch no longer calls ActivateKbHandler.
         CFaTKeyboardService* service = (CFaTKeyboardService*)((byte*)e - 4);
         *(sbyte*)((byte*)service + 24) = 0;
         CFaTKbHandler* handler = (CFaTKbHandler*)((byte*)service + 8);
-        Module1.fjv(handler);
-        Module1.fjx(handler);
+        Module1.DisableKbHandler(handler);
+        Module1.DeactivateKbHandler(handler);
     }
     /// <summary>
-    /// This mirrors DisableKeyboardHandler. The flag is set first, then fju runs, then fjw, the
-    /// same call the set-active branch makes.
+    /// This mirrors DisableKeyboardHandler. The flag is set first, then EnableKbHandler runs, then
+    /// ActivateKbHandler, the same call the set-active branch makes.
     /// </summary>
     internal static unsafe void EnableKeyboardHandler(CFaTKeyboardService* e) {
         CFaTKeyboardService* service = (CFaTKeyboardService*)((byte*)e - 4);
         *(sbyte*)((byte*)service + 24) = 1;
         CFaTKbHandler* handler = (CFaTKbHandler*)((byte*)service + 8);
-        Module1.fju(handler);
-        Module1.fjw(handler);
+        Module1.EnableKbHandler(handler);
+        Module1.ActivateKbHandler(handler);
     }
     internal static unsafe void AssignBsuFromFra() {
         Module1.bsu = Module1.get_system_category();
@@ -229,7 +229,7 @@ internal partial class Module1 {
         Module1.DDX_Text(pDX, 1033, (ATL.CStringT*)((byte*)e + 120));
     }
     internal static unsafe AFX_MSGMAP* GetLngUpdateDlgMessageMap(CFaTLngUpdateDlg* e) {
-        return Module1.erq();
+        return Module1.GetLngUpdateDlgThisMessageMap();
     }
     internal static unsafe ISiTProgressClient* GetLngUpdateDlgProgress(CFaTLngUpdateDlg* e) {
         return (ISiTProgressClient*)(*(int*)((byte*)e + 388));
@@ -336,24 +336,24 @@ internal partial class Module1 {
         Module1.DDX_Text(pDX, 1031, (ATL.CStringT*)((byte*)e + 316));
     }
     internal static unsafe AFX_MSGMAP* GetProgressDlgMessageMap(CFaTProgressDlg* e) {
-        return Module1.esy();
+        return Module1.GetProgressDlgThisMessageMap();
     }
     /// <summary>
     /// Returning 1 lets Windows give focus to the first control.
     /// </summary>
     internal static unsafe int OnProgressDlgInitDialog(CFaTProgressDlg* e) {
         Module1.OnInitDialog((CDialog*)e);
-        Module1.gmm((CSiTProgressDlgVM*)((byte*)e + 128));
+        Module1.OnInitDialog((CSiTProgressDlgVM*)((byte*)e + 128));
         return 1;
     }
     internal static unsafe void OnProgressDlgDestroy(CFaTProgressDlg* e) {
-        Module1.gml((CSiTProgressDlgVM*)((byte*)e + 128));
+        Module1.OnDestroy((CSiTProgressDlgVM*)((byte*)e + 128));
     }
     /// <summary>
-    /// gmk runs on the view model before OnQueryEndSession decides the return value.
+    /// RequestClose runs on the view model before OnQueryEndSession decides the return value.
     /// </summary>
     internal static unsafe int OnProgressDlgQueryClose(CFaTProgressDlg* e) {
-        Module1.gmk((CSiTProgressDlgVM*)((byte*)e + 128));
+        Module1.RequestClose((CSiTProgressDlgVM*)((byte*)e + 128));
         return Module1.OnQueryEndSession((CWnd*)e);
     }
     internal static unsafe void OnProgressDlgTimer(CFaTProgressDlg* e, uint nIDEvent) {
@@ -393,11 +393,11 @@ internal partial class Module1 {
         *(int*)((byte*)e + 196) = 0;
     }
     /// <summary>
-    /// 1026 is PBM_SETPOS, and the control clamps nPos to its range. Nothing is sent while gme
-    /// returns true for the view model at offset 8.
+    /// 1026 is PBM_SETPOS, and the control clamps nPos to its range. Nothing is sent while
+    /// IsCloseRequested returns true for the view model at offset 8.
     /// </summary>
     internal static unsafe void SetProgressPosition(CFaTProgressDlg* e, int nPos) {
-        if (!Module1.gme((CSiTProgressDlgVM*)((byte*)e + 8))) {
+        if (!Module1.IsCloseRequested((CSiTProgressDlgVM*)((byte*)e + 8))) {
             Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1026u, (uint)nPos, 0);
         }
     }
@@ -408,16 +408,16 @@ internal partial class Module1 {
         }
     }
     internal static unsafe void StepProgressForward(CFaTProgressDlg* e) {
-        if (!Module1.gme((CSiTProgressDlgVM*)((byte*)e + 8))) {
+        if (!Module1.IsCloseRequested((CSiTProgressDlgVM*)((byte*)e + 8))) {
             // Reads the position with PBM_GETPOS (1032) and writes it back one higher. At the top
-            // of the range the position stays there, since PBM_SETPOS clamps. The same gme gate as
-            // SetProgressPosition applies.
+            // of the range the position stays there, since PBM_SETPOS clamps. The same
+            // IsCloseRequested gate as SetProgressPosition applies.
             int result = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1032u, 0u, 0) + 1;
             Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1026u, (uint)result, 0);
         }
     }
     internal static unsafe void StepProgressBack(CFaTProgressDlg* e) {
-        if (!Module1.gme((CSiTProgressDlgVM*)((byte*)e + 8))) {
+        if (!Module1.IsCloseRequested((CSiTProgressDlgVM*)((byte*)e + 8))) {
             // Same as StepProgressForward but one lower, so at the bottom of the range the
             // position stays put.
             int result = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1032u, 0u, 0) - 1;
@@ -458,8 +458,8 @@ internal partial class Module1 {
     internal static unsafe void DoSettingContainerDlgDataExchange(CFaTSettingContainerDlg* e, CDataExchange* pDX) {
     }
     internal static unsafe void CloseSettingContainerIfDone(CFaTSettingContainerDlg* e) {
-        // OnOK runs only when gnf reports true for the view model at offset 128.
-        if (Module1.gnf((CSiTSettingContainerDlgVM*)((byte*)e + 128))) {
+        // OnOK runs only when IsDone reports true for the view model at offset 128.
+        if (Module1.IsDone((CSiTSettingContainerDlgVM*)((byte*)e + 128))) {
             Module1.OnOK((CDialog*)e);
         }
     }
@@ -490,7 +490,7 @@ internal partial class Module1 {
         Module1.DDX_Control(pDX, 1013, (CWnd*)((byte*)e + 128));
     }
     internal static unsafe void SelectSettingPage(CFaTSettingDlg* e, int nSel) {
-        Module1.gnl((CSiTSettingDlgVM*)((byte*)e + 88), nSel);
+        Module1.SelectSettingPage((CSiTSettingDlgVM*)((byte*)e + 88), nSel);
     }
     /// <summary>
     /// 384 is LB_ADDSTRING. It adds the name to the list at offset 40 and returns the new index, or
@@ -729,16 +729,16 @@ internal partial class Module1 {
         Module1.cll = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetMachListWzPageRuntimeClass() {
-        return Module1.gou();
+        return Module1.GetWizardPageThisClass();
     }
     internal static unsafe void DoMachListWzPageDataExchange(CFaTMachListWzPage* e, CDataExchange* pDX) {
         // The base wizard-page exchange runs before this page's own controls.
-        Module1.gor((CSiTFrameWizardPage*)e, pDX);
+        Module1.DoDataExchange((CSiTFrameWizardPage*)e, pDX);
         Module1.DDX_Control(pDX, 1009, (CWnd*)((byte*)e + 156));
         Module1.DDX_Text(pDX, 1005, (ATL.CStringT*)((byte*)e + 240));
     }
     internal static unsafe AFX_MSGMAP* GetMachListWzPageMessageMap(CFaTMachListWzPage* e) {
-        return Module1.ezp();
+        return Module1.GetMachListWzPageThisMessageMap();
     }
     /// <summary>
     /// UpdateData runs with 1 first. The result is 0 when the list is empty or nothing is selected,
@@ -771,8 +771,8 @@ internal partial class Module1 {
     }
     internal static unsafe void OnMachListWzPageEvent(CFaTMachListWzPage* e, SiTEventEnum theEvent, uint lParam) {
         if (theEvent == SiTEventEnum.SiTEventSelListItemChanged) {
-            // Passes the page at e - 148, and ezy gets true when lParam is 0.
-            Module1.ezy((CFaTMachListWzPage*)((byte*)e - 148), lParam == 0u);
+            // Passes the page at e - 148, and OnMachSelectionChanged gets true when lParam is 0.
+            Module1.OnMachSelectionChanged((CFaTMachListWzPage*)((byte*)e - 148), lParam == 0u);
         }
     }
     internal static unsafe void AssignCndFromFra() {
@@ -791,10 +791,10 @@ internal partial class Module1 {
         Module1.cmv = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingWzPageRuntimeClass() {
-        return Module1.gou();
+        return Module1.GetWizardPageThisClass();
     }
     internal static unsafe void DoSettingWzPageDataExchange(CFaTSettingWzPage* e, CDataExchange* pDX) {
-        Module1.gor((CSiTFrameWizardPage*)e, pDX);
+        Module1.DoDataExchange((CSiTFrameWizardPage*)e, pDX);
     }
     internal static unsafe void AssignCojFromFra() {
         Module1.coj = Module1.get_system_category();
@@ -812,10 +812,10 @@ internal partial class Module1 {
         Module1.cob = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetStartWzPageRuntimeClass() {
-        return Module1.gou();
+        return Module1.GetWizardPageThisClass();
     }
     internal static unsafe void DoStartWzPageDataExchange(CFaTStartWzPage* e, CDataExchange* pDX) {
-        Module1.gor((CSiTFrameWizardPage*)e, pDX);
+        Module1.DoDataExchange((CSiTFrameWizardPage*)e, pDX);
     }
     /// <summary>
     /// Reads buttons 1020 and 1021 with BM_GETCHECK (240), where 1 is BST_CHECKED. If both are

@@ -443,7 +443,7 @@ internal partial class Module1
    }
    internal static unsafe CRuntimeClass* GetMainRuntimeClass()
    {
-      return fse();
+      return GetDocThisClass();
    }
    internal static unsafe int IsDocumentModified(CFalcoTrainDoc* self)
    {
@@ -510,7 +510,7 @@ internal partial class Module1
          ownerWindow = (HWND__*)*(int*)((nint)self + 32);
       else
          ownerWindow = null;
-      fjl((CFaTVersionInfoDlgProxy*)((nint)self + 132), ownerWindow);
+      ShowVersionInfoDialog((CFaTVersionInfoDlgProxy*)((nint)self + 132), ownerWindow);
    }
    internal static unsafe void InitWoSlot()
    {
@@ -590,7 +590,7 @@ internal partial class Module1
    }
    internal static unsafe void VisitAboutDlg(CFaTAboutDlgVisitor* self, ISiTAboutDlg* rDlg)
    {
-      dhc(self, rDlg);
+      VisitAboutDlgNative(self, rDlg);
    }
    internal static unsafe void InitXjSlot()
    {
@@ -615,7 +615,7 @@ internal partial class Module1
    internal static unsafe void DispatchHint(CFaTHintDispatcher* self, uint ulHintID)
    {
       // self and the workspace choice play no part. Hints always go to area 0.
-      fsp(ulHintID, (WorkspaceAreaEnum)0);
+      DispatchHint(ulHintID, (WorkspaceAreaEnum)0);
    }
    internal static unsafe void InitZjSlot()
    {
@@ -646,7 +646,7 @@ internal partial class Module1
       CFaTMainFrame* frame;
       try {
          if (memory != null)
-            frame = dia(memory);
+            frame = ConstructMainFrame(memory);
          else
             frame = null;
          constructed = true;
@@ -658,20 +658,20 @@ internal partial class Module1
    }
    internal static unsafe CRuntimeClass* GetMainFrameRuntimeClass()
    {
-      return fvc();
+      return GetMainFrameThisClass();
    }
    internal static unsafe AFX_MSGMAP* GetMainFrameMessageMap(CFaTMainFrame* self)
    {
-      return dhz();
+      return GetMainFrameThisMessageMap();
    }
    internal static unsafe int OnMainFrameCreate(CFaTMainFrame* self, tagCREATESTRUCTW* lpCreateStruct)
    {
-      // A -1 from the base create is passed through before die and dif run, so they only act on a
-      // created window.
+      // A -1 from the base create is passed through before CreateToolBar and CreateStatusBar run,
+      // so they only act on a created window.
       if (OnCreate((CFrameWnd*)self, lpCreateStruct) == -1)
          return -1;
-      die(self);
-      dif(self);
+      CreateToolBar(self);
+      CreateStatusBar(self);
       return 0;
    }
    internal static unsafe int PreCreateMainFrame(CFaTMainFrame* self, tagCREATESTRUCTW* cs)
@@ -688,14 +688,14 @@ internal partial class Module1
    {
       // Closing goes ahead only when the view-model at offset 232 agrees. Otherwise the close
       // request is dropped.
-      if (fdf((CFaTMainFrameVM*)((nint)self + 232)))
+      if (CanClose((CFaTMainFrameVM*)((nint)self + 232)))
          OnClose((CFrameWnd*)self);
    }
    internal static unsafe void OnMainFrameEndSession(CFaTMainFrame* self, int bEnding)
    {
       // Only a bEnding of exactly 1 triggers the close. The base end-session handler runs in every
       // case.
-      if (bEnding == 1 && fdf((CFaTMainFrameVM*)((nint)self + 232)))
+      if (bEnding == 1 && CanClose((CFaTMainFrameVM*)((nint)self + 232)))
          OnClose((CFrameWnd*)self);
       OnEndSession((CFrameWnd*)self, bEnding);
    }
@@ -787,20 +787,20 @@ internal partial class Module1
    }
    internal static unsafe uint GetControllerUtilitiesValueA(CFaTController* self)
    {
-      return fyo((CSiTControllerUtilities*)((nint)self + 112));
+      return GetControllerUtilitiesValueA((CSiTControllerUtilities*)((nint)self + 112));
    }
    internal static unsafe uint GetControllerUtilitiesValueB(CFaTController* self)
    {
-      return fyn((CSiTControllerUtilities*)((nint)self + 112));
+      return GetControllerUtilitiesValueB((CSiTControllerUtilities*)((nint)self + 112));
    }
    internal static unsafe void ResetControllerUtilities(CFaTController* self)
    {
-      fyi((CSiTControllerUtilities*)((nint)self + 112));
+      ResetControllerUtilities((CSiTControllerUtilities*)((nint)self + 112));
    }
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool IsControllerUtilitiesReady(CFaTController* self)
    {
-      return fyh((CSiTControllerUtilities*)((nint)self + 112));
+      return IsControllerUtilitiesReady((CSiTControllerUtilities*)((nint)self + 112));
    }
    internal static unsafe ISiTMachHandler* GetMachHandler(CFaTController* self)
    {
@@ -836,7 +836,7 @@ internal partial class Module1
    }
    internal static unsafe ISiTVersionService* GetVersionService(CFaTController* self)
    {
-      return fyf();
+      return GetVersionService();
    }
    internal static unsafe ISiTHelpService* GetHelpService(CFaTController* self)
    {
@@ -859,12 +859,12 @@ internal partial class Module1
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool IsControllerUtilitiesFlagSet(CFaTController* self)
    {
-      return fye((CSiTControllerUtilities*)((nint)self + 112));
+      return IsControllerUtilitiesFlagSet((CSiTControllerUtilities*)((nint)self + 112));
    }
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool IsControllerUtilitiesFlagSetB(CFaTController* self)
    {
-      return fyd((CSiTControllerUtilities*)((nint)self + 112));
+      return IsControllerUtilitiesFlagSetB((CSiTControllerUtilities*)((nint)self + 112));
    }
    internal static unsafe GUIListenerResultEnum HandleGuiEvent(CFaTController* self, GUIEventEnum theEvent, uint lParam)
    {
@@ -881,15 +881,16 @@ internal partial class Module1
             else if (lParam == 9u)
                dmb((CFaTController*)((nint)self - 4));
             else if (lParam == 10u)
-               fxs((CSiTControllerUtilities*)((nint)self + 108));
+               SetControllerUtilitiesReady((CSiTControllerUtilities*)((nint)self + 108));
             else if (lParam == 11u)
                dmc((CFaTController*)((nint)self - 4));
             break;
          case 5:
             if (lParam == 1u) {
                int notReady;
-               // Returns 1 when fxr reports the utilities not ready, and 0 otherwise.
-               if (!fxr((CSiTControllerUtilities*)((nint)self + 108)))
+               // Returns 1 when QueryControllerUtilitiesReady reports the utilities not ready, and
+               // 0 otherwise.
+               if (!QueryControllerUtilitiesReady((CSiTControllerUtilities*)((nint)self + 108)))
                   notReady = 1;
                else
                   notReady = 0;
@@ -909,18 +910,19 @@ internal partial class Module1
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool TryGetSelectedId(CFaTController* self, uint* rSelectedID)
    {
-      // self is not used. The selection goes through fxq and fxp with workspace area 0.
-      return fxq(rSelectedID);
+      // self is not used. The selection goes through the framework's TryGetSelectedId and
+      // TrySelectId with workspace area 0.
+      return TryGetSelectedId(rSelectedID);
    }
    [return: MarshalAs(UnmanagedType.U1)]
    internal static unsafe bool TrySelectId(CFaTController* self, uint nSelectedID)
    {
-      return fxp(nSelectedID, (WorkspaceAreaEnum)0);
+      return TrySelectId(nSelectedID, (WorkspaceAreaEnum)0);
    }
    internal static unsafe MachTechnoEnum GetMachTechno(CFaTController* self)
    {
       // This path is entered through a pointer 12 bytes into the controller.
-      return dmq((CFaTController*)((nint)self - 12));
+      return GetMachTechnoNative((CFaTController*)((nint)self - 12));
    }
    internal static unsafe ISiTMachineGateway* GetMachineGateway(CFaTController* self)
    {
@@ -975,41 +977,41 @@ internal partial class Module1
    internal static unsafe void NoOpController(CFaTController* self)
    {
    }
-   internal static unsafe void NoOpGc(boost.gc*** self)
+   internal static unsafe void ReleaseEighthArray(boost.ArrayHolderEighth*** self)
    {
    }
-   internal static unsafe void NoOpGg(boost.gg*** self)
+   internal static unsafe void ReleaseNinthArray(boost.ArrayHolderNinth*** self)
    {
    }
-   internal static unsafe void NoOpGh(boost.gh*** self)
+   internal static unsafe void ReleaseTenthArray(boost.ArrayHolderTenth*** self)
    {
    }
-   internal static unsafe void NoOpGi(boost.gi*** self)
+   internal static unsafe void ReleaseEleventhArray(boost.ArrayHolderEleventh*** self)
    {
    }
-   internal static unsafe void NoOpGj(boost.gj*** self)
+   internal static unsafe void ReleaseTwelfthArray(boost.ArrayHolderTwelfth*** self)
    {
    }
-   internal static unsafe void NoOpGa(boost.ga*** self)
+   internal static unsafe void ReleaseThirteenthArray(boost.ArrayHolderThirteenth*** self)
    {
    }
-   internal static unsafe void* ResolveHaType(boost.detail.ha* self, type_info* typeInfo)
-   {
-      return null;
-   }
-   internal static unsafe void* ResolveHbType(boost.detail.hb* self, type_info* typeInfo)
+   internal static unsafe void* QueryPointerTypeMu(boost.detail.TypedPointerMu* self, type_info* typeInfo)
    {
       return null;
    }
-   internal static unsafe void* ResolveHcType(boost.detail.hc* self, type_info* typeInfo)
+   internal static unsafe void* QueryPointerTypeNu(boost.detail.TypedPointerNu* self, type_info* typeInfo)
    {
       return null;
    }
-   internal static unsafe void* ResolveHdType(boost.detail.hd* self, type_info* typeInfo)
+   internal static unsafe void* QueryPointerTypeXi(boost.detail.TypedPointerXi* self, type_info* typeInfo)
    {
       return null;
    }
-   internal static unsafe void* ResolveHeType(boost.detail.he* self, type_info* typeInfo)
+   internal static unsafe void* QueryPointerTypeOmicron(boost.detail.TypedPointerOmicron* self, type_info* typeInfo)
+   {
+      return null;
+   }
+   internal static unsafe void* QueryPointerTypePi(boost.detail.TypedPointerPi* self, type_info* typeInfo)
    {
       return null;
    }
@@ -1094,12 +1096,12 @@ internal partial class Module1
    }
    internal static unsafe void RegisterAtExitCallback()
    {
-      _atexit_m((delegate*<void>)(&dsu));
+      _atexit_m((delegate*<void>)(&AtExitCallback));
    }
-   internal static unsafe void NoOpIc(boost.ic*** self)
+   internal static unsafe void ReleaseFourteenthArray(boost.ArrayHolderFourteenth*** self)
    {
    }
-   internal static unsafe void* ResolveIdType(boost.detail.id* self, type_info* typeInfo)
+   internal static unsafe void* QueryPointerTypeRho(boost.detail.TypedPointerRho* self, type_info* typeInfo)
    {
       return null;
    }

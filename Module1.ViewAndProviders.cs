@@ -31,12 +31,13 @@ internal partial class Module1 {
         CFalcoTrainView* view = null;
         try {
             if (memory != null) {
-                view = duq(memory);
+                view = ConstructFalcoTrainView(memory);
             }
             constructed = true;
         } finally {
-            // Runs only when duq throws. The raw block is then released through DeleteObject. When
-            // @new returns null, duq is skipped and null is returned with nothing to free.
+            // Runs only when ConstructFalcoTrainView throws. The raw block is then released through
+            // DeleteObject. When @new returns null, ConstructFalcoTrainView is skipped and null is
+            // returned with nothing to free.
             if (!constructed) {
                 ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteObject), (void*)memory);
             }
@@ -44,10 +45,10 @@ internal partial class Module1 {
         return (CObject*)view;
     }
     internal static unsafe CRuntimeClass* GetRuntimeClass() {
-        return ghf();
+        return GetViewThisClass();
     }
     internal static unsafe AFX_MSGMAP* GetMessageMap(CFalcoTrainView* view) {
-        return dup();
+        return GetViewThisMessageMap();
     }
     internal static unsafe void DoDataExchange(CFalcoTrainView* view, CDataExchange* pDX) {
     }
@@ -63,7 +64,7 @@ internal partial class Module1 {
         // mediator at offset 2012 is bound to that handle at this point, and to null if the view is
         // null.
         HWND__* windowHandle = view == null ? null : *(HWND__**)((nint)view + 32);
-        gfn((CSiTWPFMachiningAreaCtrlMediator*)((nint)view + 2012), windowHandle);
+        BindMediatorWindow((CSiTWPFMachiningAreaCtrlMediator*)((nint)view + 2012), windowHandle);
         return OnCreate((CFormView*)view, lpCreateStruct);
     }
     internal static unsafe HBRUSH__* OnCtlColor(CFalcoTrainView* view, CDC* pDC, CWnd* pWnd, uint nCtlColor) {
@@ -81,10 +82,10 @@ internal partial class Module1 {
     internal static unsafe ISiTLSimProxy* GetSimProxy(CFalcoTrainView* view) {
         ISiTLSimProxy* proxy;
         uint cookie = *(uint*)((nint)view + 556);
-        // Returns null when the cookie at offset 556 is zero or bal is null, so callers must
-        // handle a missing proxy.
-        if (cookie != 0u && bal != null) {
-            proxy = ger(cookie);
+        // Returns null when the cookie at offset 556 is zero or SimProxyRegistry is null, so
+        // callers must handle a missing proxy.
+        if (cookie != 0u && SimProxyRegistry != null) {
+            proxy = GetSimProxy(cookie);
         } else {
             proxy = null;
         }
@@ -93,8 +94,8 @@ internal partial class Module1 {
     internal static unsafe ISiTOPProxy* GetOpProxy(CFalcoTrainView* view) {
         ISiTOPProxy* proxy;
         uint cookie = *(uint*)((nint)view + 556);
-        if (cookie != 0u && bal != null) {
-            proxy = geq(cookie);
+        if (cookie != 0u && SimProxyRegistry != null) {
+            proxy = GetOpProxy(cookie);
         } else {
             proxy = null;
         }
@@ -114,11 +115,11 @@ internal partial class Module1 {
             ShowControlBar((CFrameWnd*)frame, (CControlBar*)((nint)frame + 476), 1, 0);
         }
         uint mediator = *(uint*)((nint)owner + 2020);
-        // A zero cookie, or baj still being null, leaves the mediator untouched. The same field is
-        // then passed to gfp as unsigned and to gfo as signed.
-        if (mediator != 0u && baj != null) {
-            gfp(mediator, true);
-            gfo(*(int*)((nint)owner + 2020), true);
+        // A zero cookie, or MediatorRegistry still being null, leaves the mediator untouched. The
+        // same field is then passed to ShowMediator once as unsigned and once as signed.
+        if (mediator != 0u && MediatorRegistry != null) {
+            ShowMediator(mediator, true);
+            ShowMediator(*(int*)((nint)owner + 2020), true);
         }
     }
     internal static unsafe void HideControlBars(CFalcoTrainView* view) {
@@ -131,27 +132,27 @@ internal partial class Module1 {
             ShowControlBar((CFrameWnd*)frame, (CControlBar*)((nint)frame + 476), 0, 0);
         }
         uint mediator = *(uint*)((nint)owner + 2020);
-        if (mediator != 0u && baj != null) {
-            gfp(mediator, false);
-            gfo(*(int*)((nint)owner + 2020), false);
+        if (mediator != 0u && MediatorRegistry != null) {
+            ShowMediator(mediator, false);
+            ShowMediator(*(int*)((nint)owner + 2020), false);
         }
     }
     internal static unsafe HWND__* GetFrameUtilitiesHandle(CFalcoTrainView* view) {
-        return gep((CSiTFrameViewUtilities*)((nint)view + 548));
+        return GetFrameViewHandle((CSiTFrameViewUtilities*)((nint)view + 548));
     }
     internal static unsafe HWND__* GetFrameUtilitiesParentHandle(CFalcoTrainView* view) {
-        return geo((CSiTFrameViewUtilities*)((nint)view + 548));
+        return GetFrameViewParentHandle((CSiTFrameViewUtilities*)((nint)view + 548));
     }
     internal static unsafe HWND__* GetMachiningAreaHandle(CFalcoTrainView* view) {
-        return gen((CSiTWPFMachiningAreaCtrlMediator*)((nint)view + 1856));
+        return GetMediatorWindow((CSiTWPFMachiningAreaCtrlMediator*)((nint)view + 1856));
     }
     internal static unsafe void OnActivateView(CFalcoTrainView* view, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bActive) {
     }
     internal static unsafe void AddGuiListener(CFalcoTrainView* view, ISiTGUIListener* pIListener) {
-        gel((CSiTAbidinglyGUIObserver*)((nint)view + 628), pIListener);
+        AddListener((CSiTAbidinglyGUIObserver*)((nint)view + 628), pIListener);
     }
     internal static unsafe void RemoveGuiListener(CFalcoTrainView* view, ISiTGUIListener* pIListener) {
-        gek((CSiTAbidinglyGUIObserver*)((nint)view + 628), pIListener);
+        RemoveListener((CSiTAbidinglyGUIObserver*)((nint)view + 628), pIListener);
     }
     internal static unsafe ISiTIndepResourceServer* GetIndepResourceServer(CFalcoTrainView* view) {
         // Always null; callers must cope with no resource server.
@@ -168,7 +169,7 @@ internal partial class Module1 {
         // offset 1024 is taken from the incoming pointer itself.
         CWnd* owner = (CWnd*)((nint)view - 156);
         HWND__* windowHandle = owner == null ? null : *(HWND__**)((nint)owner + 32);
-        fiu((CFaTActivationDlgProxy*)((nint)view + 1024), windowHandle);
+        UpdateActivationDialog((CFaTActivationDlgProxy*)((nint)view + 1024), windowHandle);
     }
     internal static unsafe ISiTProgressClient* GetProgressClient(CFalcoTrainView* view) {
         // Returns the raw pointer stored at offset 1844. This may be null, and no reference is
@@ -256,15 +257,15 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool RequestBootWithSram(CFaTBootServiceActionProvider* provider, uint nMachCookie, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bUseSRAM) {
-        return ghv((CSiTBootServiceActionUtilities*)((nint)provider + 8), nMachCookie, bUseSRAM);
+        return RequestBootWithSram((CSiTBootServiceActionUtilities*)((nint)provider + 8), nMachCookie, bUseSRAM);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool RequestSilentBoot(CFaTBootServiceActionProvider* provider, uint nMachCookie, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bSilentMach) {
-        return ghu((CSiTBootServiceActionUtilities*)((nint)provider + 8), nMachCookie, bSilentMach);
+        return RequestSilentBoot((CSiTBootServiceActionUtilities*)((nint)provider + 8), nMachCookie, bSilentMach);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool QueryBootSramUsage(CFaTBootServiceActionProvider* provider, uint nMachCookie, bool* bUseSRAM) {
-        return ght((CSiTBootServiceActionUtilities*)((nint)provider + 8), nMachCookie, bUseSRAM);
+        return QueryBootSramUsage((CSiTBootServiceActionUtilities*)((nint)provider + 8), nMachCookie, bUseSRAM);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootActionAllowed(CFaTBootServiceActionProvider* provider, uint nMachCookie) {
@@ -273,61 +274,61 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool CanStartBoot(CFaTBootServiceActionProvider* provider) {
-        return ghs((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return CanStartBoot((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootRunning(CFaTBootServiceActionProvider* provider) {
-        return ghr((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootRunning((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootCompleted(CFaTBootServiceActionProvider* provider) {
-        return ghq((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootCompleted((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootFailed(CFaTBootServiceActionProvider* provider) {
-        return ghp((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootFailed((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ResetBootState(CFaTBootServiceActionProvider* provider) {
-        return gho((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return ResetBootState((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootCancelled(CFaTBootServiceActionProvider* provider) {
-        return ghn((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootCancelled((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool ApplyLastBootState(CFaTBootServiceActionProvider* provider, uint nLastBooted, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bDeleteSRAM) {
-        return ghm((CSiTBootServiceActionUtilities*)((nint)provider + 8), nLastBooted, bDeleteSRAM);
+        return ApplyLastBootState((CSiTBootServiceActionUtilities*)((nint)provider + 8), nLastBooted, bDeleteSRAM);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootPaused(CFaTBootServiceActionProvider* provider) {
-        return ghl((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootPaused((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootRetrying(CFaTBootServiceActionProvider* provider) {
-        return ghk((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootRetrying((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootTimedOut(CFaTBootServiceActionProvider* provider) {
-        return ghj((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootTimedOut((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootIdle(CFaTBootServiceActionProvider* provider) {
-        return ghi((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootIdle((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootWaiting(CFaTBootServiceActionProvider* provider) {
-        return ghh((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootWaiting((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootSuspended(CFaTBootServiceActionProvider* provider) {
-        return ghg((CSiTBootServiceActionUtilities*)((nint)provider + 8));
+        return IsBootSuspended((CSiTBootServiceActionUtilities*)((nint)provider + 8));
     }
     internal static unsafe void OnSiTEvent(CFaTBootServiceActionProvider* provider, SiTEventEnum theEvent, uint lParam) {
         if (theEvent == (SiTEventEnum)11) {
-            // Only event value 11 triggers gho, here on the utilities at offset 4. Every other
-            // event is ignored.
-            gho((CSiTBootServiceActionUtilities*)((nint)provider + 4));
+            // Only event value 11 triggers ResetBootState, here on the utilities at offset 4. Every
+            // other event is ignored.
+            ResetBootState((CSiTBootServiceActionUtilities*)((nint)provider + 4));
         }
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -370,11 +371,11 @@ internal partial class Module1 {
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootIdValid(CFaTBootServiceDataProvider* provider, uint nBootID) {
         // Always checks against workspace area 0, whatever the caller's context.
-        return ghz(nBootID, (WorkspaceAreaEnum)0);
+        return IsBootIdValid(nBootID, (WorkspaceAreaEnum)0);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetBootId(CFaTBootServiceDataProvider* provider, uint* rBootID) {
-        return ghy(rBootID);
+        return TryGetBootId(rBootID);
     }
     internal static unsafe void ResetBootSlotSix() {
         bcu = get_system_category();
@@ -393,7 +394,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsProductVersionSupported(CFaTMachHandlerDataProvider* provider, CSiTVersion* productVersion) {
-        return fsk(productVersion);
+        return IsProductVersionSupported(productVersion);
     }
     internal static unsafe void ResetDataSlotOne() {
         bdq = get_system_category();
@@ -412,11 +413,11 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetWorkdatId(CFaTWorkdatServiceDataProvider* provider, uint* rWorkdatID) {
-        return gii(rWorkdatID);
+        return TryGetWorkdatId(rWorkdatID);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsWorkdatIdValid(CFaTWorkdatServiceDataProvider* provider, uint nWorkdatID, WorkspaceAreaEnum eWorkspaceArea) {
-        return gih(nWorkdatID, eWorkspaceArea);
+        return IsWorkdatIdValid(nWorkdatID, eWorkspaceArea);
     }
     internal static unsafe void ResetWorkSlotOne() {
         ber = get_system_category();
@@ -518,11 +519,11 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetNckEnvironment(CFaTNCKBootDataProvider* provider, CSiTProcEnvironment* rAdditionalNCKEnvironment) {
-        return gim(rAdditionalNCKEnvironment);
+        return TryGetNckEnvironment(rAdditionalNCKEnvironment);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNckBootAvailable(CFaTNCKBootDataProvider* provider) {
-        return gil();
+        return IsNckBootAvailable();
     }
     internal static unsafe void ResetNckSlotOne() {
         bik = get_system_category();
@@ -540,8 +541,8 @@ internal partial class Module1 {
         bic = get_system_category();
     }
     internal static unsafe void RegisterExitHandler() {
-        // efg is queued for the managed exit sequence; each call queues it again.
-        _atexit_m((delegate*<void>)(&efg));
+        // ExitHandler is queued for the managed exit sequence; each call queues it again.
+        _atexit_m((delegate*<void>)(&ExitHandler));
     }
     internal static unsafe void ReleaseSixthArray(ArrayHolderSixth*** holder) {
     }
@@ -571,11 +572,11 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetHmiTimeout(CFaTHMIBootDataProvider* provider, uint* rTimeout) {
-        return giv(rTimeout);
+        return TryGetHmiTimeout(rTimeout);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetHmiRetryTimeout(CFaTHMIBootDataProvider* provider, uint* rTimeout) {
-        return giu(rTimeout);
+        return TryGetHmiRetryTimeout(rTimeout);
     }
     internal static unsafe void ResetHmiSlotSix() {
         bkp = get_system_category();
@@ -593,8 +594,8 @@ internal partial class Module1 {
         bkh = get_system_category();
     }
     internal static unsafe void RegisterExitHandlerAlt() {
-        // ehb is queued the same way; each call adds another entry.
-        _atexit_m((delegate*<void>)(&ehb));
+        // ExitHandlerAlt is queued the same way; each call adds another entry.
+        _atexit_m((delegate*<void>)(&ExitHandlerAlt));
     }
     internal static unsafe void ReleaseSeventhArray(ArrayHolderSeventh*** holder) {
     }
@@ -666,7 +667,7 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsProductVersionAccepted(CFaTLngUpdateDataProvider* provider, CSiTVersion* rProductVersion) {
-        return fsk(rProductVersion);
+        return IsProductVersionSupported(rProductVersion);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool SetNcTypeInfo(CFaTLngUpdateDataProvider* provider, NCTypeInfoEnum* rnNCTypeInfo) {
@@ -675,8 +676,8 @@ internal partial class Module1 {
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsLngUpdateEnabled(CFaTLngUpdateDataProvider* provider) {
-        // The result depends only on what fpl reports for 8.
-        return fpl(8u);
+        // The result depends only on what IsFeatureEnabled reports for 8.
+        return IsFeatureEnabled(8u);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool CanApplyLngUpdate(CFaTLngUpdateDataProvider* provider) {

@@ -47,34 +47,34 @@ internal partial class Module1 {
         docRuntimeClass = Marshal.AllocHGlobal(4), mainFrameRuntimeClass = Marshal.AllocHGlobal(4),
         mainFrameMessageMap = Marshal.AllocHGlobal(4), lngUpdateDlgMessageMap = Marshal.AllocHGlobal(4),
         progressDlgMessageMap = Marshal.AllocHGlobal(4), machListWzPageMessageMap = Marshal.AllocHGlobal(4);
-    internal static unsafe CFalcoTrainView* duq(CFalcoTrainView* memory) {
+    internal static unsafe CFalcoTrainView* ConstructFalcoTrainView(CFalcoTrainView* memory) {
         return (CFalcoTrainView*)memset(memory, 0, (uint)sizeof(CFalcoTrainView));
     }
-    internal static unsafe CFaTMainFrame* dia(CFaTMainFrame* memory) {
+    internal static unsafe CFaTMainFrame* ConstructMainFrame(CFaTMainFrame* memory) {
         return (CFaTMainFrame*)memset(memory, 0, (uint)sizeof(CFaTMainFrame));
     }
-    internal static unsafe CRuntimeClass* ghf() {
+    internal static unsafe CRuntimeClass* GetViewThisClass() {
         return (CRuntimeClass*)viewRuntimeClass;
     }
-    internal static unsafe AFX_MSGMAP* dup() {
+    internal static unsafe AFX_MSGMAP* GetViewThisMessageMap() {
         return (AFX_MSGMAP*)viewMessageMap;
     }
-    internal static unsafe CRuntimeClass* fse() {
+    internal static unsafe CRuntimeClass* GetDocThisClass() {
         return (CRuntimeClass*)docRuntimeClass;
     }
-    internal static unsafe CRuntimeClass* fvc() {
+    internal static unsafe CRuntimeClass* GetMainFrameThisClass() {
         return (CRuntimeClass*)mainFrameRuntimeClass;
     }
-    internal static unsafe AFX_MSGMAP* dhz() {
+    internal static unsafe AFX_MSGMAP* GetMainFrameThisMessageMap() {
         return (AFX_MSGMAP*)mainFrameMessageMap;
     }
-    internal static unsafe AFX_MSGMAP* erq() {
+    internal static unsafe AFX_MSGMAP* GetLngUpdateDlgThisMessageMap() {
         return (AFX_MSGMAP*)lngUpdateDlgMessageMap;
     }
-    internal static unsafe AFX_MSGMAP* esy() {
+    internal static unsafe AFX_MSGMAP* GetProgressDlgThisMessageMap() {
         return (AFX_MSGMAP*)progressDlgMessageMap;
     }
-    internal static unsafe AFX_MSGMAP* ezp() {
+    internal static unsafe AFX_MSGMAP* GetMachListWzPageThisMessageMap() {
         return (AFX_MSGMAP*)machListWzPageMessageMap;
     }
 }

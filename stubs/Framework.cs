@@ -112,7 +112,7 @@ internal enum LanguageEnum {
 
 internal partial class Module1 {
     // The mediator registry and the simulation proxy registry, up once the framework is.
-    internal static unsafe void* baj = (void*)Marshal.AllocHGlobal(4), bal = (void*)Marshal.AllocHGlobal(4);
+    internal static unsafe void* MediatorRegistry = (void*)Marshal.AllocHGlobal(4), SimProxyRegistry = (void*)Marshal.AllocHGlobal(4);
     internal static readonly Dictionary<nint, List<nint>> GuiListeners = new Dictionary<nint, List<nint>>();
     internal static readonly Dictionary<uint, bool> ShownMediators = new Dictionary<uint, bool>();
     private static readonly Dictionary<uint, nint> simProxies = new Dictionary<uint, nint>(), opProxies = new Dictionary<uint, nint>();
@@ -120,7 +120,7 @@ internal partial class Module1 {
     internal static uint ShownHint;
 
     // GUI observer.
-    internal static unsafe void gel(CSiTAbidinglyGUIObserver* self, ISiTGUIListener* pIListener) {
+    internal static unsafe void AddListener(CSiTAbidinglyGUIObserver* self, ISiTGUIListener* pIListener) {
         if (!GuiListeners.TryGetValue((nint)self, out List<nint> listeners)) {
             GuiListeners[(nint)self] = listeners = new List<nint>();
         }
@@ -128,29 +128,29 @@ internal partial class Module1 {
             listeners.Add((nint)pIListener);
         }
     }
-    internal static unsafe void gek(CSiTAbidinglyGUIObserver* self, ISiTGUIListener* pIListener) {
+    internal static unsafe void RemoveListener(CSiTAbidinglyGUIObserver* self, ISiTGUIListener* pIListener) {
         if (GuiListeners.TryGetValue((nint)self, out List<nint> listeners)) {
             listeners.Remove((nint)pIListener);
         }
     }
     // Mediators: a mediator keeps the window it is bound to in its first int; shown or hidden
     // by cookie.
-    internal static unsafe void gfn(CSiTWPFMachiningAreaCtrlMediator* self, HWND__* hWnd) {
+    internal static unsafe void BindMediatorWindow(CSiTWPFMachiningAreaCtrlMediator* self, HWND__* hWnd) {
         *(int*)self = (int)hWnd;
     }
-    internal static unsafe HWND__* gen(CSiTWPFMachiningAreaCtrlMediator* self) {
+    internal static unsafe HWND__* GetMediatorWindow(CSiTWPFMachiningAreaCtrlMediator* self) {
         return (HWND__*)*(int*)self;
     }
-    internal static void gfo(int nCookie, bool bShow) {
+    internal static void ShowMediator(int nCookie, bool bShow) {
         ShownMediators[(uint)nCookie] = bShow;
     }
-    internal static void gfp(uint nCookie, bool bShow) {
+    internal static void ShowMediator(uint nCookie, bool bShow) {
         ShownMediators[nCookie] = bShow;
     }
-    internal static unsafe HWND__* gep(CSiTFrameViewUtilities* self) {
+    internal static unsafe HWND__* GetFrameViewHandle(CSiTFrameViewUtilities* self) {
         return null;
     }
-    internal static unsafe HWND__* geo(CSiTFrameViewUtilities* self) {
+    internal static unsafe HWND__* GetFrameViewParentHandle(CSiTFrameViewUtilities* self) {
         return null;
     }
     // Proxies: one per machine cookie.
@@ -160,169 +160,169 @@ internal partial class Module1 {
         }
         return (void*)proxy;
     }
-    internal static unsafe ISiTLSimProxy* ger(uint nCookie) {
+    internal static unsafe ISiTLSimProxy* GetSimProxy(uint nCookie) {
         return (ISiTLSimProxy*)ProxyFor(simProxies, nCookie);
     }
-    internal static unsafe ISiTOPProxy* geq(uint nCookie) {
+    internal static unsafe ISiTOPProxy* GetOpProxy(uint nCookie) {
         return (ISiTOPProxy*)ProxyFor(opProxies, nCookie);
     }
     // Boot service action utilities: the requested machine cookie at 0, its SRAM choice at 4.
-    internal static unsafe bool ghv(CSiTBootServiceActionUtilities* self, uint nMachCookie, bool bUseSRAM) {
+    internal static unsafe bool RequestBootWithSram(CSiTBootServiceActionUtilities* self, uint nMachCookie, bool bUseSRAM) {
         *(uint*)self = nMachCookie;
         *(bool*)((nint)self + 4) = bUseSRAM;
         return true;
     }
-    internal static unsafe bool ghu(CSiTBootServiceActionUtilities* self, uint nMachCookie, bool bSilentMach) {
+    internal static unsafe bool RequestSilentBoot(CSiTBootServiceActionUtilities* self, uint nMachCookie, bool bSilentMach) {
         *(uint*)self = nMachCookie;
         return true;
     }
-    internal static unsafe bool ght(CSiTBootServiceActionUtilities* self, uint nMachCookie, bool* bUseSRAM) {
+    internal static unsafe bool QueryBootSramUsage(CSiTBootServiceActionUtilities* self, uint nMachCookie, bool* bUseSRAM) {
         if (*(uint*)self != nMachCookie) {
             return false;
         }
         *bUseSRAM = *(bool*)((nint)self + 4);
         return true;
     }
-    internal static unsafe bool gho(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool ResetBootState(CSiTBootServiceActionUtilities* self) {
         *(uint*)self = 0u;
         *(bool*)((nint)self + 4) = false;
         return true;
     }
-    internal static unsafe bool ghm(CSiTBootServiceActionUtilities* self, uint nLastBooted, bool bDeleteSRAM) {
+    internal static unsafe bool ApplyLastBootState(CSiTBootServiceActionUtilities* self, uint nLastBooted, bool bDeleteSRAM) {
         return false;
     }
-    internal static unsafe bool ghs(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool CanStartBoot(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghr(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootRunning(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghq(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootCompleted(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghp(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootFailed(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghn(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootCancelled(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghl(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootPaused(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghk(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootRetrying(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghj(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootTimedOut(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghi(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootIdle(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghh(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootWaiting(CSiTBootServiceActionUtilities* self) {
         return false;
     }
-    internal static unsafe bool ghg(CSiTBootServiceActionUtilities* self) {
+    internal static unsafe bool IsBootSuspended(CSiTBootServiceActionUtilities* self) {
         return false;
     }
     // Boot, workdat, NCK, HMI and version data: none is configured here.
-    internal static bool ghz(uint nBootID, WorkspaceAreaEnum eWorkspaceArea) {
+    internal static bool IsBootIdValid(uint nBootID, WorkspaceAreaEnum eWorkspaceArea) {
         return false;
     }
-    internal static unsafe bool ghy(uint* rBootID) {
+    internal static unsafe bool TryGetBootId(uint* rBootID) {
         return false;
     }
-    internal static bool gih(uint nWorkdatID, WorkspaceAreaEnum eWorkspaceArea) {
+    internal static bool IsWorkdatIdValid(uint nWorkdatID, WorkspaceAreaEnum eWorkspaceArea) {
         return false;
     }
-    internal static unsafe bool gii(uint* rWorkdatID) {
+    internal static unsafe bool TryGetWorkdatId(uint* rWorkdatID) {
         return false;
     }
-    internal static bool gil() {
+    internal static bool IsNckBootAvailable() {
         return false;
     }
-    internal static unsafe bool gim(CSiTProcEnvironment* rAdditionalNCKEnvironment) {
+    internal static unsafe bool TryGetNckEnvironment(CSiTProcEnvironment* rAdditionalNCKEnvironment) {
         return false;
     }
-    internal static unsafe bool giu(uint* rTimeout) {
+    internal static unsafe bool TryGetHmiRetryTimeout(uint* rTimeout) {
         return false;
     }
-    internal static unsafe bool giv(uint* rTimeout) {
+    internal static unsafe bool TryGetHmiTimeout(uint* rTimeout) {
         return false;
     }
-    internal static unsafe bool fsk(CSiTVersion* rProductVersion) {
+    internal static unsafe bool IsProductVersionSupported(CSiTVersion* rProductVersion) {
         return false;
     }
-    internal static bool fpl(uint nFeature) {
+    internal static bool IsFeatureEnabled(uint nFeature) {
         return false;
     }
-    internal static void fsp(uint ulHintID, WorkspaceAreaEnum eWorkspaceArea) {
+    internal static void DispatchHint(uint ulHintID, WorkspaceAreaEnum eWorkspaceArea) {
         ShownHint = ulHintID;
     }
     // Machine selection.
     private static uint selectedId;
     private static bool hasSelection;
-    internal static bool fxp(uint nSelectedID, WorkspaceAreaEnum eWorkspaceArea) {
+    internal static bool TrySelectId(uint nSelectedID, WorkspaceAreaEnum eWorkspaceArea) {
         selectedId = nSelectedID;
         hasSelection = true;
         return true;
     }
-    internal static unsafe bool fxq(uint* rSelectedID) {
+    internal static unsafe bool TryGetSelectedId(uint* rSelectedID) {
         if (hasSelection) {
             *rSelectedID = selectedId;
         }
         return hasSelection;
     }
     // Controller utilities: the ready flag in the first byte.
-    internal static unsafe bool fxr(CSiTControllerUtilities* self) {
+    internal static unsafe bool QueryControllerUtilitiesReady(CSiTControllerUtilities* self) {
         return *(bool*)self;
     }
-    internal static unsafe bool fyh(CSiTControllerUtilities* self) {
+    internal static unsafe bool IsControllerUtilitiesReady(CSiTControllerUtilities* self) {
         return *(bool*)self;
     }
-    internal static unsafe void fxs(CSiTControllerUtilities* self) {
+    internal static unsafe void SetControllerUtilitiesReady(CSiTControllerUtilities* self) {
         *(bool*)self = true;
     }
-    internal static unsafe void fyi(CSiTControllerUtilities* self) {
+    internal static unsafe void ResetControllerUtilities(CSiTControllerUtilities* self) {
         *(bool*)self = false;
     }
-    internal static unsafe uint fyo(CSiTControllerUtilities* self) {
+    internal static unsafe uint GetControllerUtilitiesValueA(CSiTControllerUtilities* self) {
         return 0u;
     }
-    internal static unsafe uint fyn(CSiTControllerUtilities* self) {
+    internal static unsafe uint GetControllerUtilitiesValueB(CSiTControllerUtilities* self) {
         return 0u;
     }
-    internal static unsafe bool fye(CSiTControllerUtilities* self) {
+    internal static unsafe bool IsControllerUtilitiesFlagSet(CSiTControllerUtilities* self) {
         return false;
     }
-    internal static unsafe bool fyd(CSiTControllerUtilities* self) {
+    internal static unsafe bool IsControllerUtilitiesFlagSetB(CSiTControllerUtilities* self) {
         return false;
     }
-    internal static unsafe ISiTVersionService* fyf() {
+    internal static unsafe ISiTVersionService* GetVersionService() {
         return null;
     }
     // View-models: the progress view-model's first byte says a close was asked for, which stops
     // the bar; the setting container's says it is done; the setting dialog's first int is its page.
-    internal static unsafe void gmm(CSiTProgressDlgVM* self) {
+    internal static unsafe void OnInitDialog(CSiTProgressDlgVM* self) {
         *(bool*)self = false;
     }
-    internal static unsafe void gmk(CSiTProgressDlgVM* self) {
+    internal static unsafe void RequestClose(CSiTProgressDlgVM* self) {
         *(bool*)self = true;
     }
-    internal static unsafe void gml(CSiTProgressDlgVM* self) {
+    internal static unsafe void OnDestroy(CSiTProgressDlgVM* self) {
     }
-    internal static unsafe bool gme(CSiTProgressDlgVM* self) {
+    internal static unsafe bool IsCloseRequested(CSiTProgressDlgVM* self) {
         return *(bool*)self;
     }
-    internal static unsafe bool gnf(CSiTSettingContainerDlgVM* self) {
+    internal static unsafe bool IsDone(CSiTSettingContainerDlgVM* self) {
         return *(bool*)self;
     }
-    internal static unsafe void gnl(CSiTSettingDlgVM* self, int nSel) {
+    internal static unsafe void SelectSettingPage(CSiTSettingDlgVM* self, int nSel) {
         *(int*)self = nSel;
     }
     // Wizard page base.
-    internal static unsafe void gor(CSiTFrameWizardPage* self, CDataExchange* pDX) {
+    internal static unsafe void DoDataExchange(CSiTFrameWizardPage* self, CDataExchange* pDX) {
     }
-    internal static unsafe CRuntimeClass* gou() {
+    internal static unsafe CRuntimeClass* GetWizardPageThisClass() {
         return (CRuntimeClass*)wizardPageRuntimeClass;
     }
 }

@@ -11,14 +11,14 @@ internal partial class Module1 {
     private static unsafe void RecordNativeCall(string name, void* self, nint argument) {
         NativeCalls.Add((name, (nint)self, argument));
     }
-    internal static unsafe bool fdf(CFaTMainFrameVM* self) {
+    internal static unsafe bool CanClose(CFaTMainFrameVM* self) {
         return MainFrameMayClose;
     }
-    internal static unsafe void die(CFaTMainFrame* self) {
+    internal static unsafe void CreateToolBar(CFaTMainFrame* self) {
         // The toolbar at offset 272 (AFX_IDW_TOOLBAR).
         CreateHostWindow((CWnd*)((nint)self + 272), (CWnd*)self, 59392);
     }
-    internal static unsafe void dif(CFaTMainFrame* self) {
+    internal static unsafe void CreateStatusBar(CFaTMainFrame* self) {
         // The status bar at offset 476 (AFX_IDW_STATUS_BAR).
         CreateHostWindow((CWnd*)((nint)self + 476), (CWnd*)self, 59393);
     }
@@ -46,42 +46,42 @@ internal partial class Module1 {
     internal static unsafe void dmf(CFaTController* self) {
         RecordNativeCall(nameof(dmf), self, 0);
     }
-    internal static unsafe MachTechnoEnum dmq(CFaTController* self) {
-        RecordNativeCall(nameof(dmq), self, 0);
+    internal static unsafe MachTechnoEnum GetMachTechnoNative(CFaTController* self) {
+        RecordNativeCall(nameof(GetMachTechnoNative), self, 0);
         return (MachTechnoEnum)0;
     }
-    internal static unsafe void fju(CFaTKbHandler* self) {
-        RecordNativeCall(nameof(fju), self, 0);
+    internal static unsafe void EnableKbHandler(CFaTKbHandler* self) {
+        RecordNativeCall(nameof(EnableKbHandler), self, 0);
     }
-    internal static unsafe void fjv(CFaTKbHandler* self) {
-        RecordNativeCall(nameof(fjv), self, 0);
+    internal static unsafe void DisableKbHandler(CFaTKbHandler* self) {
+        RecordNativeCall(nameof(DisableKbHandler), self, 0);
     }
-    internal static unsafe void fjw(CFaTKbHandler* self) {
-        RecordNativeCall(nameof(fjw), self, 0);
+    internal static unsafe void ActivateKbHandler(CFaTKbHandler* self) {
+        RecordNativeCall(nameof(ActivateKbHandler), self, 0);
     }
-    internal static unsafe void fjx(CFaTKbHandler* self) {
-        RecordNativeCall(nameof(fjx), self, 0);
+    internal static unsafe void DeactivateKbHandler(CFaTKbHandler* self) {
+        RecordNativeCall(nameof(DeactivateKbHandler), self, 0);
     }
-    internal static unsafe void fiu(CFaTActivationDlgProxy* self, HWND__* hOwner) {
-        RecordNativeCall(nameof(fiu), self, (nint)hOwner);
+    internal static unsafe void UpdateActivationDialog(CFaTActivationDlgProxy* self, HWND__* hOwner) {
+        RecordNativeCall(nameof(UpdateActivationDialog), self, (nint)hOwner);
     }
-    internal static unsafe void fjl(CFaTVersionInfoDlgProxy* self, HWND__* hOwner) {
-        RecordNativeCall(nameof(fjl), self, (nint)hOwner);
+    internal static unsafe void ShowVersionInfoDialog(CFaTVersionInfoDlgProxy* self, HWND__* hOwner) {
+        RecordNativeCall(nameof(ShowVersionInfoDialog), self, (nint)hOwner);
     }
-    internal static unsafe void dhc(CFaTAboutDlgVisitor* self, ISiTAboutDlg* rDlg) {
-        RecordNativeCall(nameof(dhc), self, (nint)rDlg);
+    internal static unsafe void VisitAboutDlgNative(CFaTAboutDlgVisitor* self, ISiTAboutDlg* rDlg) {
+        RecordNativeCall(nameof(VisitAboutDlgNative), self, (nint)rDlg);
     }
-    internal static unsafe void ezy(CFaTMachListWzPage* self, bool bNoSelection) {
-        RecordNativeCall(nameof(ezy), self, bNoSelection ? 1 : 0);
+    internal static unsafe void OnMachSelectionChanged(CFaTMachListWzPage* self, bool bNoSelection) {
+        RecordNativeCall(nameof(OnMachSelectionChanged), self, bNoSelection ? 1 : 0);
     }
     // Exit functions queued by the module's initializers.
-    internal static unsafe void efg() {
-        RecordNativeCall(nameof(efg), null, 0);
+    internal static unsafe void ExitHandler() {
+        RecordNativeCall(nameof(ExitHandler), null, 0);
     }
-    internal static unsafe void ehb() {
-        RecordNativeCall(nameof(ehb), null, 0);
+    internal static unsafe void ExitHandlerAlt() {
+        RecordNativeCall(nameof(ExitHandlerAlt), null, 0);
     }
-    internal static unsafe void dsu() {
-        RecordNativeCall(nameof(dsu), null, 0);
+    internal static unsafe void AtExitCallback() {
+        RecordNativeCall(nameof(AtExitCallback), null, 0);
     }
 }

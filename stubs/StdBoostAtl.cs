@@ -22,22 +22,22 @@ namespace ATL {
 }
 namespace boost {
     internal struct SettingContainerHandle { }
-    internal struct ga { }
-    internal struct gc { }
-    internal struct gg { }
-    internal struct gh { }
-    internal struct gi { }
-    internal struct gj { }
-    internal struct ic { }
+    internal struct ArrayHolderThirteenth { }
+    internal struct ArrayHolderEighth { }
+    internal struct ArrayHolderNinth { }
+    internal struct ArrayHolderTenth { }
+    internal struct ArrayHolderEleventh { }
+    internal struct ArrayHolderTwelfth { }
+    internal struct ArrayHolderFourteenth { }
 }
 namespace boost.detail {
     internal struct TypeInfoHolder { }
-    internal struct ha { }
-    internal struct hb { }
-    internal struct hc { }
-    internal struct hd { }
-    internal struct he { }
-    internal struct id { }
+    internal struct TypedPointerMu { }
+    internal struct TypedPointerNu { }
+    internal struct TypedPointerXi { }
+    internal struct TypedPointerOmicron { }
+    internal struct TypedPointerPi { }
+    internal struct TypedPointerRho { }
 }
 namespace boost.date_time {
     internal struct DateValue { }

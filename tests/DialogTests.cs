@@ -28,11 +28,11 @@ public unsafe class DialogTests {
         Assert.Equal(("", "changed"), (version.Text, build.Text));
 
         Module1.ShowVersionInfoDialog(dialog);
-        Assert.Equal(("fjl", (nint)dialog + 132, (nint)(*(int*)((byte*)dialog + 32))), Native.LastNativeCall());
+        Assert.Equal(("ShowVersionInfoDialog", (nint)dialog + 132, (nint)(*(int*)((byte*)dialog + 32))), Native.LastNativeCall());
         CFaTAboutDlgVisitor* visitor = Native.Block<CFaTAboutDlgVisitor>(8);
         Assert.Equal(14, (int)Module1.GetAboutDlgVisitorType(visitor));
         Module1.VisitAboutDlg(visitor, (ISiTAboutDlg*)dialog);
-        Assert.Equal(("dhc", (nint)visitor, (nint)dialog), Native.LastNativeCall());
+        Assert.Equal(("VisitAboutDlgNative", (nint)visitor, (nint)dialog), Native.LastNativeCall());
     }
 
     [Fact]
@@ -204,7 +204,7 @@ public unsafe class DialogTests {
         Assert.Equal(0u, Module1.GetSelectedMachId(at152));
 
         Module1.OnMachListWzPageEvent((CFaTMachListWzPage*)((byte*)page + 148), SiTEventEnum.SiTEventSelListItemChanged, 0);
-        Assert.Equal(("ezy", (nint)page, (nint)1), Native.LastNativeCall());
+        Assert.Equal(("OnMachSelectionChanged", (nint)page, (nint)1), Native.LastNativeCall());
         int calls = Module1.NativeCalls.Count;
         Module1.OnMachListWzPageEvent((CFaTMachListWzPage*)((byte*)page + 148), (SiTEventEnum)11, 0);
         Assert.Equal(calls, Module1.NativeCalls.Count);

@@ -78,7 +78,7 @@ public unsafe class FrameViewTests {
         Assert.Equal(0, Module1.OnCreate(view, null));
         Assert.True(Siemens.SinuTrain.FalcoTrainWPF.FaTSplashScreen.Shown.AutoClose);
         Assert.Equal(("dvc", (nint)view, (nint)0), Native.LastNativeCall());
-        Assert.Equal(*(int*)((byte*)view + 32), (int)Module1.gen((CSiTWPFMachiningAreaCtrlMediator*)((byte*)view + 2012)));
+        Assert.Equal(*(int*)((byte*)view + 32), (int)Module1.GetMediatorWindow((CSiTWPFMachiningAreaCtrlMediator*)((byte*)view + 2012)));
         Assert.True(Module1.GetMachiningAreaHandle(view) == null);
         Assert.True(Module1.GetFrameUtilitiesHandle(view) == null);
         tagCREATESTRUCTW createStruct;
@@ -127,7 +127,7 @@ public unsafe class FrameViewTests {
         Assert.Empty(Module1.GuiListeners[(nint)view + 628]);
 
         Module1.UpdateActivationDialog((CFalcoTrainView*)((byte*)view + 156));
-        Assert.Equal(("fiu", (nint)view + 156 + 1024, (nint)(*(int*)((byte*)view + 32))), Native.LastNativeCall());
+        Assert.Equal(("UpdateActivationDialog", (nint)view + 156 + 1024, (nint)(*(int*)((byte*)view + 32))), Native.LastNativeCall());
         *(nint*)((byte*)view + 1844) = 99;
         Assert.Equal(99, (nint)Module1.GetProgressClient(view));
 
@@ -213,7 +213,7 @@ public unsafe class FrameViewTests {
         Assert.True(Module1.TryGetSelectedId(null, &selected));
         Assert.Equal(42u, selected);
         Module1.GetMachTechno((CFaTController*)((byte*)controller + 12));
-        Assert.Equal(("dmq", (nint)controller, (nint)0), Native.LastNativeCall());
+        Assert.Equal(("GetMachTechnoNative", (nint)controller, (nint)0), Native.LastNativeCall());
     }
 
     [Fact]
@@ -262,7 +262,7 @@ public unsafe class FrameViewTests {
         Module1.HandleKeyboardEvent(service, GUIEventEnum.GUIEventDialogSetInActive, 0);
         var calls = Module1.NativeCalls.Skip(before).ToList();
         Assert.All(calls, call => Assert.Equal(handler, call.Self));
-        Assert.Equal(new[] { "fju", "fjw", "fjx", "fjw", "fjv", "fjx" }, calls.Select(call => call.Name));
+        Assert.Equal(new[] { "EnableKbHandler", "ActivateKbHandler", "DeactivateKbHandler", "ActivateKbHandler", "DisableKbHandler", "DeactivateKbHandler" }, calls.Select(call => call.Name));
     }
 
     [Fact]

@@ -27,7 +27,7 @@ public unsafe class StartupTests {
         int before = Module1.NativeCalls.Count;
         Module1.UninitializeDefaultDomain(null);
         Module1.UninitializeDefaultDomain(null);
-        Assert.Equal(new[] { "ehb", "efg", "dsu" }, Module1.NativeCalls.Skip(before).Select(call => call.Name));
+        Assert.Equal(new[] { "ExitHandlerAlt", "ExitHandler", "AtExitCallback" }, Module1.NativeCalls.Skip(before).Select(call => call.Name));
         Assert.False(Module1.PerProcessInitialized);
 
         Module1.OnAppDomainUnload(null, EventArgs.Empty);
@@ -71,13 +71,13 @@ public unsafe class StartupTests {
         try {
             Module1.__onexitbegin_m = null;
             for (int i = 0; i < 20; i++) {
-                Assert.Equal(0, Module1._atexit_m(i == 19 ? &Module1.ehb : &Module1.efg));
+                Assert.Equal(0, Module1._atexit_m(i == 19 ? &Module1.ExitHandlerAlt : &Module1.ExitHandler));
             }
             Assert.Equal(20, ExitListLength());
             int before = Module1.NativeCalls.Count;
             Module1._exit_callback();
             Assert.Equal(20, Module1.NativeCalls.Count - before);
-            Assert.Equal("ehb", Module1.NativeCalls[before].Name);
+            Assert.Equal("ExitHandlerAlt", Module1.NativeCalls[before].Name);
             Assert.True(Module1.__onexitbegin_m == null);
 
             Assert.Equal(1, Module1._initatexit_app_domain());
