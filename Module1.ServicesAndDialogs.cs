@@ -56,37 +56,37 @@ internal partial class Module1 {
         // gives 306.
         return (uint)*(ushort*)((byte*)ymd + 4) + (uint)(((ushort)(*ptr + num * 12 - 3) * 153 + 2) / 5 + num2 / 400 - num2 / 100) + num2 * 365u + ((uint)num2 >> 2) - 32045u;
     }
-    internal static unsafe void AssignBqtFromFra() {
-        Module1.bqt = Module1.get_system_category();
+    internal static unsafe void InitUnit26SystemCategory() {
+        Module1.Unit26SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignBqrFromFqz() {
-        Module1.bqr = Module1.get_generic_category();
+    internal static unsafe void InitUnit26GenericCategory() {
+        Module1.Unit26GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBqpFromFqz() {
-        Module1.bqp = Module1.get_generic_category();
+    internal static unsafe void InitUnit26PosixCategory() {
+        Module1.Unit26PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBqnFromFqz() {
-        Module1.bqn = Module1.get_generic_category();
+    internal static unsafe void InitUnit26ErrnoCategory() {
+        Module1.Unit26ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBqlFromFra() {
-        Module1.bql = Module1.get_system_category();
+    internal static unsafe void InitUnit26NativeCategory() {
+        Module1.Unit26NativeCategory = Module1.get_system_category();
     }
     internal static unsafe void HandleHelpPlugInNum(CFaTHelpService* e, uint nPlugInNum) {
     }
-    internal static unsafe void AssignBrtFromFra() {
-        Module1.brt = Module1.get_system_category();
+    internal static unsafe void InitUnit27SystemCategory() {
+        Module1.Unit27SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignBrrFromFqz() {
-        Module1.brr = Module1.get_generic_category();
+    internal static unsafe void InitUnit27GenericCategory() {
+        Module1.Unit27GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBrpFromFqz() {
-        Module1.brp = Module1.get_generic_category();
+    internal static unsafe void InitUnit27PosixCategory() {
+        Module1.Unit27PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBrnFromFqz() {
-        Module1.brn = Module1.get_generic_category();
+    internal static unsafe void InitUnit27ErrnoCategory() {
+        Module1.Unit27ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBrlFromFra() {
-        Module1.brl = Module1.get_system_category();
+    internal static unsafe void InitUnit27NativeCategory() {
+        Module1.Unit27NativeCategory = Module1.get_system_category();
     }
     /// <summary>
     /// Both branches act only when the flag at offset 24 is set, so dialog activation never
@@ -124,20 +124,20 @@ internal partial class Module1 {
         Module1.EnableKbHandler(handler);
         Module1.ActivateKbHandler(handler);
     }
-    internal static unsafe void AssignBsuFromFra() {
-        Module1.bsu = Module1.get_system_category();
+    internal static unsafe void InitUnit28SystemCategory() {
+        Module1.Unit28SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignBssFromFqz() {
-        Module1.bss = Module1.get_generic_category();
+    internal static unsafe void InitUnit28GenericCategory() {
+        Module1.Unit28GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBsqFromFqz() {
-        Module1.bsq = Module1.get_generic_category();
+    internal static unsafe void InitUnit28PosixCategory() {
+        Module1.Unit28PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBsoFromFqz() {
-        Module1.bso = Module1.get_generic_category();
+    internal static unsafe void InitUnit28ErrnoCategory() {
+        Module1.Unit28ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBsmFromFra() {
-        Module1.bsm = Module1.get_system_category();
+    internal static unsafe void InitUnit28NativeCategory() {
+        Module1.Unit28NativeCategory = Module1.get_system_category();
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool ExportMachArchive(CFaTMachHandlerService* e, uint nRefMachCookie, boost.filesystem.wpath* pathExport, std.ArchiveKeyList* rArchiveKeyList, ISiTProgressClient* pIProgress, ActionStateEnum* rStateResult) {
@@ -147,20 +147,20 @@ internal partial class Module1 {
     internal static unsafe bool ImportMachArchive(CFaTMachHandlerService* e, boost.filesystem.wpath* pathImport, ISiTMachSettings* pINewMachSettings, std.ArchiveKeyList* rArchiveKeyList, ISiTProgressClient* pIProgress, ActionStateEnum* rStateResult) {
         return false;
     }
-    internal static unsafe void AssignBufFromFra() {
-        Module1.buf = Module1.get_system_category();
+    internal static unsafe void InitUnit29SystemCategory() {
+        Module1.Unit29SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignBudFromFqz() {
-        Module1.bud = Module1.get_generic_category();
+    internal static unsafe void InitUnit29GenericCategory() {
+        Module1.Unit29GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBubFromFqz() {
-        Module1.bub = Module1.get_generic_category();
+    internal static unsafe void InitUnit29PosixCategory() {
+        Module1.Unit29PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBtzFromFqz() {
-        Module1.btz = Module1.get_generic_category();
+    internal static unsafe void InitUnit29ErrnoCategory() {
+        Module1.Unit29ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBtxFromFra() {
-        Module1.btx = Module1.get_system_category();
+    internal static unsafe void InitUnit29NativeCategory() {
+        Module1.Unit29NativeCategory = Module1.get_system_category();
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool IsUserDataReadAllowed(CFaTUserDataStrategy* e) {
@@ -174,53 +174,53 @@ internal partial class Module1 {
     internal static unsafe bool IsUserDataDeleteAllowed(CFaTUserDataStrategy* e) {
         return true;
     }
-    internal static unsafe void AssignBviFromFra() {
-        Module1.bvi = Module1.get_system_category();
+    internal static unsafe void InitUnit30SystemCategory() {
+        Module1.Unit30SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignBvgFromFqz() {
-        Module1.bvg = Module1.get_generic_category();
+    internal static unsafe void InitUnit30GenericCategory() {
+        Module1.Unit30GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBveFromFqz() {
-        Module1.bve = Module1.get_generic_category();
+    internal static unsafe void InitUnit30PosixCategory() {
+        Module1.Unit30PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBvcFromFqz() {
-        Module1.bvc = Module1.get_generic_category();
+    internal static unsafe void InitUnit30ErrnoCategory() {
+        Module1.Unit30ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBvaFromFra() {
-        Module1.bva = Module1.get_system_category();
+    internal static unsafe void InitUnit30NativeCategory() {
+        Module1.Unit30NativeCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignBxsFromFra() {
-        Module1.bxs = Module1.get_system_category();
+    internal static unsafe void InitUnit31SystemCategory() {
+        Module1.Unit31SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignBxqFromFqz() {
-        Module1.bxq = Module1.get_generic_category();
+    internal static unsafe void InitUnit31GenericCategory() {
+        Module1.Unit31GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBxoFromFqz() {
-        Module1.bxo = Module1.get_generic_category();
+    internal static unsafe void InitUnit31PosixCategory() {
+        Module1.Unit31PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBxmFromFqz() {
-        Module1.bxm = Module1.get_generic_category();
+    internal static unsafe void InitUnit31ErrnoCategory() {
+        Module1.Unit31ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBxkFromFra() {
-        Module1.bxk = Module1.get_system_category();
+    internal static unsafe void InitUnit31NativeCategory() {
+        Module1.Unit31NativeCategory = Module1.get_system_category();
     }
     internal static unsafe void* ResolveTypeInfo(boost.detail.TypeInfoHolder* e, type_info* p) {
         return null;
     }
-    internal static unsafe void AssignBzfFromFra() {
-        Module1.bzf = Module1.get_system_category();
+    internal static unsafe void InitUnit32SystemCategory() {
+        Module1.Unit32SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignBzdFromFqz() {
-        Module1.bzd = Module1.get_generic_category();
+    internal static unsafe void InitUnit32GenericCategory() {
+        Module1.Unit32GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignBzbFromFqz() {
-        Module1.bzb = Module1.get_generic_category();
+    internal static unsafe void InitUnit32PosixCategory() {
+        Module1.Unit32PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignByzFromFqz() {
-        Module1.byz = Module1.get_generic_category();
+    internal static unsafe void InitUnit32ErrnoCategory() {
+        Module1.Unit32ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignByxFromFra() {
-        Module1.byx = Module1.get_system_category();
+    internal static unsafe void InitUnit32NativeCategory() {
+        Module1.Unit32NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetLngUpdateDlgRuntimeClass() {
         return Module1.GetDialogThisClass();
@@ -312,20 +312,20 @@ internal partial class Module1 {
     }
     internal static unsafe void OnSiTDialogDestroy(CSiTDialog* e) {
     }
-    internal static unsafe void AssignCbwFromFra() {
-        Module1.cbw = Module1.get_system_category();
+    internal static unsafe void InitUnit33SystemCategory() {
+        Module1.Unit33SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignCbuFromFqz() {
-        Module1.cbu = Module1.get_generic_category();
+    internal static unsafe void InitUnit33GenericCategory() {
+        Module1.Unit33GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCbsFromFqz() {
-        Module1.cbs = Module1.get_generic_category();
+    internal static unsafe void InitUnit33PosixCategory() {
+        Module1.Unit33PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCbqFromFqz() {
-        Module1.cbq = Module1.get_generic_category();
+    internal static unsafe void InitUnit33ErrnoCategory() {
+        Module1.Unit33ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCboFromFra() {
-        Module1.cbo = Module1.get_system_category();
+    internal static unsafe void InitUnit33NativeCategory() {
+        Module1.Unit33NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetProgressDlgRuntimeClass() {
         return Module1.GetDialogThisClass();
@@ -437,20 +437,20 @@ internal partial class Module1 {
         Module1.UpdateData((CWnd*)e, 0);
         return 0;
     }
-    internal static unsafe void AssignCdlFromFra() {
-        Module1.cdl = Module1.get_system_category();
+    internal static unsafe void InitUnit34SystemCategory() {
+        Module1.Unit34SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignCdjFromFqz() {
-        Module1.cdj = Module1.get_generic_category();
+    internal static unsafe void InitUnit34GenericCategory() {
+        Module1.Unit34GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCdhFromFqz() {
-        Module1.cdh = Module1.get_generic_category();
+    internal static unsafe void InitUnit34PosixCategory() {
+        Module1.Unit34PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCdfFromFqz() {
-        Module1.cdf = Module1.get_generic_category();
+    internal static unsafe void InitUnit34ErrnoCategory() {
+        Module1.Unit34ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCddFromFra() {
-        Module1.cdd = Module1.get_system_category();
+    internal static unsafe void InitUnit34NativeCategory() {
+        Module1.Unit34NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingContainerDlgRuntimeClass() {
         return Module1.GetDialogThisClass();
@@ -468,20 +468,20 @@ internal partial class Module1 {
     }
     internal static unsafe void ClearSettingContainerRefs(boost.SettingContainerHandle*** e) {
     }
-    internal static unsafe void AssignCfpFromFra() {
-        Module1.cfp = Module1.get_system_category();
+    internal static unsafe void InitUnit35SystemCategory() {
+        Module1.Unit35SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignCfnFromFqz() {
-        Module1.cfn = Module1.get_generic_category();
+    internal static unsafe void InitUnit35GenericCategory() {
+        Module1.Unit35GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCflFromFqz() {
-        Module1.cfl = Module1.get_generic_category();
+    internal static unsafe void InitUnit35PosixCategory() {
+        Module1.Unit35PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCfjFromFqz() {
-        Module1.cfj = Module1.get_generic_category();
+    internal static unsafe void InitUnit35ErrnoCategory() {
+        Module1.Unit35ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCfhFromFra() {
-        Module1.cfh = Module1.get_system_category();
+    internal static unsafe void InitUnit35NativeCategory() {
+        Module1.Unit35NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingDlgRuntimeClass() {
         return Module1.GetDialogThisClass();
@@ -524,20 +524,20 @@ internal partial class Module1 {
         }
         return (HWND__*)(*(int*)((byte*)window + 32));
     }
-    internal static unsafe void AssignCgyFromFra() {
-        Module1.cgy = Module1.get_system_category();
+    internal static unsafe void InitUnit36SystemCategory() {
+        Module1.Unit36SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignCgwFromFqz() {
-        Module1.cgw = Module1.get_generic_category();
+    internal static unsafe void InitUnit36GenericCategory() {
+        Module1.Unit36GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCguFromFqz() {
-        Module1.cgu = Module1.get_generic_category();
+    internal static unsafe void InitUnit36PosixCategory() {
+        Module1.Unit36PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCgsFromFqz() {
-        Module1.cgs = Module1.get_generic_category();
+    internal static unsafe void InitUnit36ErrnoCategory() {
+        Module1.Unit36ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCgqFromFra() {
-        Module1.cgq = Module1.get_system_category();
+    internal static unsafe void InitUnit36NativeCategory() {
+        Module1.Unit36NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingHintsDlgRuntimeClass() {
         return Module1.GetDialogThisClass();
@@ -604,20 +604,20 @@ internal partial class Module1 {
         }
         return (HWND__*)(*(int*)((byte*)window + 32));
     }
-    internal static unsafe void AssignCifFromFra() {
-        Module1.cif = Module1.get_system_category();
+    internal static unsafe void InitUnit37SystemCategory() {
+        Module1.Unit37SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignCidFromFqz() {
-        Module1.cid = Module1.get_generic_category();
+    internal static unsafe void InitUnit37GenericCategory() {
+        Module1.Unit37GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCibFromFqz() {
-        Module1.cib = Module1.get_generic_category();
+    internal static unsafe void InitUnit37PosixCategory() {
+        Module1.Unit37PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignChzFromFqz() {
-        Module1.chz = Module1.get_generic_category();
+    internal static unsafe void InitUnit37ErrnoCategory() {
+        Module1.Unit37ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignChxFromFra() {
-        Module1.chx = Module1.get_system_category();
+    internal static unsafe void InitUnit37NativeCategory() {
+        Module1.Unit37NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingLanguageDlgRuntimeClass() {
         return Module1.GetDialogThisClass();
@@ -670,20 +670,20 @@ internal partial class Module1 {
         }
         return (HWND__*)(*(int*)((byte*)window + 32));
     }
-    internal static unsafe void AssignCjsFromFra() {
-        Module1.cjs = Module1.get_system_category();
+    internal static unsafe void InitUnit38SystemCategory() {
+        Module1.Unit38SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignCjqFromFqz() {
-        Module1.cjq = Module1.get_generic_category();
+    internal static unsafe void InitUnit38GenericCategory() {
+        Module1.Unit38GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCjoFromFqz() {
-        Module1.cjo = Module1.get_generic_category();
+    internal static unsafe void InitUnit38PosixCategory() {
+        Module1.Unit38PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCjmFromFqz() {
-        Module1.cjm = Module1.get_generic_category();
+    internal static unsafe void InitUnit38ErrnoCategory() {
+        Module1.Unit38ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCjkFromFra() {
-        Module1.cjk = Module1.get_system_category();
+    internal static unsafe void InitUnit38NativeCategory() {
+        Module1.Unit38NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingMachGeneralDlgRuntimeClass() {
         return Module1.GetDialogThisClass();
@@ -713,20 +713,20 @@ internal partial class Module1 {
     internal static unsafe void SetMachDescriptionMaxLength(CFaTSettingMachGeneralDlg* e, uint nMaxChar) {
         Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 120)), 197u, nMaxChar, 0);
     }
-    internal static unsafe void AssignCltFromFra() {
-        Module1.clt = Module1.get_system_category();
+    internal static unsafe void InitUnit39SystemCategory() {
+        Module1.Unit39SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignClrFromFqz() {
-        Module1.clr = Module1.get_generic_category();
+    internal static unsafe void InitUnit39GenericCategory() {
+        Module1.Unit39GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignClpFromFqz() {
-        Module1.clp = Module1.get_generic_category();
+    internal static unsafe void InitUnit39PosixCategory() {
+        Module1.Unit39PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignClnFromFqz() {
-        Module1.cln = Module1.get_generic_category();
+    internal static unsafe void InitUnit39ErrnoCategory() {
+        Module1.Unit39ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCllFromFra() {
-        Module1.cll = Module1.get_system_category();
+    internal static unsafe void InitUnit39NativeCategory() {
+        Module1.Unit39NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetMachListWzPageRuntimeClass() {
         return Module1.GetWizardPageThisClass();
@@ -775,20 +775,20 @@ internal partial class Module1 {
             Module1.OnMachSelectionChanged((CFaTMachListWzPage*)((byte*)e - 148), lParam == 0u);
         }
     }
-    internal static unsafe void AssignCndFromFra() {
-        Module1.cnd = Module1.get_system_category();
+    internal static unsafe void InitUnit40SystemCategory() {
+        Module1.Unit40SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignCnbFromFqz() {
-        Module1.cnb = Module1.get_generic_category();
+    internal static unsafe void InitUnit40GenericCategory() {
+        Module1.Unit40GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCmzFromFqz() {
-        Module1.cmz = Module1.get_generic_category();
+    internal static unsafe void InitUnit40PosixCategory() {
+        Module1.Unit40PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCmxFromFqz() {
-        Module1.cmx = Module1.get_generic_category();
+    internal static unsafe void InitUnit40ErrnoCategory() {
+        Module1.Unit40ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCmvFromFra() {
-        Module1.cmv = Module1.get_system_category();
+    internal static unsafe void InitUnit40NativeCategory() {
+        Module1.Unit40NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetSettingWzPageRuntimeClass() {
         return Module1.GetWizardPageThisClass();
@@ -796,20 +796,20 @@ internal partial class Module1 {
     internal static unsafe void DoSettingWzPageDataExchange(CFaTSettingWzPage* e, CDataExchange* pDX) {
         Module1.DoDataExchange((CSiTFrameWizardPage*)e, pDX);
     }
-    internal static unsafe void AssignCojFromFra() {
-        Module1.coj = Module1.get_system_category();
+    internal static unsafe void InitUnit41SystemCategory() {
+        Module1.Unit41SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignCohFromFqz() {
-        Module1.coh = Module1.get_generic_category();
+    internal static unsafe void InitUnit41GenericCategory() {
+        Module1.Unit41GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCofFromFqz() {
-        Module1.cof = Module1.get_generic_category();
+    internal static unsafe void InitUnit41PosixCategory() {
+        Module1.Unit41PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCodFromFqz() {
-        Module1.cod = Module1.get_generic_category();
+    internal static unsafe void InitUnit41ErrnoCategory() {
+        Module1.Unit41ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCobFromFra() {
-        Module1.cob = Module1.get_system_category();
+    internal static unsafe void InitUnit41NativeCategory() {
+        Module1.Unit41NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetStartWzPageRuntimeClass() {
         return Module1.GetWizardPageThisClass();
@@ -865,20 +865,20 @@ internal partial class Module1 {
             Module1.SendMessageW((HWND__*)(*(int*)((byte*)other + 32)), 241u, 0u, 0);
         }
     }
-    internal static unsafe void AssignCpkFromFra() {
-        Module1.cpk = Module1.get_system_category();
+    internal static unsafe void InitUnit42SystemCategory() {
+        Module1.Unit42SystemCategory = Module1.get_system_category();
     }
-    internal static unsafe void AssignCpiFromFqz() {
-        Module1.cpi = Module1.get_generic_category();
+    internal static unsafe void InitUnit42GenericCategory() {
+        Module1.Unit42GenericCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCpgFromFqz() {
-        Module1.cpg = Module1.get_generic_category();
+    internal static unsafe void InitUnit42PosixCategory() {
+        Module1.Unit42PosixCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCpeFromFqz() {
-        Module1.cpe = Module1.get_generic_category();
+    internal static unsafe void InitUnit42ErrnoCategory() {
+        Module1.Unit42ErrnoCategory = Module1.get_generic_category();
     }
-    internal static unsafe void AssignCpcFromFra() {
-        Module1.cpc = Module1.get_system_category();
+    internal static unsafe void InitUnit42NativeCategory() {
+        Module1.Unit42NativeCategory = Module1.get_system_category();
     }
     internal static unsafe CRuntimeClass* GetDeleteWarningDlgRuntimeClass() {
         return Module1.GetDialogThisClass();

@@ -326,25 +326,25 @@ internal partial class Module1
       IntPtr functionPointer = methodHandle.GetFunctionPointer();
       return (delegate*<void*>)functionPointer.ToPointer();
    }
-   internal static unsafe void InitSxSlot()
+   internal static unsafe void InitUnit01SystemCategory()
    {
-      sx = get_system_category();
+      Unit01SystemCategory = get_system_category();
    }
-   internal static unsafe void InitSvSlot()
+   internal static unsafe void InitUnit01GenericCategory()
    {
-      sv = get_generic_category();
+      Unit01GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitStSlot()
+   internal static unsafe void InitUnit01PosixCategory()
    {
-      st = get_generic_category();
+      Unit01PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitSrSlot()
+   internal static unsafe void InitUnit01ErrnoCategory()
    {
-      sr = get_generic_category();
+      Unit01ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitSpSlot()
+   internal static unsafe void InitUnit01NativeCategory()
    {
-      sp = get_system_category();
+      Unit01NativeCategory = get_system_category();
    }
    internal static unsafe void ReleasePathBuffer(wpath* self)
    {
@@ -421,25 +421,25 @@ internal partial class Module1
       // Any nonzero byte at offset 528 counts as enabled.
       return *(byte*)((nint)self + 528) != 0;
    }
-   internal static unsafe void InitTxSlot()
+   internal static unsafe void InitUnit02SystemCategory()
    {
-      tx = get_system_category();
+      Unit02SystemCategory = get_system_category();
    }
-   internal static unsafe void InitTvSlot()
+   internal static unsafe void InitUnit02GenericCategory()
    {
-      tv = get_generic_category();
+      Unit02GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitTtSlot()
+   internal static unsafe void InitUnit02PosixCategory()
    {
-      tt = get_generic_category();
+      Unit02PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitTrSlot()
+   internal static unsafe void InitUnit02ErrnoCategory()
    {
-      tr = get_generic_category();
+      Unit02ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitTpSlot()
+   internal static unsafe void InitUnit02NativeCategory()
    {
-      tp = get_system_category();
+      Unit02NativeCategory = get_system_category();
    }
    internal static unsafe CRuntimeClass* GetMainRuntimeClass()
    {
@@ -469,25 +469,25 @@ internal partial class Module1
    {
       return *(int*)((nint)self + 72);
    }
-   internal static unsafe void InitViSlot()
+   internal static unsafe void InitUnit03SystemCategory()
    {
-      vi = get_system_category();
+      Unit03SystemCategory = get_system_category();
    }
-   internal static unsafe void InitVgSlot()
+   internal static unsafe void InitUnit03GenericCategory()
    {
-      vg = get_generic_category();
+      Unit03GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitVeSlot()
+   internal static unsafe void InitUnit03PosixCategory()
    {
-      ve = get_generic_category();
+      Unit03PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitVcSlot()
+   internal static unsafe void InitUnit03ErrnoCategory()
    {
-      vc = get_generic_category();
+      Unit03ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitVaSlot()
+   internal static unsafe void InitUnit03NativeCategory()
    {
-      va = get_system_category();
+      Unit03NativeCategory = get_system_category();
    }
    internal static unsafe void ExchangeAboutDlgData(CFaTAboutDlg* self, CDataExchange* pDX)
    {
@@ -512,25 +512,25 @@ internal partial class Module1
          ownerWindow = null;
       ShowVersionInfoDialog((CFaTVersionInfoDlgProxy*)((nint)self + 132), ownerWindow);
    }
-   internal static unsafe void InitWoSlot()
+   internal static unsafe void InitUnit04SystemCategory()
    {
-      wo = get_system_category();
+      Unit04SystemCategory = get_system_category();
    }
-   internal static unsafe void InitWmSlot()
+   internal static unsafe void InitUnit04GenericCategory()
    {
-      wm = get_generic_category();
+      Unit04GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitWkSlot()
+   internal static unsafe void InitUnit04PosixCategory()
    {
-      wk = get_generic_category();
+      Unit04PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitWiSlot()
+   internal static unsafe void InitUnit04ErrnoCategory()
    {
-      wi = get_generic_category();
+      Unit04ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitWgSlot()
+   internal static unsafe void InitUnit04NativeCategory()
    {
-      wg = get_system_category();
+      Unit04NativeCategory = get_system_category();
    }
    internal static unsafe void VisitView(ISiTViewVisitor* self, CSiTSettingsPlugInProxyDlg* rDlg)
    {
@@ -592,50 +592,50 @@ internal partial class Module1
    {
       VisitAboutDlgNative(self, rDlg);
    }
-   internal static unsafe void InitXjSlot()
+   internal static unsafe void InitUnit05SystemCategory()
    {
-      xj = get_system_category();
+      Unit05SystemCategory = get_system_category();
    }
-   internal static unsafe void InitXhSlot()
+   internal static unsafe void InitUnit05GenericCategory()
    {
-      xh = get_generic_category();
+      Unit05GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitXfSlot()
+   internal static unsafe void InitUnit05PosixCategory()
    {
-      xf = get_generic_category();
+      Unit05PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitXdSlot()
+   internal static unsafe void InitUnit05ErrnoCategory()
    {
-      xd = get_generic_category();
+      Unit05ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitXbSlot()
+   internal static unsafe void InitUnit05NativeCategory()
    {
-      xb = get_system_category();
+      Unit05NativeCategory = get_system_category();
    }
    internal static unsafe void DispatchHint(CFaTHintDispatcher* self, uint ulHintID)
    {
       // self and the workspace choice play no part. Hints always go to area 0.
       DispatchHint(ulHintID, (WorkspaceAreaEnum)0);
    }
-   internal static unsafe void InitZjSlot()
+   internal static unsafe void InitUnit06SystemCategory()
    {
-      zj = get_system_category();
+      Unit06SystemCategory = get_system_category();
    }
-   internal static unsafe void InitZhSlot()
+   internal static unsafe void InitUnit06GenericCategory()
    {
-      zh = get_generic_category();
+      Unit06GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitZfSlot()
+   internal static unsafe void InitUnit06PosixCategory()
    {
-      zf = get_generic_category();
+      Unit06PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitZdSlot()
+   internal static unsafe void InitUnit06ErrnoCategory()
    {
-      zd = get_generic_category();
+      Unit06ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitZbSlot()
+   internal static unsafe void InitUnit06NativeCategory()
    {
-      zb = get_system_category();
+      Unit06NativeCategory = get_system_category();
    }
    internal static unsafe CObject* CreateMainFrame()
    {
@@ -765,25 +765,25 @@ internal partial class Module1
       }
       return (HINSTANCE__*)*(int*)((nint)self + 4);
    }
-   internal static unsafe void InitAoiSlot()
+   internal static unsafe void InitUnit07SystemCategory()
    {
-      aoi = get_system_category();
+      Unit07SystemCategory = get_system_category();
    }
-   internal static unsafe void InitAogSlot()
+   internal static unsafe void InitUnit07GenericCategory()
    {
-      aog = get_generic_category();
+      Unit07GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitAoeSlot()
+   internal static unsafe void InitUnit07PosixCategory()
    {
-      aoe = get_generic_category();
+      Unit07PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitAocSlot()
+   internal static unsafe void InitUnit07ErrnoCategory()
    {
-      aoc = get_generic_category();
+      Unit07ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitAoaSlot()
+   internal static unsafe void InitUnit07NativeCategory()
    {
-      aoa = get_system_category();
+      Unit07NativeCategory = get_system_category();
    }
    internal static unsafe uint GetControllerUtilitiesValueA(CFaTController* self)
    {
@@ -1018,25 +1018,25 @@ internal partial class Module1
    internal static unsafe void delete(void* memory, void* place)
    {
    }
-   internal static unsafe void InitApsSlot()
+   internal static unsafe void InitUnit08SystemCategory()
    {
-      aps = get_system_category();
+      Unit08SystemCategory = get_system_category();
    }
-   internal static unsafe void InitApqSlot()
+   internal static unsafe void InitUnit08GenericCategory()
    {
-      apq = get_generic_category();
+      Unit08GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitApoSlot()
+   internal static unsafe void InitUnit08PosixCategory()
    {
-      apo = get_generic_category();
+      Unit08PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitApmSlot()
+   internal static unsafe void InitUnit08ErrnoCategory()
    {
-      apm = get_generic_category();
+      Unit08ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitApkSlot()
+   internal static unsafe void InitUnit08NativeCategory()
    {
-      apk = get_system_category();
+      Unit08NativeCategory = get_system_category();
    }
    [DebuggerStepThrough]
    internal static unsafe void FreeHyHandle(hy* self)
@@ -1054,45 +1054,45 @@ internal partial class Module1
       handle.Free();
       *(int*)self = 0;
    }
-   internal static unsafe void InitArbSlot()
+   internal static unsafe void InitUnit09SystemCategory()
    {
-      arb = get_system_category();
+      Unit09SystemCategory = get_system_category();
    }
-   internal static unsafe void InitAqzSlot()
+   internal static unsafe void InitUnit09GenericCategory()
    {
-      aqz = get_generic_category();
+      Unit09GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitAqxSlot()
+   internal static unsafe void InitUnit09PosixCategory()
    {
-      aqx = get_generic_category();
+      Unit09PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitAqvSlot()
+   internal static unsafe void InitUnit09ErrnoCategory()
    {
-      aqv = get_generic_category();
+      Unit09ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitAqtSlot()
+   internal static unsafe void InitUnit09NativeCategory()
    {
-      aqt = get_system_category();
+      Unit09NativeCategory = get_system_category();
    }
-   internal static unsafe void InitAsdSlot()
+   internal static unsafe void InitUnit10SystemCategory()
    {
-      asd = get_system_category();
+      Unit10SystemCategory = get_system_category();
    }
-   internal static unsafe void InitAsbSlot()
+   internal static unsafe void InitUnit10GenericCategory()
    {
-      asb = get_generic_category();
+      Unit10GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitArzSlot()
+   internal static unsafe void InitUnit10PosixCategory()
    {
-      arz = get_generic_category();
+      Unit10PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitArxSlot()
+   internal static unsafe void InitUnit10ErrnoCategory()
    {
-      arx = get_generic_category();
+      Unit10ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitArvSlot()
+   internal static unsafe void InitUnit10NativeCategory()
    {
-      arv = get_system_category();
+      Unit10NativeCategory = get_system_category();
    }
    internal static unsafe void RegisterAtExitCallback()
    {
@@ -1105,40 +1105,40 @@ internal partial class Module1
    {
       return null;
    }
-   internal static unsafe void InitAtdSlot()
+   internal static unsafe void InitUnit11SystemCategory()
    {
-      atd = get_system_category();
+      Unit11SystemCategory = get_system_category();
    }
-   internal static unsafe void InitAtbSlot()
+   internal static unsafe void InitUnit11GenericCategory()
    {
-      atb = get_generic_category();
+      Unit11GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitAszSlot()
+   internal static unsafe void InitUnit11PosixCategory()
    {
-      asz = get_generic_category();
+      Unit11PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitAsxSlot()
+   internal static unsafe void InitUnit11ErrnoCategory()
    {
-      asx = get_generic_category();
+      Unit11ErrnoCategory = get_generic_category();
    }
-   internal static unsafe void InitAsvSlot()
+   internal static unsafe void InitUnit11NativeCategory()
    {
-      asv = get_system_category();
+      Unit11NativeCategory = get_system_category();
    }
-   internal static unsafe void InitBagSlot()
+   internal static unsafe void InitUnit12SystemCategory()
    {
-      bag = get_system_category();
+      Unit12SystemCategory = get_system_category();
    }
-   internal static unsafe void InitBaeSlot()
+   internal static unsafe void InitUnit12GenericCategory()
    {
-      bae = get_generic_category();
+      Unit12GenericCategory = get_generic_category();
    }
-   internal static unsafe void InitBacSlot()
+   internal static unsafe void InitUnit12PosixCategory()
    {
-      bac = get_generic_category();
+      Unit12PosixCategory = get_generic_category();
    }
-   internal static unsafe void InitBaaSlot()
+   internal static unsafe void InitUnit12ErrnoCategory()
    {
-      baa = get_generic_category();
+      Unit12ErrnoCategory = get_generic_category();
    }
 }

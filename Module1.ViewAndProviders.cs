@@ -19,8 +19,8 @@ internal partial class Module1 {
     /// <summary>
     /// The pointer and its slot are reset together whenever this runs.
     /// </summary>
-    internal static unsafe void ResetAzySlot() {
-        azy = get_system_category();
+    internal static unsafe void InitUnit12NativeCategory() {
+        Unit12NativeCategory = get_system_category();
     }
     internal static unsafe CObject* CreateFalcoTrainView() {
         // Allocates 2036 bytes because the view is read at fixed offsets up to 2032, such as the
@@ -351,22 +351,22 @@ internal partial class Module1 {
     internal static unsafe bool IsSramEnabled(CFaTBootServiceActionProvider* provider) {
         return true;
     }
-    internal static unsafe void ResetBootSlotOne() {
+    internal static unsafe void InitUnit13SystemCategory() {
         // Each group of five resets its first and last slot with get_system_category() and the
         // three in between with get_generic_category().
-        bbx = get_system_category();
+        Unit13SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetBootSlotTwo() {
-        bbv = get_generic_category();
+    internal static unsafe void InitUnit13GenericCategory() {
+        Unit13GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetBootSlotThree() {
-        bbt = get_generic_category();
+    internal static unsafe void InitUnit13PosixCategory() {
+        Unit13PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetBootSlotFour() {
-        bbr = get_generic_category();
+    internal static unsafe void InitUnit13ErrnoCategory() {
+        Unit13ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetBootSlotFive() {
-        bbp = get_system_category();
+    internal static unsafe void InitUnit13NativeCategory() {
+        Unit13NativeCategory = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsBootIdValid(CFaTBootServiceDataProvider* provider, uint nBootID) {
@@ -377,39 +377,39 @@ internal partial class Module1 {
     internal static unsafe bool TryGetBootId(CFaTBootServiceDataProvider* provider, uint* rBootID) {
         return TryGetBootId(rBootID);
     }
-    internal static unsafe void ResetBootSlotSix() {
-        bcu = get_system_category();
+    internal static unsafe void InitUnit14SystemCategory() {
+        Unit14SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetBootSlotSeven() {
-        bcs = get_generic_category();
+    internal static unsafe void InitUnit14GenericCategory() {
+        Unit14GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetBootSlotEight() {
-        bcq = get_generic_category();
+    internal static unsafe void InitUnit14PosixCategory() {
+        Unit14PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetBootSlotNine() {
-        bco = get_generic_category();
+    internal static unsafe void InitUnit14ErrnoCategory() {
+        Unit14ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetBootSlotTen() {
-        bcm = get_system_category();
+    internal static unsafe void InitUnit14NativeCategory() {
+        Unit14NativeCategory = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsProductVersionSupported(CFaTMachHandlerDataProvider* provider, CSiTVersion* productVersion) {
         return IsProductVersionSupported(productVersion);
     }
-    internal static unsafe void ResetDataSlotOne() {
-        bdq = get_system_category();
+    internal static unsafe void InitUnit15SystemCategory() {
+        Unit15SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetDataSlotTwo() {
-        bdo = get_generic_category();
+    internal static unsafe void InitUnit15GenericCategory() {
+        Unit15GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetDataSlotThree() {
-        bdm = get_generic_category();
+    internal static unsafe void InitUnit15PosixCategory() {
+        Unit15PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetDataSlotFour() {
-        bdk = get_generic_category();
+    internal static unsafe void InitUnit15ErrnoCategory() {
+        Unit15ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetDataSlotFive() {
-        bdi = get_system_category();
+    internal static unsafe void InitUnit15NativeCategory() {
+        Unit15NativeCategory = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetWorkdatId(CFaTWorkdatServiceDataProvider* provider, uint* rWorkdatID) {
@@ -419,20 +419,20 @@ internal partial class Module1 {
     internal static unsafe bool IsWorkdatIdValid(CFaTWorkdatServiceDataProvider* provider, uint nWorkdatID, WorkspaceAreaEnum eWorkspaceArea) {
         return IsWorkdatIdValid(nWorkdatID, eWorkspaceArea);
     }
-    internal static unsafe void ResetWorkSlotOne() {
-        ber = get_system_category();
+    internal static unsafe void InitUnit16SystemCategory() {
+        Unit16SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetWorkSlotTwo() {
-        bep = get_generic_category();
+    internal static unsafe void InitUnit16GenericCategory() {
+        Unit16GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetWorkSlotThree() {
-        ben = get_generic_category();
+    internal static unsafe void InitUnit16PosixCategory() {
+        Unit16PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetWorkSlotFour() {
-        bel = get_generic_category();
+    internal static unsafe void InitUnit16ErrnoCategory() {
+        Unit16ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetWorkSlotFive() {
-        bej = get_system_category();
+    internal static unsafe void InitUnit16NativeCategory() {
+        Unit16NativeCategory = get_system_category();
     }
     internal static unsafe void FreeStorageBlock(StorageHandle* storage) {
         // Frees the block whose pointer is held in the storage's first field. The field itself is
@@ -502,20 +502,20 @@ internal partial class Module1 {
             }
         }
     }
-    internal static unsafe void ResetSlotGroupOne() {
-        bgw = get_system_category();
+    internal static unsafe void InitUnit17SystemCategory() {
+        Unit17SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetSlotGroupTwo() {
-        bgu = get_generic_category();
+    internal static unsafe void InitUnit17GenericCategory() {
+        Unit17GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetSlotGroupThree() {
-        bgs = get_generic_category();
+    internal static unsafe void InitUnit17PosixCategory() {
+        Unit17PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetSlotGroupFour() {
-        bgq = get_generic_category();
+    internal static unsafe void InitUnit17ErrnoCategory() {
+        Unit17ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetSlotGroupFive() {
-        bgo = get_system_category();
+    internal static unsafe void InitUnit17NativeCategory() {
+        Unit17NativeCategory = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetNckEnvironment(CFaTNCKBootDataProvider* provider, CSiTProcEnvironment* rAdditionalNCKEnvironment) {
@@ -525,20 +525,20 @@ internal partial class Module1 {
     internal static unsafe bool IsNckBootAvailable(CFaTNCKBootDataProvider* provider) {
         return IsNckBootAvailable();
     }
-    internal static unsafe void ResetNckSlotOne() {
-        bik = get_system_category();
+    internal static unsafe void InitUnit18SystemCategory() {
+        Unit18SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetNckSlotTwo() {
-        bii = get_generic_category();
+    internal static unsafe void InitUnit18GenericCategory() {
+        Unit18GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetNckSlotThree() {
-        big = get_generic_category();
+    internal static unsafe void InitUnit18PosixCategory() {
+        Unit18PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetNckSlotFour() {
-        bie = get_generic_category();
+    internal static unsafe void InitUnit18ErrnoCategory() {
+        Unit18ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetNckSlotFive() {
-        bic = get_system_category();
+    internal static unsafe void InitUnit18NativeCategory() {
+        Unit18NativeCategory = get_system_category();
     }
     internal static unsafe void RegisterExitHandler() {
         // ExitHandler is queued for the managed exit sequence; each call queues it again.
@@ -555,20 +555,20 @@ internal partial class Module1 {
     internal static unsafe void* QueryPointerTypeIota(TypedPointerIota* pointer, type_info* type) {
         return null;
     }
-    internal static unsafe void ResetHmiSlotOne() {
-        bjh = get_system_category();
+    internal static unsafe void InitUnit19SystemCategory() {
+        Unit19SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetHmiSlotTwo() {
-        bjf = get_generic_category();
+    internal static unsafe void InitUnit19GenericCategory() {
+        Unit19GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetHmiSlotThree() {
-        bjd = get_generic_category();
+    internal static unsafe void InitUnit19PosixCategory() {
+        Unit19PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetHmiSlotFour() {
-        bjb = get_generic_category();
+    internal static unsafe void InitUnit19ErrnoCategory() {
+        Unit19ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetHmiSlotFive() {
-        biz = get_system_category();
+    internal static unsafe void InitUnit19NativeCategory() {
+        Unit19NativeCategory = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool TryGetHmiTimeout(CFaTHMIBootDataProvider* provider, uint* rTimeout) {
@@ -578,20 +578,20 @@ internal partial class Module1 {
     internal static unsafe bool TryGetHmiRetryTimeout(CFaTHMIBootDataProvider* provider, uint* rTimeout) {
         return TryGetHmiRetryTimeout(rTimeout);
     }
-    internal static unsafe void ResetHmiSlotSix() {
-        bkp = get_system_category();
+    internal static unsafe void InitUnit20SystemCategory() {
+        Unit20SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetHmiSlotSeven() {
-        bkn = get_generic_category();
+    internal static unsafe void InitUnit20GenericCategory() {
+        Unit20GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetHmiSlotEight() {
-        bkl = get_generic_category();
+    internal static unsafe void InitUnit20PosixCategory() {
+        Unit20PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetHmiSlotNine() {
-        bkj = get_generic_category();
+    internal static unsafe void InitUnit20ErrnoCategory() {
+        Unit20ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetHmiSlotTen() {
-        bkh = get_system_category();
+    internal static unsafe void InitUnit20NativeCategory() {
+        Unit20NativeCategory = get_system_category();
     }
     internal static unsafe void RegisterExitHandlerAlt() {
         // ExitHandlerAlt is queued the same way; each call adds another entry.
@@ -605,65 +605,65 @@ internal partial class Module1 {
     internal static unsafe void* QueryPointerTypeLambda(TypedPointerLambda* pointer, type_info* type) {
         return null;
     }
-    internal static unsafe void ResetLogSlotOne() {
-        blv = get_system_category();
+    internal static unsafe void InitUnit21SystemCategory() {
+        Unit21SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetLogSlotTwo() {
-        blt = get_generic_category();
+    internal static unsafe void InitUnit21GenericCategory() {
+        Unit21GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotThree() {
-        blr = get_generic_category();
+    internal static unsafe void InitUnit21PosixCategory() {
+        Unit21PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotFour() {
-        blp = get_generic_category();
+    internal static unsafe void InitUnit21ErrnoCategory() {
+        Unit21ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotFive() {
-        bln = get_system_category();
+    internal static unsafe void InitUnit21NativeCategory() {
+        Unit21NativeCategory = get_system_category();
     }
-    internal static unsafe void ResetLogSlotSix() {
-        bmp = get_system_category();
+    internal static unsafe void InitUnit22SystemCategory() {
+        Unit22SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetLogSlotSeven() {
-        bmn = get_generic_category();
+    internal static unsafe void InitUnit22GenericCategory() {
+        Unit22GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotEight() {
-        bml = get_generic_category();
+    internal static unsafe void InitUnit22PosixCategory() {
+        Unit22PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotNine() {
-        bmj = get_generic_category();
+    internal static unsafe void InitUnit22ErrnoCategory() {
+        Unit22ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotTen() {
-        bmh = get_system_category();
+    internal static unsafe void InitUnit22NativeCategory() {
+        Unit22NativeCategory = get_system_category();
     }
-    internal static unsafe void ResetLogSlotEleven() {
-        bnl = get_system_category();
+    internal static unsafe void InitUnit23SystemCategory() {
+        Unit23SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetLogSlotTwelve() {
-        bnj = get_generic_category();
+    internal static unsafe void InitUnit23GenericCategory() {
+        Unit23GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotThirteen() {
-        bnh = get_generic_category();
+    internal static unsafe void InitUnit23PosixCategory() {
+        Unit23PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotFourteen() {
-        bnf = get_generic_category();
+    internal static unsafe void InitUnit23ErrnoCategory() {
+        Unit23ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotFifteen() {
-        bnd = get_system_category();
+    internal static unsafe void InitUnit23NativeCategory() {
+        Unit23NativeCategory = get_system_category();
     }
-    internal static unsafe void ResetLogSlotSixteen() {
-        bog = get_system_category();
+    internal static unsafe void InitUnit24SystemCategory() {
+        Unit24SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetLogSlotSeventeen() {
-        boe = get_generic_category();
+    internal static unsafe void InitUnit24GenericCategory() {
+        Unit24GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotEighteen() {
-        boc = get_generic_category();
+    internal static unsafe void InitUnit24PosixCategory() {
+        Unit24PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotNineteen() {
-        boa = get_generic_category();
+    internal static unsafe void InitUnit24ErrnoCategory() {
+        Unit24ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetLogSlotTwenty() {
-        bny = get_system_category();
+    internal static unsafe void InitUnit24NativeCategory() {
+        Unit24NativeCategory = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsProductVersionAccepted(CFaTLngUpdateDataProvider* provider, CSiTVersion* rProductVersion) {
@@ -750,20 +750,20 @@ internal partial class Module1 {
         SetStreamFlags(_Iosbase, 2048, 3584);
         return _Iosbase;
     }
-    internal static unsafe void ResetLngSlotOne() {
-        bpt = get_system_category();
+    internal static unsafe void InitUnit25SystemCategory() {
+        Unit25SystemCategory = get_system_category();
     }
-    internal static unsafe void ResetLngSlotTwo() {
-        bpr = get_generic_category();
+    internal static unsafe void InitUnit25GenericCategory() {
+        Unit25GenericCategory = get_generic_category();
     }
-    internal static unsafe void ResetLngSlotThree() {
-        bpp = get_generic_category();
+    internal static unsafe void InitUnit25PosixCategory() {
+        Unit25PosixCategory = get_generic_category();
     }
-    internal static unsafe void ResetLngSlotFour() {
-        bpn = get_generic_category();
+    internal static unsafe void InitUnit25ErrnoCategory() {
+        Unit25ErrnoCategory = get_generic_category();
     }
-    internal static unsafe void ResetLngSlotFive() {
-        bpl = get_system_category();
+    internal static unsafe void InitUnit25NativeCategory() {
+        Unit25NativeCategory = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static unsafe bool IsNotSpecialDate(DateValue* date) {

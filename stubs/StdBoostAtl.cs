@@ -80,17 +80,52 @@ internal struct WStringAllocator { }
 internal struct WCharAllocator { }
 
 internal partial class Module1 {
-    internal static unsafe boost.system.error_category* sx, sv, st, sr, sp, tx, tv, tt, tr, tp, vi, vg, ve,
-        vc, va, wo, wm, wk, wi, wg, xj, xh, xf, xd, xb, zj, zh, zf, zd, zb, aoi, aog, aoe, aoc, aoa, aps, apq,
-        apo, apm, apk, arb, aqz, aqx, aqv, aqt, asd, asb, arz, arx, arv, atd, atb, asz, asx, asv, bag, bae,
-        bac, baa, azy, bbx, bbv, bbt, bbr, bbp, bcu, bcs, bcq, bco, bcm, bdq, bdo, bdm, bdk, bdi, ber, bep,
-        ben, bel, bej, bgw, bgu, bgs, bgq, bgo, bik, bii, big, bie, bic, bjh, bjf, bjd, bjb, biz, bkp, bkn,
-        bkl, bkj, bkh, blv, blt, blr, blp, bln, bmp, bmn, bml, bmj, bmh, bnl, bnj, bnh, bnf, bnd, bog, boe,
-        boc, boa, bny, bpt, bpr, bpp, bpn, bpl, bqt, bqr, bqp, bqn, bql, brt, brr, brp, brn, brl, bsu, bss,
-        bsq, bso, bsm, buf, bud, bub, btz, btx, bvi, bvg, bve, bvc, bva, bxs, bxq, bxo, bxm, bxk, bzf, bzd,
-        bzb, byz, byx, cbw, cbu, cbs, cbq, cbo, cdl, cdj, cdh, cdf, cdd, cfp, cfn, cfl, cfj, cfh, cgy, cgw,
-        cgu, cgs, cgq, cif, cid, cib, chz, chx, cjs, cjq, cjo, cjm, cjk, clt, clr, clp, cln, cll, cnd, cnb,
-        cmz, cmx, cmv, coj, coh, cof, cod, cob, cpk, cpi, cpg, cpe, cpc;
+    // Every unit of the module holds its own copy of boost.system's five category references
+    // (system_category, generic_category, posix_category, errno_ecat and native_ecat), numbered
+    // here in the order the module initialises its units.
+    internal static unsafe boost.system.error_category*
+        Unit01SystemCategory, Unit01GenericCategory, Unit01PosixCategory, Unit01ErrnoCategory, Unit01NativeCategory,
+        Unit02SystemCategory, Unit02GenericCategory, Unit02PosixCategory, Unit02ErrnoCategory, Unit02NativeCategory,
+        Unit03SystemCategory, Unit03GenericCategory, Unit03PosixCategory, Unit03ErrnoCategory, Unit03NativeCategory,
+        Unit04SystemCategory, Unit04GenericCategory, Unit04PosixCategory, Unit04ErrnoCategory, Unit04NativeCategory,
+        Unit05SystemCategory, Unit05GenericCategory, Unit05PosixCategory, Unit05ErrnoCategory, Unit05NativeCategory,
+        Unit06SystemCategory, Unit06GenericCategory, Unit06PosixCategory, Unit06ErrnoCategory, Unit06NativeCategory,
+        Unit07SystemCategory, Unit07GenericCategory, Unit07PosixCategory, Unit07ErrnoCategory, Unit07NativeCategory,
+        Unit08SystemCategory, Unit08GenericCategory, Unit08PosixCategory, Unit08ErrnoCategory, Unit08NativeCategory,
+        Unit09SystemCategory, Unit09GenericCategory, Unit09PosixCategory, Unit09ErrnoCategory, Unit09NativeCategory,
+        Unit10SystemCategory, Unit10GenericCategory, Unit10PosixCategory, Unit10ErrnoCategory, Unit10NativeCategory,
+        Unit11SystemCategory, Unit11GenericCategory, Unit11PosixCategory, Unit11ErrnoCategory, Unit11NativeCategory,
+        Unit12SystemCategory, Unit12GenericCategory, Unit12PosixCategory, Unit12ErrnoCategory, Unit12NativeCategory,
+        Unit13SystemCategory, Unit13GenericCategory, Unit13PosixCategory, Unit13ErrnoCategory, Unit13NativeCategory,
+        Unit14SystemCategory, Unit14GenericCategory, Unit14PosixCategory, Unit14ErrnoCategory, Unit14NativeCategory,
+        Unit15SystemCategory, Unit15GenericCategory, Unit15PosixCategory, Unit15ErrnoCategory, Unit15NativeCategory,
+        Unit16SystemCategory, Unit16GenericCategory, Unit16PosixCategory, Unit16ErrnoCategory, Unit16NativeCategory,
+        Unit17SystemCategory, Unit17GenericCategory, Unit17PosixCategory, Unit17ErrnoCategory, Unit17NativeCategory,
+        Unit18SystemCategory, Unit18GenericCategory, Unit18PosixCategory, Unit18ErrnoCategory, Unit18NativeCategory,
+        Unit19SystemCategory, Unit19GenericCategory, Unit19PosixCategory, Unit19ErrnoCategory, Unit19NativeCategory,
+        Unit20SystemCategory, Unit20GenericCategory, Unit20PosixCategory, Unit20ErrnoCategory, Unit20NativeCategory,
+        Unit21SystemCategory, Unit21GenericCategory, Unit21PosixCategory, Unit21ErrnoCategory, Unit21NativeCategory,
+        Unit22SystemCategory, Unit22GenericCategory, Unit22PosixCategory, Unit22ErrnoCategory, Unit22NativeCategory,
+        Unit23SystemCategory, Unit23GenericCategory, Unit23PosixCategory, Unit23ErrnoCategory, Unit23NativeCategory,
+        Unit24SystemCategory, Unit24GenericCategory, Unit24PosixCategory, Unit24ErrnoCategory, Unit24NativeCategory,
+        Unit25SystemCategory, Unit25GenericCategory, Unit25PosixCategory, Unit25ErrnoCategory, Unit25NativeCategory,
+        Unit26SystemCategory, Unit26GenericCategory, Unit26PosixCategory, Unit26ErrnoCategory, Unit26NativeCategory,
+        Unit27SystemCategory, Unit27GenericCategory, Unit27PosixCategory, Unit27ErrnoCategory, Unit27NativeCategory,
+        Unit28SystemCategory, Unit28GenericCategory, Unit28PosixCategory, Unit28ErrnoCategory, Unit28NativeCategory,
+        Unit29SystemCategory, Unit29GenericCategory, Unit29PosixCategory, Unit29ErrnoCategory, Unit29NativeCategory,
+        Unit30SystemCategory, Unit30GenericCategory, Unit30PosixCategory, Unit30ErrnoCategory, Unit30NativeCategory,
+        Unit31SystemCategory, Unit31GenericCategory, Unit31PosixCategory, Unit31ErrnoCategory, Unit31NativeCategory,
+        Unit32SystemCategory, Unit32GenericCategory, Unit32PosixCategory, Unit32ErrnoCategory, Unit32NativeCategory,
+        Unit33SystemCategory, Unit33GenericCategory, Unit33PosixCategory, Unit33ErrnoCategory, Unit33NativeCategory,
+        Unit34SystemCategory, Unit34GenericCategory, Unit34PosixCategory, Unit34ErrnoCategory, Unit34NativeCategory,
+        Unit35SystemCategory, Unit35GenericCategory, Unit35PosixCategory, Unit35ErrnoCategory, Unit35NativeCategory,
+        Unit36SystemCategory, Unit36GenericCategory, Unit36PosixCategory, Unit36ErrnoCategory, Unit36NativeCategory,
+        Unit37SystemCategory, Unit37GenericCategory, Unit37PosixCategory, Unit37ErrnoCategory, Unit37NativeCategory,
+        Unit38SystemCategory, Unit38GenericCategory, Unit38PosixCategory, Unit38ErrnoCategory, Unit38NativeCategory,
+        Unit39SystemCategory, Unit39GenericCategory, Unit39PosixCategory, Unit39ErrnoCategory, Unit39NativeCategory,
+        Unit40SystemCategory, Unit40GenericCategory, Unit40PosixCategory, Unit40ErrnoCategory, Unit40NativeCategory,
+        Unit41SystemCategory, Unit41GenericCategory, Unit41PosixCategory, Unit41ErrnoCategory, Unit41NativeCategory,
+        Unit42SystemCategory, Unit42GenericCategory, Unit42PosixCategory, Unit42ErrnoCategory, Unit42NativeCategory;
     private static readonly nint systemCategory = Marshal.AllocHGlobal(4), genericCategory = Marshal.AllocHGlobal(4);
     // The characters of each CString by its handle; handle 0 is the empty string.
     internal static readonly Dictionary<int, nint> CStrings = new Dictionary<int, nint> { [0] = Marshal.StringToHGlobalUni("") };

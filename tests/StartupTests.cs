@@ -109,14 +109,15 @@ public unsafe class StartupTests {
         // Mono hands pointer fields back through reflection in its own form, so each slot is
         // compared with a slot whose category is known.
         nint Reflected(FieldInfo slot) => (nint)Pointer.Unbox(slot.GetValue(null));
-        nint[] categories = slots.Where(slot => slot.Name == "sx" || slot.Name == "sv").Select(Reflected).ToArray();
+        nint[] categories = slots.Where(slot => slot.Name == "Unit01SystemCategory" || slot.Name == "Unit01GenericCategory")
+            .Select(Reflected).ToArray();
         Assert.NotEqual(categories[0], categories[1]);
         Assert.All(slots, slot => Assert.Contains(Reflected(slot), categories));
-        Assert.Equal(system, (nint)Module1.sx);
-        Assert.Equal(generic, (nint)Module1.sv);
-        Assert.Equal(system, (nint)Module1.azy);
-        Assert.Equal(generic, (nint)Module1.bbv);
-        Assert.Equal(system, (nint)Module1.cpc);
+        Assert.Equal(system, (nint)Module1.Unit01SystemCategory);
+        Assert.Equal(generic, (nint)Module1.Unit01GenericCategory);
+        Assert.Equal(system, (nint)Module1.Unit12NativeCategory);
+        Assert.Equal(generic, (nint)Module1.Unit13GenericCategory);
+        Assert.Equal(system, (nint)Module1.Unit42NativeCategory);
     }
 
     [Fact]
