@@ -4,11 +4,11 @@ internal partial class Module1 {
     /// <summary>
     /// Compares two packed date values. The result is -1, 0 or 1, or 2 when the pair cannot be
     /// ordered, so callers must handle 2 as well. The reserved int values below get their own
-    /// ordering only when IsNotSpecialDate reports true for either side. Otherwise the raw ints
+    /// ordering only when IsSpecialDate reports true for either side. Otherwise the raw ints
     /// are compared.
     /// </summary>
     internal static unsafe int CompareDateValues(boost.date_time.DateValue* e, boost.date_time.DateValue* rhs) {
-        if (Module1.IsNotSpecialDate(e) || Module1.IsNotSpecialDate(rhs)) {
+        if (Module1.IsSpecialDate(e) || Module1.IsSpecialDate(rhs)) {
             int num = *(int*)e;
             int num2 = *(int*)rhs;
             // 2147483646 cannot be ordered against anything but itself. Two of them compare equal
@@ -29,8 +29,8 @@ internal partial class Module1 {
                 return 1;
             }
         }
-        // Plain signed comparison of the first int of each value. This is also reached when
-        // IsNotSpecialDate is true but neither side holds a reserved value.
+        // Plain signed comparison of the first int of each value. This is also reached when both
+        // sides hold the same reserved value.
         int num3 = *(int*)e;
         int num4 = *(int*)rhs;
         if (num3 < num4) {
@@ -362,7 +362,7 @@ internal partial class Module1 {
         Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 180)), 1029u, 0u, 0);
         Module1.OnTimer((CWnd*)e);
     }
-    internal static unsafe void ResetProgressDlgControls(CFaTProgressDlg* e) {
+    internal static unsafe void DisableProgressDlgClosing(CFaTProgressDlg* e) {
         // e points 124 bytes into the dialog. GetDlgItem may return null for control 2 (IDCANCEL),
         // so it is checked before EnableWindowOff is called.
         CFaTProgressDlg* dialog = (CFaTProgressDlg*)((byte*)e - 124);
@@ -401,7 +401,7 @@ internal partial class Module1 {
             Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 60)), 1026u, (uint)nPos, 0);
         }
     }
-    internal static unsafe void RefreshProgressDlgControl(CFaTProgressDlg* e) {
+    internal static unsafe void HideProgressDlgCancel(CFaTProgressDlg* e) {
         CFaTProgressDlg* dialog = (CFaTProgressDlg*)((byte*)e - 124);
         if (Module1.GetDlgItem((CWnd*)dialog, 2) != null) {
             Module1.ShowWindow(Module1.GetDlgItem((CWnd*)dialog, 2), 0);
@@ -496,7 +496,7 @@ internal partial class Module1 {
     /// 384 is LB_ADDSTRING. It adds the name to the list at offset 40 and returns the new index, or
     /// a negative error value.
     /// </summary>
-    internal static unsafe int FindSettingPageByName(CFaTSettingDlg* e, std.wstring* strSettingPageName) {
+    internal static unsafe int AddSettingPageName(CFaTSettingDlg* e, std.wstring* strSettingPageName) {
         char* ptr = Module1.GetStringChars(strSettingPageName);
         return Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 40)), 384u, 0u, (int)ptr);
     }
@@ -659,7 +659,7 @@ internal partial class Module1 {
         }
         return result;
     }
-    internal static unsafe void ClearLanguageSelection(CFaTSettingLanguageDlg* e) {
+    internal static unsafe void ClearLanguageList(CFaTSettingLanguageDlg* e) {
         // 388 is LB_RESETCONTENT, which removes every item from the list, not only the selection.
         Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 388u, 0u, 0);
     }
@@ -766,7 +766,7 @@ internal partial class Module1 {
             num++;
         }
     }
-    internal static unsafe void ClearMachListSelection(CFaTMachListWzPage* e) {
+    internal static unsafe void ClearMachList(CFaTMachListWzPage* e) {
         Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 388u, 0u, 0);
     }
     internal static unsafe void OnMachListWzPageEvent(CFaTMachListWzPage* e, SiTEventEnum theEvent, uint lParam) {

@@ -17,7 +17,7 @@ internal partial class Module1
          return true;
       return __native_dllmain_reason != 1u && __native_dllmain_reason != 0u;
    }
-   internal static unsafe int KeepAliveCookie(void* cookie)
+   internal static unsafe int DoNothing(void* cookie)
    {
       GC.KeepAlive((object)int.MaxValue);
       return 0;
@@ -379,7 +379,7 @@ internal partial class Module1
       }
       return self;
    }
-   internal static unsafe int RunDialogTemplateById(CDialog* self, uint nIDTemplate, CWnd* pParentWnd)
+   internal static unsafe int CreateDialogById(CDialog* self, uint nIDTemplate, CWnd* pParentWnd)
    {
       // The ID is cut to 16 bits, so 65537 would open template 1.
       return CreateDialog(self, (ushort)nIDTemplate, pParentWnd);
@@ -441,7 +441,7 @@ internal partial class Module1
    {
       Unit02NativeCategory = get_system_category();
    }
-   internal static unsafe CRuntimeClass* GetMainRuntimeClass()
+   internal static unsafe CRuntimeClass* GetDocRuntimeClass()
    {
       return GetDocThisClass();
    }

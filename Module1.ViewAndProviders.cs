@@ -44,10 +44,10 @@ internal partial class Module1 {
         }
         return (CObject*)view;
     }
-    internal static unsafe CRuntimeClass* GetRuntimeClass() {
+    internal static unsafe CRuntimeClass* GetViewRuntimeClass() {
         return GetViewThisClass();
     }
-    internal static unsafe AFX_MSGMAP* GetMessageMap(CFalcoTrainView* view) {
+    internal static unsafe AFX_MSGMAP* GetViewMessageMap(CFalcoTrainView* view) {
         return GetViewThisMessageMap();
     }
     internal static unsafe void DoDataExchange(CFalcoTrainView* view, CDataExchange* pDX) {
@@ -670,7 +670,7 @@ internal partial class Module1 {
         return IsProductVersionSupported(rProductVersion);
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool SetNcTypeInfo(CFaTLngUpdateDataProvider* provider, NCTypeInfoEnum* rnNCTypeInfo) {
+    internal static unsafe bool GetNcTypeInfo(CFaTLngUpdateDataProvider* provider, NCTypeInfoEnum* rnNCTypeInfo) {
         *(int*)rnNCTypeInfo = 2;
         return true;
     }
@@ -766,19 +766,19 @@ internal partial class Module1 {
         Unit25NativeCategory = get_system_category();
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsNotSpecialDate(DateValue* date) {
+    internal static unsafe bool IsSpecialDate(DateValue* date) {
         // Returns true only when the stored value is int.MinValue, int.MaxValue or int.MaxValue -
         // 1. Every other date gives false.
         int value = *(int*)date;
         return value == int.MinValue || value == int.MaxValue || value == int.MaxValue - 1;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsNotSpecialTime(TimeValue* time) {
+    internal static unsafe bool IsSpecialTime(TimeValue* time) {
         int value = *(int*)time;
         return value == int.MinValue || value == int.MaxValue || value == int.MaxValue - 1;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsNotSpecialDuration(DurationValue* duration) {
+    internal static unsafe bool IsSpecialDuration(DurationValue* duration) {
         // Unsigned check: true only for 0, uint.MaxValue or uint.MaxValue - 1.
         uint value = *(uint*)duration;
         return value == 0u || value == uint.MaxValue || value == uint.MaxValue - 1u;

@@ -83,13 +83,13 @@ public unsafe class DataTests {
     public void DatesCompareWithTheirReservedValuesAndTurnIntoDayNumbers() {
         int[] special = { int.MinValue, int.MaxValue, int.MaxValue - 1 };
         foreach (int value in special) {
-            Assert.True(Module1.IsNotSpecialDate((DateValue*)&value) && Module1.IsNotSpecialTime((TimeValue*)&value));
+            Assert.True(Module1.IsSpecialDate((DateValue*)&value) && Module1.IsSpecialTime((TimeValue*)&value));
         }
         int ordinary = 5;
-        Assert.False(Module1.IsNotSpecialDate((DateValue*)&ordinary));
+        Assert.False(Module1.IsSpecialDate((DateValue*)&ordinary));
         uint[] durations = { 0, uint.MaxValue, 7 };
         fixed (uint* duration = durations) {
-            Assert.Equal(new[] { true, true, false }, new[] { Module1.IsNotSpecialDuration((DurationValue*)duration), Module1.IsNotSpecialDuration((DurationValue*)(duration + 1)), Module1.IsNotSpecialDuration((DurationValue*)(duration + 2)) });
+            Assert.Equal(new[] { true, true, false }, new[] { Module1.IsSpecialDuration((DurationValue*)duration), Module1.IsSpecialDuration((DurationValue*)(duration + 1)), Module1.IsSpecialDuration((DurationValue*)(duration + 2)) });
         }
 
         int Compare(int left, int right) => Module1.CompareDateValues((DateValue*)&left, (DateValue*)&right);

@@ -93,7 +93,7 @@ public unsafe class DialogTests {
         Module1.PostProgressCancel(at120);
         Assert.Equal(new[] { 1040u, 0u, 0u }, Native.Host(dialog).Posted.Dequeue());
         Native.Host(dialog).Style = 524288 | 1;
-        Module1.ResetProgressDlgControls(at124);
+        Module1.DisableProgressDlgClosing(at124);
         Assert.False(Native.Control(dialog, 2).Enabled);
         Assert.Equal(1, Native.Host(dialog).Style);
         Assert.Equal(0, Module1.OnProgressDlgCancelClicked(dialog, 0, 0));
@@ -123,8 +123,8 @@ public unsafe class DialogTests {
         Assert.Equal(3, *(int*)((byte*)dialog + 208));
         wstring* name = Native.Block<wstring>(28);
         Module1.AppendChar(name, 'A');
-        Assert.Equal(0, Module1.FindSettingPageByName(at120, name));
-        Assert.Equal(1, Module1.FindSettingPageByName(at120, name));
+        Assert.Equal(0, Module1.AddSettingPageName(at120, name));
+        Assert.Equal(1, Module1.AddSettingPageName(at120, name));
         Assert.Equal(-1, Module1.GetSettingDlgCurSel(at120));
         Module1.SetSettingDlgCurSel(at120, 1);
         Assert.Equal(1, Module1.GetSettingDlgCurSel(at120));
@@ -168,7 +168,7 @@ public unsafe class DialogTests {
         Module1.SelectLanguageById(at120, 0);
         Module1.SelectLanguageById(at120, 0x0410);
         Assert.Equal(0x0407, Module1.GetSelectedLanguageId(at120));
-        Module1.ClearLanguageSelection(at120);
+        Module1.ClearLanguageList(at120);
         Assert.Equal(0, Module1.GetSelectedLanguageId(at120));
         Assert.Equal(1, Module1.OnSettingLanguageDlgInit(dialog));
     }
@@ -200,7 +200,7 @@ public unsafe class DialogTests {
         Assert.Equal(22u, Module1.GetSelectedMachId(at152));
         Module1.SelectMachById(at152, 33);
         Assert.Equal(22u, Module1.GetSelectedMachId(at152));
-        Module1.ClearMachListSelection(at152);
+        Module1.ClearMachList(at152);
         Assert.Equal(0u, Module1.GetSelectedMachId(at152));
 
         Module1.OnMachListWzPageEvent((CFaTMachListWzPage*)((byte*)page + 148), SiTEventEnum.SiTEventSelListItemChanged, 0);

@@ -237,7 +237,7 @@ public unsafe class FrameViewTests {
     [Fact]
     public void DataProvidersAnswerTheirFixedValuesAndForwardTheRest() {
         NCTypeInfoEnum type;
-        Assert.True(Module1.SetNcTypeInfo(null, &type));
+        Assert.True(Module1.GetNcTypeInfo(null, &type));
         Assert.Equal(2, (int)type);
         Assert.False(Module1.CanApplyLngUpdate(null));
         Assert.False(Module1.IsLngUpdateEnabled(null));
@@ -277,7 +277,7 @@ public unsafe class FrameViewTests {
         Assert.Equal((nint)trace + 8, (nint)Module1.GetTraceBuffer(trace));
 
         CDialog* dialog = Native.Block<CDialog>(64);
-        Assert.Equal(1, Module1.RunDialogTemplateById(dialog, 65537, null));
+        Assert.Equal(1, Module1.CreateDialogById(dialog, 65537, null));
         Assert.Equal(1, Native.Host(dialog).Id);
         Module1.EnableWindowOff((CWnd*)dialog);
         Assert.False(Native.Host(dialog).Enabled);
