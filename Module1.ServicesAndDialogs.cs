@@ -11,21 +11,21 @@ internal partial class Module1 {
         if (Module1.IsSpecialDate(e) || Module1.IsSpecialDate(rhs)) {
             int num = *(int*)e;
             int num2 = *(int*)rhs;
-            // 2147483646 cannot be ordered against anything but itself. Two of them compare equal
-            // (0). One against any other value, including the other reserved values, gives 2.
-            if (num == 2147483646 || num2 == 2147483646) {
-                if (num == 2147483646 && num2 == 2147483646) {
+            // int.MaxValue - 1 cannot be ordered against anything but itself. Two of them compare
+            // equal (0). One against any other value, including the other reserved values, gives 2.
+            if (num == int.MaxValue - 1 || num2 == int.MaxValue - 1) {
+                if (num == int.MaxValue - 1 && num2 == int.MaxValue - 1) {
                     return 0;
                 }
                 return 2;
             }
             // int.MinValue sorts below every other value and int.MaxValue above every other value.
-            // For example, (-2147483648, 5) gives -1 and (5, 2147483647) also gives -1. A pair of
+            // For example, (int.MinValue, 5) gives -1 and (5, int.MaxValue) also gives -1. A pair of
             // equal reserved values falls through to the plain comparison and returns 0.
-            if ((num == -2147483648 && num2 != -2147483648) || (num2 == 2147483647 && num != 2147483647)) {
+            if ((num == int.MinValue && num2 != int.MinValue) || (num2 == int.MaxValue && num != int.MaxValue)) {
                 return -1;
             }
-            if ((num == 2147483647 && num2 != 2147483647) || (num2 == -2147483648 && num != -2147483648)) {
+            if ((num == int.MaxValue && num2 != int.MaxValue) || (num2 == int.MinValue && num != int.MinValue)) {
                 return 1;
             }
         }
@@ -244,9 +244,9 @@ internal partial class Module1 {
         ushort resourceHandle = (ushort)Module1.MapLanguageToFlagResource(e, nLangID);
         // Resource type 2 is RT_BITMAP, so the module holding a bitmap with this ID is the one
         // searched.
-        Module1.AttachGdiObject(bitmap, (void*)Module1.LoadBitmapW(Module1.AfxFindResourceHandle(resourceHandle, 2), resourceHandle));
+        Module1.AttachGdiObject(bitmap, Module1.LoadBitmapW(Module1.AfxFindResourceHandle(resourceHandle, 2), resourceHandle));
         int bitmapHandle;
-        if ((CBitmap*)bitmap == null) {
+        if (bitmap == null) {
             bitmapHandle = 0;
         } else {
             bitmapHandle = *(int*)((byte*)bitmap + 4);
@@ -552,13 +552,7 @@ internal partial class Module1 {
     /// the getter calls it with 1 before reading.
     /// </summary>
     internal static unsafe void SetHintsShowTips(CFaTSettingHintsDlg* e, [MarshalAs(UnmanagedType.U1)] bool bEnable) {
-        int num;
-        if (bEnable) {
-            num = 1;
-        } else {
-            num = 0;
-        }
-        *(int*)((byte*)e + 8) = num;
+        *(int*)((byte*)e + 8) = bEnable ? 1 : 0;
         Module1.UpdateData((CWnd*)((byte*)e - 120), 0);
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -571,13 +565,7 @@ internal partial class Module1 {
     /// On the same reading, e + 12 is dialog offset 132, bound to control 1023.
     /// </summary>
     internal static unsafe void SetHintsShowBalloons(CFaTSettingHintsDlg* e, [MarshalAs(UnmanagedType.U1)] bool bEnable) {
-        int num;
-        if (bEnable) {
-            num = 1;
-        } else {
-            num = 0;
-        }
-        *(int*)((byte*)e + 12) = num;
+        *(int*)((byte*)e + 12) = bEnable ? 1 : 0;
         Module1.UpdateData((CWnd*)((byte*)e - 120), 0);
     }
     [return: MarshalAs(UnmanagedType.U1)]

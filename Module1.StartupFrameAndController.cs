@@ -19,20 +19,16 @@ internal partial class Module1
    }
    internal static unsafe int DoNothing(void* cookie)
    {
-      GC.KeepAlive((object)int.MaxValue);
+      GC.KeepAlive(int.MaxValue);
       return 0;
    }
    [return: MarshalAs(UnmanagedType.U1)]
    internal static bool DefaultDomainNeedsInitialization()
    {
-      int shouldRun;
       // True when HasPerProcessInitializers holds and PerProcessInitialized is false, or when
       // HasNativeInitializers holds, NativeInitialized is false and the startup state is 0.
-      if ((HasPerProcessInitializers() && !PerProcessInitialized) || (HasNativeInitializers() && !NativeInitialized && (int)__native_startup_state == 0))
-         shouldRun = 1;
-      else
-         shouldRun = 0;
-      return Convert.ToBoolean(shouldRun);
+      return (HasPerProcessInitializers() && !PerProcessInitialized)
+         || (HasNativeInitializers() && !NativeInitialized && __native_startup_state == 0);
    }
    internal static void ResetCurrentDomainInitialized()
    {
@@ -159,7 +155,7 @@ internal partial class Module1
       } catch {
          if (guardTaken)
             ReleaseGuardAndUnload(self, null);
-         ThrowModuleLoadException(GetGcHandleTarget((StringGcRoot*)self), (Exception)null);
+         ThrowModuleLoadException(GetGcHandleTarget((StringGcRoot*)self), null);
       }
    }
    internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateGcHandleHolder(CrtImplementationDetails.LanguageSupport* self)
@@ -176,7 +172,7 @@ internal partial class Module1
    {
       // The handle starts with a null target and lives in the first int of the holder.
       // SetGcHandleTarget and GetGcHandleTarget read it from there.
-      IntPtr handlePtr = (IntPtr)GCHandle.Alloc((object)null);
+      IntPtr handlePtr = (IntPtr)GCHandle.Alloc(null);
       *(int*)self = (int)handlePtr;
       return self;
    }
@@ -194,7 +190,7 @@ internal partial class Module1
    {
       IntPtr handlePtr = new IntPtr(*(int*)self);
       GCHandle handle = (GCHandle)handlePtr;
-      handle.Target = (object)target;
+      handle.Target = target;
       return self;
    }
    internal static unsafe string GetGcHandleTarget(StringGcRoot* self)
@@ -211,21 +207,15 @@ internal partial class Module1
       // An AtExitLockHandle of 0 means no handle, and the result is null. Otherwise the result is a
       // boxed GCHandle.
       if ((int)AtExitLockHandle != 0) {
-         IntPtr handlePtr = new IntPtr((void*)AtExitLockHandle);
-         return (ValueType)GCHandle.FromIntPtr(handlePtr);
+         return GCHandle.FromIntPtr(AtExitLockHandle);
       }
-      return (ValueType)null;
+      return null;
    }
    [DebuggerStepThrough]
    [return: MarshalAs(UnmanagedType.U1)]
    internal static bool HasAtExitLock()
    {
-      int hasHandle;
-      if (GetAtExitLock() != null)
-         hasHandle = 1;
-      else
-         hasHandle = 0;
-      return Convert.ToBoolean(hasHandle);
+      return GetAtExitLock() != null;
    }
    [DebuggerStepThrough]
    internal static void AddAtExitLockReference()
@@ -283,12 +273,11 @@ internal partial class Module1
    [DebuggerStepThrough]
    internal static unsafe int _initatexit_m()
    {
-      bool expected = true;
       // 128 bytes hold 32 entries of 4 bytes, matching the capacity in __exit_list_size. Begin
       // equal to end means the list is empty. Returns 0, and leaves the list alone, when the lock
       // handle is not available.
       int result = 0;
-      if (AllocateAtExitLock() == expected) {
+      if (AllocateAtExitLock()) {
          IntPtr buffer = Marshal.AllocHGlobal(128);
          __onexitbegin_m = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
          __onexitend_m = __onexitbegin_m;
@@ -302,8 +291,7 @@ internal partial class Module1
    {
       // Returns 1 whether or not the list was set up. The list fields change only when the lock
       // handle exists.
-      bool expected = true;
-      if (AllocateAtExitLock() == expected) {
+      if (AllocateAtExitLock()) {
          IntPtr buffer = Marshal.AllocHGlobal(128);
          __onexitbegin_app_domain = (delegate*<void>*)_encode_pointer(buffer.ToPointer());
          __onexitend_app_domain = __onexitbegin_app_domain;
@@ -447,13 +435,8 @@ internal partial class Module1
    }
    internal static unsafe int IsDocumentModified(CFalcoTrainDoc* self)
    {
-      int modified;
       // Any nonzero result from GetDocumentModifiedFlag is normalised to 1.
-      if (GetDocumentModifiedFlag((CDocument*)self) != 0)
-         modified = 1;
-      else
-         modified = 0;
-      return modified;
+      return GetDocumentModifiedFlag((CDocument*)self) != 0 ? 1 : 0;
    }
    internal static unsafe void SerializeDocument(CFalcoTrainDoc* self, CArchive* ar)
    {
@@ -652,7 +635,7 @@ internal partial class Module1
          constructed = true;
       } finally {
          if (!constructed)
-            ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteObject), (void*)memory);
+            ___CxxCallUnwindDelDtor(&DeleteObject, memory);
       }
       return (CObject*)frame;
    }
@@ -755,12 +738,7 @@ internal partial class Module1
          if (module == null) {
             module = LoadLibraryW(GetString(dllName));
             *(int*)((nint)self + 4) = (int)module;
-            int loaded;
-            if (module == null)
-               loaded = 0;
-            else
-               loaded = 1;
-            *(sbyte*)((nint)self + 8) = (sbyte)loaded;
+            *(sbyte*)((nint)self + 8) = (sbyte)(module == null ? 0 : 1);
          }
       }
       return (HINSTANCE__*)*(int*)((nint)self + 4);
@@ -871,7 +849,7 @@ internal partial class Module1
       // self points 4 bytes into the controller, hence the -4 adjustments. self + 108 is therefore
       // the same utilities object as offset 112 in the getters above. Unlisted events and lParam
       // values return 0.
-      GUIListenerResultEnum result = (GUIListenerResultEnum)0;
+      GUIListenerResultEnum result = GUIListenerResultEnum.GUIResultContinue;
       switch ((int)theEvent) {
          case 4:
             if (lParam == 2u)
@@ -887,14 +865,9 @@ internal partial class Module1
             break;
          case 5:
             if (lParam == 1u) {
-               int notReady;
                // Returns 1 when QueryControllerUtilitiesReady reports the utilities not ready, and
                // 0 otherwise.
-               if (!QueryControllerUtilitiesReady((CSiTControllerUtilities*)((nint)self + 108)))
-                  notReady = 1;
-               else
-                  notReady = 0;
-               result = (GUIListenerResultEnum)notReady;
+               result = (GUIListenerResultEnum)(QueryControllerUtilitiesReady((CSiTControllerUtilities*)((nint)self + 108)) ? 0 : 1);
             } else if (lParam == 2u)
                dmf((CFaTController*)((nint)self - 4));
             break;
@@ -1096,7 +1069,7 @@ internal partial class Module1
    }
    internal static unsafe void RegisterAtExitCallback()
    {
-      _atexit_m((delegate*<void>)(&AtExitCallback));
+      _atexit_m(&AtExitCallback);
    }
    internal static unsafe void ReleaseFourteenthArray(boost.ArrayHolderFourteenth*** self)
    {

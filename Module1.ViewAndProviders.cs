@@ -39,7 +39,7 @@ internal partial class Module1 {
             // DeleteObject. When @new returns null, ConstructFalcoTrainView is skipped and null is
             // returned with nothing to free.
             if (!constructed) {
-                ___CxxCallUnwindDelDtor((delegate*<void*, void>)(&DeleteObject), (void*)memory);
+                ___CxxCallUnwindDelDtor(&DeleteObject, memory);
             }
         }
         return (CObject*)view;
@@ -71,7 +71,7 @@ internal partial class Module1 {
         HBRUSH__* defaultBrush = OnCtlColor((CWnd*)view, pDC, pWnd, nCtlColor);
         // The custom brush applies only when the view colours itself and the byte at offset 2032
         // is non-zero. The base OnCtlColor is called first, even when its result is then discarded.
-        if ((void*)pWnd == (void*)view && *(byte*)((nint)view + 2032) != 0) {
+        if (pWnd == view && *(byte*)((nint)view + 2032) != 0) {
             CBrush* backgroundBrush = (CBrush*)((nint)view + 2024);
             // The handle is read 4 bytes into the CBrush, after its vtable pointer on a 32-bit
             // layout.
@@ -80,26 +80,14 @@ internal partial class Module1 {
         return defaultBrush;
     }
     internal static unsafe ISiTLSimProxy* GetSimProxy(CFalcoTrainView* view) {
-        ISiTLSimProxy* proxy;
         uint cookie = *(uint*)((nint)view + 556);
         // Returns null when the cookie at offset 556 is zero or SimProxyRegistry is null, so
         // callers must handle a missing proxy.
-        if (cookie != 0u && SimProxyRegistry != null) {
-            proxy = GetSimProxy(cookie);
-        } else {
-            proxy = null;
-        }
-        return proxy;
+        return cookie != 0u && SimProxyRegistry != null ? GetSimProxy(cookie) : null;
     }
     internal static unsafe ISiTOPProxy* GetOpProxy(CFalcoTrainView* view) {
-        ISiTOPProxy* proxy;
         uint cookie = *(uint*)((nint)view + 556);
-        if (cookie != 0u && SimProxyRegistry != null) {
-            proxy = GetOpProxy(cookie);
-        } else {
-            proxy = null;
-        }
-        return proxy;
+        return cookie != 0u && SimProxyRegistry != null ? GetOpProxy(cookie) : null;
     }
     internal static unsafe void ShowControlBars(CFalcoTrainView* view) {
         // The incoming pointer sits 156 bytes into a CFalcoTrainView. Subtracting 156 gives the
@@ -248,7 +236,7 @@ internal partial class Module1 {
     internal static unsafe int AttachSolidBrush(CBrush* brush, uint crColor) {
         // The new brush handle goes straight into AttachGdiObject, whose result is returned
         // unchanged.
-        return AttachGdiObject((CGdiObject*)brush, (void*)CreateSolidBrush(crColor));
+        return AttachGdiObject((CGdiObject*)brush, CreateSolidBrush(crColor));
     }
     internal static unsafe CPoint* InitializePoint(CPoint* point, int initX, int initY) {
         *(int*)point = initX;
@@ -453,7 +441,7 @@ internal partial class Module1 {
                 DestroyString(current);
                 current = (wstring*)((nint)current + 28);
             }
-            delete((void*)first);
+            delete(first);
         }
         *(int*)((nint)list + 12) = 0;
         *(int*)((nint)list + 16) = 0;
@@ -468,7 +456,7 @@ internal partial class Module1 {
     }
     internal static unsafe void DeallocateNode(WStringAllocator* allocator, wstring* _Ptr, uint count) {
         // The count is ignored; the whole block goes to a single delete.
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe wstring* MoveBackwardRange(wstring* _First, wstring* _Last, wstring* _Dest) {
         // Result is the start of the destination block. For example, 3 elements span 84 bytes, so
@@ -498,7 +486,7 @@ internal partial class Module1 {
                 // The two-argument delete matches the placement form and only runs when
                 // CopyConstructString throws. It balances the failed construction without handing
                 // the caller's storage back.
-                delete((void*)_Ptr, (void*)_Ptr);
+                delete(_Ptr, _Ptr);
             }
         }
     }
@@ -542,7 +530,7 @@ internal partial class Module1 {
     }
     internal static unsafe void RegisterExitHandler() {
         // ExitHandler is queued for the managed exit sequence; each call queues it again.
-        _atexit_m((delegate*<void>)(&ExitHandler));
+        _atexit_m(&ExitHandler);
     }
     internal static unsafe void ReleaseSixthArray(ArrayHolderSixth*** holder) {
     }
@@ -595,7 +583,7 @@ internal partial class Module1 {
     }
     internal static unsafe void RegisterExitHandlerAlt() {
         // ExitHandlerAlt is queued the same way; each call adds another entry.
-        _atexit_m((delegate*<void>)(&ExitHandlerAlt));
+        _atexit_m(&ExitHandlerAlt);
     }
     internal static unsafe void ReleaseSeventhArray(ArrayHolderSeventh*** holder) {
     }
@@ -700,21 +688,21 @@ internal partial class Module1 {
     }
     internal static unsafe void DeallocateWideBuffer(WCharAllocator* allocator, ushort* _Ptr, uint count) {
         // The count is ignored; one delete releases the whole buffer.
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe void DeallocateCommandBuffer(CommandBufferAllocator* allocator, HMILanguageArchiveCommandTypeEnum* _Ptr, uint count) {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe ushort* CopyRangeForward(WideVectorBase* vector, ushort* _First, ushort* _Last, ushort* _Ptr) {
         // Shifting by one turns the byte distance into a count of 16-bit units. For example, 10
         // bytes give 5 units, 10 bytes moved, and a result of _Ptr + 5.
-        uint count = (uint)(int)((nint)_Last - (nint)_First >> 1);
+        uint count = (uint)((nint)_Last - (nint)_First >> 1);
         int byteCount = (int)count * 2;
         ushort* end = (ushort*)((nint)_Ptr + byteCount);
         if (count > 0u) {
             // memmove_s tolerates overlapping ranges. The destination size passed equals the copy
             // size, so the destination must hold at least that many bytes.
-            memmove_s((void*)_Ptr, (uint)byteCount, (void*)_First, (uint)byteCount);
+            memmove_s(_Ptr, (uint)byteCount, _First, (uint)byteCount);
         }
         return end;
     }
@@ -725,7 +713,7 @@ internal partial class Module1 {
         // bytes, and that start is returned.
         ushort* start = (ushort*)((nint)_Dest - byteCount);
         if (count > 0) {
-            memmove_s((void*)start, (uint)byteCount, (void*)_First, (uint)byteCount);
+            memmove_s(start, (uint)byteCount, _First, (uint)byteCount);
         }
         return start;
     }
