@@ -7,14 +7,14 @@ internal partial class Module1 {
     /// ordering only when IsSpecialDate reports true for either side. Otherwise the raw ints
     /// are compared.
     /// </summary>
-    internal static unsafe int CompareDateValues(boost.date_time.DateValue* e, boost.date_time.DateValue* rhs) {
-        if (Module1.IsSpecialDate(e) || Module1.IsSpecialDate(rhs)) {
-            int num = *(int*)e;
-            int num2 = *(int*)rhs;
+    internal static unsafe int CompareDateValues(boost.date_time.DateValue* lhs, boost.date_time.DateValue* rhs) {
+        int left = *(int*)lhs;
+        int right = *(int*)rhs;
+        if (Module1.IsSpecialDate(lhs) || Module1.IsSpecialDate(rhs)) {
             // int.MaxValue - 1 cannot be ordered against anything but itself. Two of them compare
             // equal (0). One against any other value, including the other reserved values, gives 2.
-            if (num == int.MaxValue - 1 || num2 == int.MaxValue - 1) {
-                if (num == int.MaxValue - 1 && num2 == int.MaxValue - 1) {
+            if (left == int.MaxValue - 1 || right == int.MaxValue - 1) {
+                if (left == int.MaxValue - 1 && right == int.MaxValue - 1) {
                     return 0;
                 }
                 return 2;
@@ -22,21 +22,19 @@ internal partial class Module1 {
             // int.MinValue sorts below every other value and int.MaxValue above every other value.
             // For example, (int.MinValue, 5) gives -1 and (5, int.MaxValue) also gives -1. A pair of
             // equal reserved values falls through to the plain comparison and returns 0.
-            if ((num == int.MinValue && num2 != int.MinValue) || (num2 == int.MaxValue && num != int.MaxValue)) {
+            if ((left == int.MinValue && right != int.MinValue) || (right == int.MaxValue && left != int.MaxValue)) {
                 return -1;
             }
-            if ((num == int.MaxValue && num2 != int.MaxValue) || (num2 == int.MinValue && num != int.MinValue)) {
+            if ((left == int.MaxValue && right != int.MaxValue) || (right == int.MinValue && left != int.MinValue)) {
                 return 1;
             }
         }
         // Plain signed comparison of the first int of each value. This is also reached when both
         // sides hold the same reserved value.
-        int num3 = *(int*)e;
-        int num4 = *(int*)rhs;
-        if (num3 < num4) {
+        if (left < right) {
             return -1;
         }
-        return (num3 > num4) ? 1 : 0;
+        return (left > right) ? 1 : 0;
     }
     /// <summary>
     /// Turns a year/month/day held as three ushorts (year at offset 0, month at 2, day at 4) into a
@@ -44,17 +42,17 @@ internal partial class Module1 {
     /// 2481635 + 1699 - 67 + 16 - 32045 = 2451545.
     /// </summary>
     internal static unsafe uint ComputeJulianDay(boost.date_time.YearMonthDay* ymd) {
-        ushort* ptr = (ushort*)((byte*)ymd + 2);
+        ushort* month = (ushort*)((byte*)ymd + 2);
         // a is 1 for January and February and 0 otherwise. Those two months then count as the last
         // months of the previous shifted year, so the leap day falls at its end. The month must be
         // 1 to 12, because a larger month makes 14 - month negative and the ushort cast wraps.
-        ushort num = (ushort)((14 - *ptr) / 12);
+        ushort a = (ushort)((14 - *month) / 12);
         // Adding 4800 keeps the shifted year positive, so the divisions by 4, 100 and 400 never
         // see a negative value. year + 4800 must stay within 65535.
-        ushort num2 = (ushort)(*(ushort*)ymd - num + 4800);
+        ushort y = (ushort)(*(ushort*)ymd - a + 4800);
         // (153 * m + 2) / 5 is the number of days before the shifted month; for example, m = 10
         // gives 306.
-        return (uint)*(ushort*)((byte*)ymd + 4) + (uint)(((ushort)(*ptr + num * 12 - 3) * 153 + 2) / 5 + num2 / 400 - num2 / 100) + num2 * 365u + ((uint)num2 >> 2) - 32045u;
+        return (uint)*(ushort*)((byte*)ymd + 4) + (uint)(((ushort)(*month + a * 12 - 3) * 153 + 2) / 5 + y / 400 - y / 100) + y * 365u + ((uint)y >> 2) - 32045u;
     }
     internal static unsafe void InitUnit26SystemCategory() {
         Module1.Unit26SystemCategory = Module1.get_system_category();
@@ -497,8 +495,8 @@ internal partial class Module1 {
     /// a negative error value.
     /// </summary>
     internal static unsafe int AddSettingPageName(CFaTSettingDlg* e, std.wstring* strSettingPageName) {
-        char* ptr = Module1.GetStringChars(strSettingPageName);
-        return Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 40)), 384u, 0u, (int)ptr);
+        char* chars = Module1.GetStringChars(strSettingPageName);
+        return Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 40)), 384u, 0u, (int)chars);
     }
     internal static unsafe CRect* GetSettingDlgTabRect(CFaTSettingDlg* e, CRect* p) {
         CFaTSettingDlg* dialog = (CFaTSettingDlg*)((byte*)e - 120);
@@ -625,13 +623,13 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void SelectLanguageById(CFaTSettingLanguageDlg* e, ushort langEnum) {
         if (langEnum != 0) {
-            int num = 0;
-            while (num < Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 395u, 0u, 0)) {
-                if ((ushort)Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)num, 0) == langEnum) {
-                    Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 390u, (uint)num, 0);
+            int index = 0;
+            while (index < Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 395u, 0u, 0)) {
+                if ((ushort)Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)index, 0) == langEnum) {
+                    Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 390u, (uint)index, 0);
                     break;
                 }
-                num++;
+                index++;
             }
         }
     }
@@ -642,8 +640,8 @@ internal partial class Module1 {
     internal static unsafe ushort GetSelectedLanguageId(CFaTSettingLanguageDlg* e) {
         ushort result = 0;
         if (Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0) != -1) {
-            int num = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0);
-            result = (ushort)Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)num, 0);
+            int selection = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0);
+            result = (ushort)Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)selection, 0);
         }
         return result;
     }
@@ -736,8 +734,8 @@ internal partial class Module1 {
         Module1.UpdateData((CWnd*)((byte*)e - 152), 1);
         uint result = 0u;
         if (Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 395u, 0u, 0) > 0 && Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0) != -1) {
-            int num = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0);
-            result = (uint)Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)num, 0);
+            int selection = Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 392u, 0u, 0);
+            result = (uint)Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)selection, 0);
         }
         return result;
     }
@@ -745,13 +743,13 @@ internal partial class Module1 {
     /// Compares the full item data with nID. With no match the selection is left as it was.
     /// </summary>
     internal static unsafe void SelectMachById(CFaTMachListWzPage* e, uint nID) {
-        int num = 0;
-        while (num < Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 395u, 0u, 0)) {
-            if (Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)num, 0) == (int)nID) {
-                Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 390u, (uint)num, 0);
+        int index = 0;
+        while (index < Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 395u, 0u, 0)) {
+            if (Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 409u, (uint)index, 0) == (int)nID) {
+                Module1.SendMessageW((HWND__*)(*(int*)((byte*)e + 36)), 390u, (uint)index, 0);
                 break;
             }
-            num++;
+            index++;
         }
     }
     internal static unsafe void ClearMachList(CFaTMachListWzPage* e) {
@@ -814,20 +812,20 @@ internal partial class Module1 {
         CFaTStartWzPage* page = (CFaTStartWzPage*)((byte*)e - 148);
         Module1.UpdateData((CWnd*)page, 1);
         WizardWorkModeEnum result = WizardWorkModeEnum.WIZARD_MODE_UNKNOWN;
-        uint num = 1020u;
+        uint id = 1020u;
         do {
-            CButton* button = (CButton*)Module1.GetDlgItem((CWnd*)page, (int)num);
+            CButton* button = (CButton*)Module1.GetDlgItem((CWnd*)page, (int)id);
             if (button != null && Module1.SendMessageW((HWND__*)(*(int*)((byte*)button + 32)), 240u, 0u, 0) == 1) {
                 WizardWorkModeEnum mode = WizardWorkModeEnum.WIZARD_MODE_UNKNOWN;
-                if (num == 1020u) {
+                if (id == 1020u) {
                     mode = WizardWorkModeEnum.WIZARD_MODE_CREATE_NEW_MACH;
-                } else if (num == 1021u) {
+                } else if (id == 1021u) {
                     mode = WizardWorkModeEnum.WIZARD_MODE_LOAD_OLD_MACH;
                 }
                 result = mode;
             }
-            num += 1u;
-        } while (num <= 1021u);
+            id += 1u;
+        } while (id <= 1021u);
         return result;
     }
     /// <summary>
